@@ -1,0 +1,80 @@
+using System;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.Xml;
+
+namespace selsanex.NavObjectEditor.Class
+{
+	/// <summary>
+	/// All six values are kept as text, even the object ID and field number.
+	/// </summary>
+	[Serializable]
+	public class UploadedSetting : IXmlSerializable
+	{
+		public string NavServer
+		{
+			get;
+			set;
+		}
+		public string NavDatabase
+		{
+			get;
+			set;
+		}
+		public string NavObjectID
+		{
+			get;
+			set;
+		}
+		public string NavObjectType
+		{
+			get;
+			set;
+		}
+		public string NavFieldNo
+		{
+			get;
+			set;
+		}
+		public string Name
+		{
+			get;
+			set;
+		}
+
+		public UploadedSetting(string navServer, string navDatabase, string navObjectID, string navObjectType, string navFieldNo, string name)
+		{
+			NavServer = navServer;
+
+			NavDatabase = navDatabase;
+
+			NavObjectID = navObjectID;
+
+			NavObjectType = navObjectType;
+
+			NavFieldNo = navFieldNo;
+
+			Name = name;
+		}
+
+		#region IXmlSerializable Members
+
+		/// <summary>
+		/// IXmlSerializable expects null here, so the XML shape comes from ReadXml and WriteXml
+		/// rather than from a schema.
+		/// </summary>
+		public XmlSchema GetSchema()
+		{
+			return null;
+		}
+
+		public void ReadXml(XmlReader reader)
+		{
+		}
+
+		public void WriteXml(XmlWriter writer)
+		{
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,249 @@
+namespace selsanex.NavObjectEditor.DragDropManager
+{
+    using System;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Input;
+
+    /// <summary>
+    /// Attached properties that mark elements as drag sources or drop targets. All drag state is
+    /// held in static fields, so it is shared by every element and tracks one drag at a time.
+    /// </summary>
+    public static class DragDropManager
+    {
+        public static readonly DependencyProperty DragSourceAdvisorProperty =
+                                                      DependencyProperty.RegisterAttached(
+                                                             "DragSourceAdvisor", typeof(IDragSourceAdvisor),
+                                                             typeof(DragDropManager), new FrameworkPropertyMetadata(OnDragSourceAdvisorChanged));
+
+
+        public static void SetDragSourceAdvisor(DependencyObject depObj, bool isSet)
+        {
+            depObj.SetValue(DragSourceAdvisorProperty, isSet);
+        }
+
+
+
+        public static IDragSourceAdvisor GetDragSourceAdvisor(DependencyObject depObj)
+        {
+            if (depObj == null)
+            {
+                return default(IDragSourceAdvisor);
+            }
+            return (IDragSourceAdvisor)depObj.GetValue(DragSourceAdvisorProperty);
+        }
+
+
+        /// <summary>
+        /// WPF calls this only when the value actually changes, so the handlers are never attached
+        /// twice by setting the same value again.
+        /// </summary>
+        private static void OnDragSourceAdvisorChanged(object e, DependencyPropertyChangedEventArgs args)
+        {
+            // Objects that are not UIElements keep the stored value but get no mouse handlers.
+            var elem = e as UIElement;
+
+            if (elem == null)
+                return;
+
+            if ((bool)args.NewValue)
+            {
+                // Preview events tunnel, so the source sees the press and moves before child
+                // controls can handle them.
+                elem.PreviewMouseLeftButtonDown += DragSource_PreviewMouseLeftButtonDown;
+                elem.PreviewMouseLeftButtonUp += DragSource_PreviewMouseLeftButtonUp;
+                elem.PreviewMouseMove += DragSource_PreviewMouseMove;
+            }
+            else
+            {
+                elem.PreviewMouseLeftButtonDown -= DragSource_PreviewMouseLeftButtonDown;
+                elem.PreviewMouseLeftButtonUp -= DragSource_PreviewMouseLeftButtonUp;
+                elem.PreviewMouseMove -= DragSource_PreviewMouseMove;
+            }
+        }
+
+        //---------------------------------------------------------------------------------------
+        // DropTargetAdvisorProperty
+
+        public static readonly DependencyProperty DropTargetAdvisorProperty =
+                                                      DependencyProperty.RegisterAttached(
+                                                             "DropTargetAdvisor", typeof(IDropTargetAdvisor),
+                                                             typeof(DragDropManager), new FrameworkPropertyMetadata(OnDropTargetAdvisorChanged));
+
+
+        public static void SetDropTargetAdvisor(DependencyObject depObj, bool isSet)
+        {
+            depObj.SetValue(DropTargetAdvisorProperty, isSet);
+        }
+
+
+
+        public static IDropTargetAdvisor GetDropTargetAdvisor(DependencyObject depObj)
+        {
+            if (depObj == null)
+            {
+                return default(IDropTargetAdvisor);
+            }
+            return (IDropTargetAdvisor)depObj.GetValue(DropTargetAdvisorProperty);
+        }
+
+
+
+        private static void OnDropTargetAdvisorChanged(object e, DependencyPropertyChangedEventArgs args)
+        {
+            UIElement elem = e as UIElement;
+
+            if (elem == null)
+                return;
+
+            if ((bool)args.NewValue)
+            {
+
+                // WPF raises DragEnter, DragOver and Drop on an element only when AllowDrop is
+                // true.
+                elem.AllowDrop = true;
+                
+                elem.DragEnter += DropTarget_DragEnter;
+                elem.DragLeave += DropTarget_DragLeave;
+                elem.DragOver += DropTarget_DragOver;
+                elem.Drop += DropTarget_Drop;
+
+            }
+            else
+            {
+                elem.AllowDrop = false;
+                elem.DragEnter -= DropTarget_DragEnter;
+                elem.DragLeave -= DropTarget_DragLeave;
+                elem.DragOver -= DropTarget_DragOver;
+                elem.Drop -= DropTarget_Drop;
+            }
+        }
+        //---------------------------------------------------------------------------------------
+        // Drag and Drop
+        static UIElement _dragScope = null;
+        /// <summary>
+        /// Set by a left-button press and cleared by the release or by the first movement check.
+        /// </summary>
+        static bool _dragInProgress = false;
+        static bool _canInitiateDrag = false;
+        static Point _dragStartPoint;
+
+        private static void DragSource_PreviewMouseMove(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                UIElement uie = sender as UIElement;
+                IDragSourceAdvisor advisor = GetDragSourceAdvisor(uie);
+                invokeDragSource(uie, advisor);
+            }
+            catch (System.Exception ex)
+            {
+            }
+        }
+
+
+        private static void DragSource_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs args)
+        {
+            initDrag(sender as UIElement);
+        }
+
+
+
+        private static void DragSource_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs args)
+        {
+            stompDrag();
+        }
+
+
+        private static void DropTarget_DragEnter(object sender, object e)
+        {
+        }
+
+
+        private static void DropTarget_DragLeave(object sender, object e)
+        {
+            
+            
+         }
+
+
+        private static void DropTarget_DragOver(object sender, object e)
+        {
+           
+        }
+
+
+        private static void DropTarget_Drop(object sender, object e)
+        {
+           
+           
+        }
+
+        // Method to check whether a drag needs to be started.
+        static bool _checkForDrag(Point ptMouse)
+        {
+            // A drag can start only from a press whose first movement has not been checked yet.
+            if (_dragInProgress || !_canInitiateDrag)
+                return false;
+
+            // As soon as the mouse moves, we can no longer initiate a new drag.
+            _canInitiateDrag = false;
+
+            Vector ptDelta = _dragStartPoint - ptMouse;
+            // The drag starts only if either axis reaches its system threshold. For example, a
+            // start at (10,10) and a mouse at (13,11) with a threshold of 4 stays below it on both
+            // axes and returns false.
+            if (Math.Abs(ptDelta.X) < SystemParameters.MinimumHorizontalDragDistance &&
+                Math.Abs(ptDelta.Y) < SystemParameters.MinimumVerticalDragDistance)
+                return false;
+
+            return true;
+        }
+
+
+        /// <summary>
+        /// Without a sender, only the element under the mouse is remembered. No start point is
+        /// recorded and no drag is armed.
+        /// </summary>
+        static void initDrag(UIElement depObj)
+        {
+            if (depObj == null)
+            {
+                _dragScope = Mouse.DirectlyOver as UIElement;
+            }
+            else
+            {
+                _dragScope = depObj;
+                // The start point is relative to the scope element, so later positions must be
+                // taken against that same element.
+                _dragStartPoint = Mouse.GetPosition(_dragScope);
+                _canInitiateDrag = true;
+            }
+        }
+
+
+        /// <summary>
+        /// Called on button release so that later moves without a press cannot start a drag.
+        /// _dragInProgress is not changed here.
+        /// </summary>
+        static void stompDrag()
+        {
+            _dragScope = null;
+            _canInitiateDrag = false;
+        }
+
+        private static UIElement getDragScope()
+        {
+            return _dragScope;
+        }
+
+        private static bool invokeDragSource(object e, object f)
+        {
+            return true;
+        }
+
+        private static void invokeDropCompleted(object e, object f)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace NavisionConnection
+{
+    using selsanex.COMNavConnector.NavisionClasses;
+
+    /// <summary>
+    /// One row of the client list. The list binds its ServerName, DatabaseName and Company.
+    /// </summary>
+    internal class ConnectionSettings
+    {
+        public NavisionClientInformation NavisionClientInformation { get; private set; }
+        public string ServerName { get; private set; }
+        public string DatabaseName { get; private set; }
+        public string Company { get; private set; }
+        internal ConnectionSettings(NavisionClientInformation navisionCLientInformation)
+        {
+            this.NavisionClientInformation = navisionCLientInformation;
+        }
+    }
+}

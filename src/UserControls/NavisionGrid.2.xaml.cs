@@ -1,0 +1,5 @@
+namespace selsanex.NavObjectEditor.UserControls {
+
+  public partial class NavisionGrid {
+  }
+}

@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Windows;
+using System.Windows.Controls;
+using selsanex.NavObjectEditor.UserControls;
+using selsanex.NavObjectEditorLibrary.HelperClasses;
+using selsanex.NavObjectEditorLibrary.NavObjectClasses;
+
+namespace selsanex.NavObjectEditor.Windows
+{
+    /// <summary>
+    /// Interaction logic for SearchDialog.xaml
+    /// </summary>
+    public partial class SearchDialog
+    {
+        /// <summary>
+        /// Each entry pairs the label shown for a field with the property name used to build the
+        /// query text.
+        /// </summary>
+        private readonly List<SearchObject> searchObjects = new List<SearchObject> { new SearchObject { DisplayName = "Display Name", PropertyName = "Name" }, new SearchObject { DisplayName = "Description", PropertyName = "Sdesc" }, new SearchObject { DisplayName = "Feet", PropertyName = "Feet" }, new SearchObject { DisplayName = "Latitude", PropertyName = "Lat" }, new SearchObject { DisplayName = "Longitude", PropertyName = "Lon" }, new SearchObject { DisplayName = "Symbol", PropertyName = "Sym" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" } };
+
+        /// <summary>
+        /// Same fields as the search list, led by a "same" entry; OnSearchClick compares a row's
+        /// search object against "same" to tell these rows apart.
+        /// </summary>
+        private readonly List<SearchObject> replaceObjects = new List<SearchObject> { new SearchObject { DisplayName = "<Same as Search>", PropertyName = "same" }, new SearchObject { DisplayName = "Display Name", PropertyName = "Name" }, new SearchObject { DisplayName = "Description", PropertyName = "Sdesc" }, new SearchObject { DisplayName = "Feet", PropertyName = "Feet" }, new SearchObject { DisplayName = "Latitude", PropertyName = "Lat" }, new SearchObject { DisplayName = "Longitude", PropertyName = "Lon" }, new SearchObject { DisplayName = "Symbol", PropertyName = "Sym" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" } };
+
+        private readonly SearchRow rowToRemove;
+
+        /// <summary>
+        /// Guards OnWindowSizeChanged against re-entry while it sets Width, and stays set once the
+        /// dialog starts closing so no relayout runs then.
+        /// </summary>
+        private bool suppressResize;
+
+        /// <summary>
+        /// Property for the Search Row
+        /// </summary>
+        private SearchRow SearchRow1 { get; set; }
+
+        /// <summary>
+        /// Property for the Search List
+        /// </summary>
+        public List<SearchObject> SearchList => searchObjects;
+
+        /// <summary>
+        /// Property for the Search Expression
+        /// </summary>
+        public Expression SearchExpression { get; private set; }
+
+        /// <summary>
+        /// Property for the Replace Expression
+        /// </summary>
+        public string ReplaceExpression { get; private set; } = "";
+        /// <summary>
+        /// Constructor for the Search/Replace Dialog
+        /// </summary>
+        /// <param name="replace">Whether to enable the replace functionality</param>
+        public SearchDialog(bool replace)
+        {
+            // Row 1 goes to the search container and row 2 to the replace container; both get the
+            // replace flag, but rows added later never do.
+            InitializeComponent();
+            Title = replace ? "Search/Replace" : "Search";
+            var item = new SearchRow(1, SearchList, replace);
+            item.AddClicked += OnAddSearchRow;
+            item.RemoveClicked += OnRemoveSearchRow;
+            searchRowContainer.Children.Add(item);
+            var item2 = new SearchRow(2, replaceObjects, replace);
+            item2.AddClicked += OnAddReplaceRow;
+            item2.RemoveClicked += OnRemoveSearchRow;
+            replaceRowContainer.Children.Add(item2);
+            // Row 1 is kept because its radio buttons and operator decide the head of the
+            // expression.
+            SearchRow1 = item;
+        }
+
+        /// <summary>
+        /// Event for removing a SearchRow (can happen during initial setup)
+        /// </summary>
+        private void OnRemoveSearchRow(object sender, RoutedEventArgs f)
+        {
+            if (rowToRemove != null)
+                searchRowContainer.Children.Remove(rowToRemove);
+            // Removing the last search row cancels the whole dialog.
+            if (searchRowContainer.Children.Count == 0)
+                OnCancelClick(null, null);
+        }
+
+        /// <summary>
+        /// Event for adding a new SearchRow
+        /// </summary>
+        private void OnAddSearchRow(object e, RoutedEventArgs f)
+        {
+            // Rows are numbered by position, so the third row added gets 3.
+            int num = searchRowContainer.Children.Count + 1;
+            var item = new SearchRow(num, SearchList, false);
+            item.AddClicked += OnAddSearchRow;
+            item.RemoveClicked += OnRemoveSearchRow;
+            searchRowContainer.Children.Add(item);
+            // Adding the second search row also adds a replace row numbered 2.
+            if (num == 2)
+            {
+                var item2 = new SearchRow(2, replaceObjects, replace: false);
+                item2.AddClicked += OnAddReplaceRow;
+                item2.RemoveClicked += OnRemoveSearchRow;
+                replaceRowContainer.Children.Add(item2);
+            }
+        }
+
+        /// <summary>
+        /// Event for adding a new replace SearchRow
+        /// </summary>
+        private void OnAddReplaceRow(object e, RoutedEventArgs f)
+        {
+            int num = replaceRowContainer.Children.Count + 1;
+            var item = new SearchRow(num, replaceObjects, replace: false);
+            item.AddClicked += OnAddReplaceRow;
+            item.RemoveClicked += OnRemoveSearchRow;
+            replaceRowContainer.Children.Add(item);
+        }
+
+        /// <summary>
+        /// Event for cancel button
+        /// </summary>
+        private void OnCancelClick(object e, RoutedEventArgs f)
+        {
+            suppressResize = true;
+            DialogResult = false;
+            Close();
+        }
+
+        /// <summary>
+        /// Event for search button
+        /// </summary>
+        private void OnSearchClick(object e, RoutedEventArgs f)
+        {
+            try
+            {
+                var systemName1 = "";
+                // RB1 gives "And" and RB2 gives "Not". With neither checked, a lone row is an
+                // error, and otherwise the row's operator SystemName is used.
+                if (SearchRow1.SearchRB1.IsChecked == true)
+                {
+                    systemName1 = "And";
+                }
+                else if (SearchRow1.SearchRB2.IsChecked == true)
+                {
+                    systemName1 = "Not";
+                }
+                else
+                {
+                    if (searchRowContainer.Children.Count == 1)
+                    {
+                        MessageBox.Show("'And/Or' OR 'And/Not' must be selected.", "Error", MessageBoxButton.OK,
+                            MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
+                        // Validation failures return without setting DialogResult, so the dialog
+                        // stays open for correction.
+                        return;
+                    }
+                    var selected2 = SearchRow1.SearchOper.SelectedItem as StringPropertyValue;
+                    systemName1 = selected2.SystemName;
+                }
+                SearchExpression = new Expression(systemName1, new Query
+                {
+                    QueryText = SearchRow1.GetSearchObject()
+                });
+                int num = 2;
+                var root = SearchExpression;
+                // Each later row wraps the tree built so far as Left, so rows 1, 2, 3 give ((r1 op
+                // r2) op r3).
+                while (num <= searchRowContainer.Children.Count)
+                {
+                    var item = searchRowContainer.Children[num - 1] as SearchRow;
+                    var text = "";
+                    string text2;
+                    // A later row must have RB1 or RB2 checked, and a row with neither ends the
+                    // search with an error.
+                    if (item != null && item.SearchRB1.IsChecked != true)
+                    {
+                        if (item.SearchRB2.IsChecked != true)
+                        {
+                            MessageBox.Show("Invalid expression - please correct.", "Error", MessageBoxButton.OK,
+                                MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
+                            return;
+                        }
+                        text = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
+                        text2 = "Not";
+                    }
+                    else
+                    {
+                        if (item == null || item.SearchRB1.IsChecked != true)
+                        {
+                            MessageBox.Show("Invalid expression item- please correct.", "Error", MessageBoxButton.OK,
+                                MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
+                            return;
+                        }
+                        text = "And";
+                        text2 = "Not";
+                    }
+                    var value = text2 == "Not";
+                    // The second query carries the row's operator SystemName rather than search
+                    // text.
+                    root = new Expression(text, new Query
+                    {
+                        QueryText = item.GetSearchObject()
+                    }, new Query
+                    {
+                        QueryText = (item.SearchOper.SelectedItem as StringPropertyValue).SystemName
+                    }, value)
+                    {
+                        IsCompound = true,
+                        Left = root
+                    };
+                    SearchExpression = root;
+                    num++;
+                }
+                // Replace text is built only while the replace container is visible. Rows are
+                // joined with commas, so rows giving "A" and "B" yield "A,B".
+                if (replaceRowContainer.Visibility == Visibility.Visible)
+                {
+                    int num2 = 1;
+                    while (num2 <= replaceRowContainer.Children.Count)
+                    {
+                        var item2 = replaceRowContainer.Children[num2 - 1] as SearchRow;
+                        if (item2 != null && item2.GetSearchObject() != "same")
+                        {
+                            if (num2 == 1)
+                            {
+                                ReplaceExpression = item2.GetReplaceObject();
+                            }
+                            else
+                            {
+                                var text3 = ReplaceExpression;
+                                ReplaceExpression = text3 + ","+ item2.GetReplaceObject();
+                            }
+                        }
+                        else if (item2 != null)
+                        {
+                            // A row left at "same" clears everything gathered so far.
+                            ReplaceExpression = "";
+                        }
+                        num2++;
+                    }
+                }
+                // The result is set only after every row has been read, so the caller never sees a
+                // partial expression.
+                DialogResult = true;
+                Close();
+            }
+            catch (Exception ex)
+            {
+                // Any exception leaves the dialog open. It is logged only when the "logging" app
+                // setting is exactly "True", and a failure while logging is swallowed.
+                if (ConfigurationManager.AppSettings["logging"] != "True")
+                    return;
+                try
+                {
+                    ErrorLog.WriteException(ex, true);
+                }
+                catch (Exception) { }
+            }
+        }
+
+        /// <summary>
+        /// Event for SizeChanged of Window
+        /// </summary>
+        private void OnWindowSizeChanged(object e, SizeChangedEventArgs f)
+        {
+            if (suppressResize)
+            {
+                return;
+            }
+            // Setting Width raises SizeChanged again, and the flag makes that nested call return
+            // at once.
+            suppressResize = true;
+            Width = ActualWidth;
+            suppressResize = false;
+            // Until the constructor has set SearchRow1 the rows are not ready to be aligned.
+            if (SearchRow1 == null)
+            {
+                return;
+            }
+            // CopyTo into a SearchRow array requires every child to be a SearchRow and throws
+            // otherwise.
+            var array = new SearchRow[searchRowContainer.Children.Count];
+            searchRowContainer.Children.CopyTo(array, 0);
+            double num = 0.0;
+            SearchRow[] array2 = array;
+            // Tracks the widest RB1 so far. For widths 40, 60, 50 this pass sets 42, 63, 63, and
+            // the next pass sets every row to 63 so the object columns line up.
+            foreach (var item in array2)
+            {
+                item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
+                var actualWidth = item.SearchRB1.ActualWidth;
+                item.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth) ? num : actualWidth));
+                num = ((num > actualWidth) ? num : actualWidth);
+            }
+            var array3 = array;
+            foreach (var item2 in array3)
+            {
+                item2.SearchObjectColumn.Width = new GridLength(1.05 * num);
+            }
+            if (replaceRowContainer.Children.Count <= 0)
+            {
+                return;
+            }
+
+            var array4 = new SearchRow[replaceRowContainer.Children.Count];
+            replaceRowContainer.Children.CopyTo(array4, 0);
+            SearchRow[] array5 = array4;
+            // Replace rows reuse the search rows' maximum so both containers align, and RB1 and
+            // RB2 get the same width.
+            foreach (var item3 in array5)
+            {
+                item3.SearchLabelColumn.Width = new GridLength(item3.SearchLabel.ActualWidth);
+                var actualWidth2 = item3.SearchRB1.ActualWidth;
+                item3.SearchRB1.Width = actualWidth2;
+                item3.SearchRB2.Width = actualWidth2;
+                item3.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth2) ? num : actualWidth2));
+                item3.SearchObjectColumn.Width = new GridLength(1.05 * num);
+            }
+        }
+    }
+}
