@@ -68,12 +68,27 @@ namespace selsanex.NavObjectEditor.Class
 			return null;
 		}
 
+		/// <summary>
+		/// Reads the six values from the attributes of the element the reader stands on.
+		/// </summary>
 		public void ReadXml(XmlReader reader)
 		{
+			NavServer = reader.GetAttribute("NavServer");
+			NavDatabase = reader.GetAttribute("NavDatabase");
+			NavObjectID = reader.GetAttribute("NavObjectID");
+			NavObjectType = reader.GetAttribute("NavObjectType");
+			NavFieldNo = reader.GetAttribute("NavFieldNo");
+			Name = reader.GetAttribute("Name");
 		}
 
 		public void WriteXml(XmlWriter writer)
 		{
+			writer.WriteAttributeString("NavServer", NavServer);
+			writer.WriteAttributeString("NavDatabase", NavDatabase);
+			writer.WriteAttributeString("NavObjectID", NavObjectID);
+			writer.WriteAttributeString("NavObjectType", NavObjectType);
+			writer.WriteAttributeString("NavFieldNo", NavFieldNo);
+			writer.WriteAttributeString("Name", Name);
 		}
 		#endregion
 	}

@@ -138,7 +138,7 @@ namespace ColorUtilities
             for (int i = 0; i < 360; i += 360 / 6)
             {
                 double h = i / 360.0;
-                list.Add(SpectrumDiagram.HSLtoRGB(h, 1.0, 0.5));
+                list.Add(HsvToColor(h * 6, 1.0, 0.5));
             }
             return list;
         }

@@ -1,5 +1,0 @@
-namespace selsanex.NavObjectEditor.UserControls {
-
-  public partial class NavisionGrid {
-  }
-}
