@@ -225,6 +225,7 @@ namespace LicenseCheck
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ReleaseValue(object e)
 		{
+			new selsanex.NavObjectEditor.App().Run();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,6 +14,9 @@ namespace NavisionConnection
         internal ConnectionSettings(NavisionClientInformation navisionCLientInformation)
         {
             this.NavisionClientInformation = navisionCLientInformation;
+            this.ServerName = navisionCLientInformation.ServerName;
+            this.DatabaseName = navisionCLientInformation.DatabaseName;
+            this.Company = navisionCLientInformation.CompanyName;
         }
     }
 }

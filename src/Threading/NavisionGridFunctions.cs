@@ -61,6 +61,8 @@ namespace selsanex.NavObjectEditor.Threading
         LoadNavisionGrid3FromClient,
         LoadNavisionGrid4FromClient,
 
-        GetRecordDataFromTable
+        GetRecordDataFromTable,
+
+        Other
     }
 }

@@ -14,7 +14,6 @@ namespace selsanex.NavObjectEditor.UserControls
     using Infragistics.Windows.DataPresenter;
     using Infragistics.Windows.DataPresenter.Events;
     using Infragistics.Windows.Editors;
-    using Infragistics.Windows.Editors.Events;
 
     using selsanex.NavObjectEditorLibrary.NavObjectClasses;
     using selsanex.NavObjectEditorLibrary.HelperClasses;
@@ -56,10 +55,11 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return "";
+                return gridName;
             }
             set
             {
+                gridName = value;
             }
         }
         
@@ -67,10 +67,11 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return 0;
+                return gridNumber;
             }
             set
             {
+                gridNumber = value;
             }
         }
         
@@ -135,7 +136,7 @@ namespace selsanex.NavObjectEditor.UserControls
         private bool isTfsMode;
         private string loadingThreadName;
         private int gridNumber;
-        private NavisionOverlayContextMenu contextMenu;
+        private NavisionOverlayContextMenuConnect contextMenu;
         private bool globalFunctionActive;
 
         public NavObjectCollection NavObjectCollection
@@ -206,7 +207,7 @@ namespace selsanex.NavObjectEditor.UserControls
             }
         }
 
-        public NavisionOverlayContextMenu NavisionMenu { get; set; }
+        public NavisionOverlayContextMenuConnect NavisionMenu { get; set; }
 
         public bool GlobalFunctionActive
         {

@@ -116,6 +116,18 @@ namespace Infragistics.Windows.DataPresenter.Events
     public class SelectedItemsChangedEventArgs : EventArgs
     {
     }
+
+    /// <summary>The grid is about to copy its selected cells; Handled stops the grid's own copy.</summary>
+    public class ClipboardCopyingEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
+    }
+
+    /// <summary>The field chooser is about to open; Cancel keeps it closed.</summary>
+    public class FieldChooserOpeningEventArgs : EventArgs
+    {
+        public bool Cancel { get; set; }
+    }
 }
 
 namespace Infragistics.Windows.Controls
