@@ -2,12 +2,16 @@ namespace selsanex.NavObjectEditor
 {
     using System.ComponentModel;
     using System.Windows;
+    using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
     using selsanex.NavObjectEditor.Properties;
     using selsanex.NavObjectEditor.UserControls;
 
-    /// <summary>The main window: the NAV object grids side by side, as many as the settings ask for.</summary>
+    /// <summary>
+    /// The main window: the NAV object grids side by side, as many as the settings ask for, each
+    /// headed by what it is connected to.
+    /// </summary>
     public class MainWindow : Window
     {
         /// <summary>Title of the application; the TFS workspace of this machine is named after it.</summary>
@@ -22,15 +26,20 @@ namespace selsanex.NavObjectEditor
             WindowState = WindowState.Maximized;
             var grids = new UniformGrid { Rows = 1 };
             for (int number = 1; number <= Settings.Default.navisionGridCount; number++)
-                grids.Children.Add(new NavisionGrid { NavisionGridNumber = number, NavisionGridName = "NavisionGrid" + number });
+            {
+                var grid = new NavisionGrid { NavisionGridNumber = number, NavisionGridName = "NavisionGrid" + number };
+                var box = new GroupBox { Header = grid.NavisionGridName, Content = grid };
+                grid.OnNavisionGridInfoChanged += (sender, connectedInfo) => box.Header = sender.NavisionGridName + "   " + connectedInfo;
+                grids.Children.Add(box);
+            }
             Content = grids;
         }
 
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
-            foreach (NavisionGrid grid in ((UniformGrid)Content).Children)
-                grid.Dispose();
+            foreach (GroupBox box in ((UniformGrid)Content).Children)
+                ((NavisionGrid)box.Content).Dispose();
         }
     }
 }

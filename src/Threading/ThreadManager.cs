@@ -1,14 +1,10 @@
-using Microsoft.TeamFoundation.Client;
-using Microsoft.TeamFoundation.VersionControl.Client;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using selsanex.NavObjectEditor.Class;
-using selsanex.NavObjectEditor.Database;
 using selsanex.NavObjectEditor.UserControls;
 using selsanex.NavObjectEditorLibrary;
-using selsanex.NavObjectEditorLibrary.Localization;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
 namespace selsanex.NavObjectEditor.Threading {

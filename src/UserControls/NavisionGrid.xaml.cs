@@ -44,10 +44,14 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return "";
+                return connectedInfo ?? "";
             }
             private set
             {
+                if (value == NavisionGridConnectedInfo)
+                    return;
+                connectedInfo = value;
+                OnNavisionGridInfoChanged?.Invoke(this, value);
             }
         }
         
@@ -79,7 +83,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return "";
+                return loadingThreadName;
             }
         }
 
@@ -156,7 +160,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return null;
+                return navConnector;
             }
         }
 
@@ -164,7 +168,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return null;
+                return typeLoaded;
             }
         }
         
@@ -196,14 +200,14 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             get
             {
-                return "";
+                return sourcePath;
             }
         }
         public string RollbackBasePath
         {
             get
             {
-                return "";
+                return rollbackPath;
             }
         }
 
@@ -223,6 +227,11 @@ namespace selsanex.NavObjectEditor.UserControls
 
         public NavisionGrid()
         {
+            navObjects = new NavObjectCollection();
+            typeLoaded = new NavisionGridTypeLoaded();
+            Tfs = tfsConnector = new TfsConnector();
+            navConnector = new NavConnector();
+            BuildParts();
         }
         private void navisionGrid_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
         {
@@ -244,6 +253,23 @@ namespace selsanex.NavObjectEditor.UserControls
         
         private void OnToolbarClick(object sender, RoutedEventArgs e)
         {
+            switch ((string)((FrameworkElement)sender).Tag)
+            {
+                case "File":
+                    ConnectToFile();
+                    break;
+                case "EmptyFile":
+                    Disconnect();
+                    ShowObjectColumns();
+                    ConnectToEmptyFile();
+                    break;
+                case "Client":
+                    ConnectToClient();
+                    break;
+                case "Disconnect":
+                    Disconnect();
+                    break;
+            }
         }
         
         private void navisionGrid_ClipboardCopying(object sender, ClipboardCopyingEventArgs e)
@@ -252,7 +278,12 @@ namespace selsanex.NavObjectEditor.UserControls
 
         private void navObjectTypeChooser_NavObjectTypeChanged(NavObjectType navObjectType, NavObjectType oldNavObjectType)
         {
-          
+            // The grid shows the chosen type only; a client's objects of a type are read the first
+            // time the type is chosen.
+            System.Windows.Data.CollectionViewSource.GetDefaultView(navObjects).Filter = item => navObjectType == NavObjectType.All || ((NavObject)item).Type == navObjectType;
+            if (loadingMode == NavisionGridLoadingMode.LoadObjectsFromClient && !typeLoaded.IsLoaded(navObjectType))
+                StartClientLoading(true);
+            OnObjectChooserChanged?.Invoke(this, navObjectType, oldNavObjectType);
         }
         private void navisionGrid_FieldChooserOpening(object sender, FieldChooserOpeningEventArgs e)
         {
@@ -263,11 +294,26 @@ namespace selsanex.NavObjectEditor.UserControls
         }
                private void OnLoadingProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            progressBarLoading.Value = e.ProgressPercentage;
+            progressBarLoading.ProgressBarViewMode = ProgressBarViewMode.Percent;
+            OnProgressChanged?.Invoke(this, e);
         }
 
 
         private void OnLoadingCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            isLoading = false;
+            progressBarLoadingContainer.Visibility = Visibility.Collapsed;
+            LoadingAdorner.HideAdorner();
+            var clientWorker = sender as BackgroundWorkerClientLoading;
+            if (e.Error != null || (clientWorker != null && clientWorker.CommunciationError))
+            {
+                NavWindowMessages.ShowOk("Loading failed", e.Error != null ? e.Error.Message : "The Navision client does not answer.", NavisionGridName);
+                return;
+            }
+            if (clientWorker != null && !e.Cancelled)
+                typeLoaded.SetLoaded((NavObjectType)e.Result);
+            OnConnected?.Invoke(this);
         }
         
         public void ActivateClient()
@@ -393,8 +439,22 @@ namespace selsanex.NavObjectEditor.UserControls
 
         }
 
+        /// <summary>
+        /// Asks for an object text file and loads its objects.
+        /// </summary>
         public void ConnectToFile()
         {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Filter = "Object text (*.txt)|*.txt|All files (*.*)|*.*" };
+            if (dialog.ShowDialog() != true)
+                return;
+            Disconnect();
+            ConnectToFile(dialog.FileName);
+            sourcePath = dialog.FileName;
+            loadingThreadName = NavisionGridName + "FileLoading";
+            ShowLoading();
+            loadingWorker = ThreadManager.StartLoadingThread(this, dialog.FileName, loadingThreadName, NavisionGridName, navObjects);
+            loadingWorker.ProgressChanged += OnLoadingProgressChanged;
+            loadingWorker.RunWorkerCompleted += OnLoadingCompleted;
         }
 
         /// <summary>
@@ -415,11 +475,11 @@ namespace selsanex.NavObjectEditor.UserControls
         /// </summary>
         public void ConnectToFile(string fileName)
         {
-            // Shows the file name joined directly to the last folder name. For example,
-            // C:\Objects\Export\tab18.txt gives "tab18.txtExport". A file in a drive root such as
-            // C:\a.txt gives just "a.txt", because the last split part of "C:\" is empty. FileInfo
+            // Shows the file name and the last folder name separated by three spaces. For example,
+            // C:\Objects\Export\tab18.txt gives "tab18.txt   Export". A file in a drive root such as
+            // C:\a.txt gives "a.txt   ", because the last split part of "C:\" is empty. FileInfo
             // throws on a null, empty or malformed path before loadingMode is touched.
-            NavisionGridConnectedInfo = new FileInfo(fileName).Name + @"" + (new FileInfo(fileName).DirectoryName).Split('\\')[(new FileInfo(fileName).DirectoryName).Split('\\').Length-1];
+            NavisionGridConnectedInfo = new FileInfo(fileName).Name + "   " + (new FileInfo(fileName).DirectoryName).Split('\\')[(new FileInfo(fileName).DirectoryName).Split('\\').Length-1];
 
             loadingMode = NavisionGridLoadingMode.LoadObjectsFromFile;
         }

@@ -1,0 +1,90 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using selsanex.NavObjectEditor.UserControls;
+using selsanex.NavObjectEditorLibrary.NavObjectClasses;
+
+namespace selsanex.NavObjectEditor.Threading {
+  public static partial class ThreadManager {
+
+    /// <summary>Progress of any loading worker, with the name of the grid it loads.</summary>
+    public delegate void ProgressChangedEventHandlerEx(BackgroundWorker worker, ProgressChangedEventArgs e, string navisionGridName);
+
+    /// <summary>A loading worker finished, with the name of the grid it loaded.</summary>
+    public delegate void RunWorkerCompletedEventHandlerEx(BackgroundWorker worker, RunWorkerCompletedEventArgs e, string navisionGridName);
+
+    private static void AddToQueue(BackgroundWorker worker) {
+      lock (queue) {
+        queue.Add(worker);
+      }
+    }
+
+    /// <summary>
+    /// Reads the worker's file object by object; each object is handed to the UI thread with the
+    /// share of the file read so far.
+    /// </summary>
+    private static void LoadingResources(object sender, DoWorkEventArgs e) {
+      BackgroundWorkerFileLoading worker = (BackgroundWorkerFileLoading)sender;
+      worker.OnPreLoad();
+      using (StreamReader reader = new StreamReader(worker.FileName, System.Text.Encoding.Default)) {
+        long length = Math.Max(1, reader.BaseStream.Length);
+        foreach (NavObject navObject in NavObject.ReadObjects(reader)) {
+          if (worker.CancellationPending) {
+            e.Cancel = true;
+            return;
+          }
+          worker.ReportProgress((int)(reader.BaseStream.Position * 100 / length), navObject);
+        }
+      }
+    }
+
+    /// <summary>Asks the grid's NAV client for the objects of the type its chooser shows.</summary>
+    private static void NavisionGrid_DoWork(object sender, DoWorkEventArgs e) {
+      BackgroundWorkerClientLoading worker = (BackgroundWorkerClientLoading)sender;
+      NavisionGrid navisionGrid = worker.NavisionGrid;
+      NavObjectType navObjectType = navisionGrid.navObjectTypeChooser.NavObjectType;
+      if (navisionGrid.NavConnector.Connection == null) {
+        worker.CommunciationError = true;
+        return;
+      }
+      var navObjects = NavObject.ReadObjects(new StringReader(navisionGrid.NavConnector.ReadObjects(navObjectType))).ToList();
+      for (int i = 0; i < navObjects.Count; i++) {
+        if (worker.CancellationPending) {
+          e.Cancel = true;
+          return;
+        }
+        worker.ReportProgress((i + 1) * 100 / navObjects.Count, navObjects[i]);
+      }
+      e.Result = navObjectType;
+    }
+
+    /// <summary>Runs on the UI thread: adds the object that came with the progress to its collection.</summary>
+    private static void NavisionGrid_ProgressChanged(object sender, ProgressChangedEventArgs e) {
+      NavObject navObject = e.UserState as NavObject;
+      BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
+      string navisionGridName = fileWorker != null ? fileWorker.navisionGridName : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavisionGridName;
+      if (navObject != null) {
+        if (fileWorker != null)
+          fileWorker.filledList.Add(navObject);
+        else
+          ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavObjectCollection.Add(navObject);
+      }
+      OnProgressChanged?.Invoke((BackgroundWorker)sender, e, navisionGridName);
+    }
+
+    private static void NavisionGrid_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+      lock (queue) {
+        queue.Remove((BackgroundWorker)sender);
+      }
+      BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
+      string navisionGridName = fileWorker != null ? fileWorker.navisionGridName : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavisionGridName;
+      OnRunWorkerCompleted?.Invoke((BackgroundWorker)sender, e, navisionGridName);
+    }
+
+    /// <summary>Shows the grid's progress at 0 before the first object is read.</summary>
+    private static void PreLoadAlert(BackgroundWorkerFileLoading worker) {
+      worker.ReportProgress(0);
+    }
+  }
+}
