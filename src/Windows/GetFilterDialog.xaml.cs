@@ -13,6 +13,8 @@ namespace selsanex.NavObjectEditor.Windows
 
 		public GetFilterDialog()
 		{
+			InitializeComponent();
+			filterTextEditor.PreviewKeyUp += OnFilterEditorPreviewKeyUp;
 		}
 
 		/// <summary>
@@ -21,10 +23,21 @@ namespace selsanex.NavObjectEditor.Windows
 		/// </summary>
 		private void filterTextEditor_Loaded(object sender, RoutedEventArgs e)
 		{
+			// Loaded can come again when the editor is re-attached; focus is set only the first time.
+			if (abfocusIsSet)
+				return;
+			filterTextEditor.Focus();
+			abfocusIsSet = true;
 		}
 
+		/// <summary>
+		/// Enter accepts the typed filter: the window holding the editor closes with DialogResult true.
+		/// </summary>
 		private static void OnFilterEditorPreviewKeyUp(object sender, KeyEventArgs e)
 		{
+			if (e.Key != Key.Return)
+				return;
+			Window.GetWindow((DependencyObject)sender).DialogResult = true;
 		}
 	}
 }

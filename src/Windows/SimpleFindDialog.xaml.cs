@@ -50,10 +50,11 @@ namespace selsanex.NavObjectEditor.Windows
         }
 
         /// <summary>
-        /// Closes without setting DialogResult, so ShowDialog returns false here.
+        /// Accepts as Enter does: sets DialogResult to true, so ShowDialog returns true.
         /// </summary>
         private void BtnOk_Click(object sender, RoutedEventArgs e)
         {
+            this.DialogResult = true;
             this.Close();
         }
     }
