@@ -26,8 +26,6 @@ namespace selsanex.NavObjectEditor.Windows
         /// </summary>
         private readonly List<SearchObject> replaceObjects = new List<SearchObject> { new SearchObject { DisplayName = "<Same as Search>", PropertyName = "same" }, new SearchObject { DisplayName = "Display Name", PropertyName = "Name" }, new SearchObject { DisplayName = "Description", PropertyName = "Sdesc" }, new SearchObject { DisplayName = "Feet", PropertyName = "Feet" }, new SearchObject { DisplayName = "Latitude", PropertyName = "Lat" }, new SearchObject { DisplayName = "Longitude", PropertyName = "Lon" }, new SearchObject { DisplayName = "Symbol", PropertyName = "Sym" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" } };
 
-        private readonly SearchRow rowToRemove;
-
         /// <summary>
         /// Guards OnWindowSizeChanged against re-entry while it sets Width, and stays set once the
         /// dialog starts closing so no relayout runs then.
@@ -81,8 +79,9 @@ namespace selsanex.NavObjectEditor.Windows
         /// </summary>
         private void OnRemoveSearchRow(object sender, RoutedEventArgs f)
         {
-            if (rowToRemove != null)
-                searchRowContainer.Children.Remove(rowToRemove);
+            // The sender is the row whose "-" was clicked; it leaves the container that holds it.
+            var row = (SearchRow)sender;
+            ((Panel)row.Parent).Children.Remove(row);
             // Removing the last search row cancels the whole dialog.
             if (searchRowContainer.Children.Count == 0)
                 OnCancelClick(null, null);

@@ -1,0 +1,41 @@
+using selsanex.NavObjectEditorLibrary.NavObjectClasses;
+
+namespace selsanex.NavObjectEditor.Windows
+{
+    /// <summary>
+    /// A search expression: a logical operator with one query, or, when compound, the expression
+    /// built so far (Left) joined with a further query and its operator. It lives next to the
+    /// search dialog, whose own namespace is looked up before System.Windows.Expression.
+    /// </summary>
+    public class Expression
+    {
+        /// <summary>The logical operator, e.g. "And" or "Not".</summary>
+        public string Operator { get; private set; }
+
+        public Query Query { get; private set; }
+
+        /// <summary>The second query of a compound expression; null otherwise.</summary>
+        public Query SecondQuery { get; private set; }
+
+        /// <summary>True when the expression is negated.</summary>
+        public bool Negated { get; private set; }
+
+        /// <summary>True when Left holds the expression this one extends.</summary>
+        public bool IsCompound { get; set; }
+
+        public Expression Left { get; set; }
+
+        public Expression(string logicalOperator, Query query)
+        {
+            Operator = logicalOperator;
+            Query = query;
+        }
+
+        public Expression(string logicalOperator, Query query, Query secondQuery, bool negated)
+            : this(logicalOperator, query)
+        {
+            SecondQuery = secondQuery;
+            Negated = negated;
+        }
+    }
+}
