@@ -49,12 +49,12 @@ namespace selsanex.NavObjectEditor.Class
                 var comparisonOperator = RecordFilter.ComparisonOperators.Equals;
                 if (f.DataType == typeof(DateTime))
                 {
-                    // Only operands of at least 10 characters are checked here; the date is parsed
-                    // again further down.
-                    if (filterOperand.Length >= 10)
+                    // The date after the operator prefix is checked here only when it has at least
+                    // 10 characters; the date is parsed again further down.
+                    if (filterOperand.Substring(filterOperatorString.Length).Length >= 10)
                     {
                         DateTime dateTime;
-                        if (!DateTime.TryParse(filterOperand.Substring(0, 10), out dateTime))
+                        if (!DateTime.TryParse(filterOperand.Substring(filterOperatorString.Length, 10), out dateTime))
                         {
                             MessageBox.Show("Filter Value is incorrect in " + filterOperand + ".");
                         }
@@ -71,6 +71,12 @@ namespace selsanex.NavObjectEditor.Class
                     }
                 }
 
+                // For numeric fields a '-' after the first character of an operand without operator
+                // prefix makes it a range, e.g. "10-20"; "-5" stays a value.
+                if (filterOperatorString == "" && IsNumeric(f) && filterOperand.IndexOf('-') > 0)
+                {
+                    filterOperatorString = "-";
+                }
                 switch (filterOperatorString)
                 {
                     case "":
