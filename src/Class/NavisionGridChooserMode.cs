@@ -10,6 +10,8 @@ namespace selsanex.NavObjectEditor.Class
         Single,
         Copy,
         Compare,
-        Merge
+        Merge,
+        BusinessCentralEntity,
+        ToolGrids
     }
 }

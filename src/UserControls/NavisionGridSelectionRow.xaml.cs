@@ -41,6 +41,49 @@ namespace selsanex.NavObjectEditor.UserControls
 			}
 		}
 
+		/// <summary>
+		/// The grid this row stands for, set where the row is declared (the grid chooser's XAML).
+		/// </summary>
+		public int GridId { get; set; }
+
+		/// <summary>
+		/// The grid's name, shown as the row's label.
+		/// </summary>
+		public string GridName
+		{
+			get
+			{
+				return this.labelPresenter.Text;
+			}
+			set
+			{
+				this.labelPresenter.Text = value;
+			}
+		}
+
+		/// <summary>
+		/// Setting it shows (true) or collapses (false) the row.
+		/// </summary>
+		public new bool IsVisible
+		{
+			get
+			{
+				return this.Visibility == Visibility.Visible;
+			}
+			set
+			{
+				this.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
+			}
+		}
+
+		/// <summary>
+		/// For rows declared in XAML.
+		/// </summary>
+		public NavisionGridSelectionRow()
+		{
+			InitializeComponent();
+		}
+
 		public NavisionGridSelectionRow(int rowNumber, string text, int selectedIndex)
 		{
 			InitializeComponent();
