@@ -48,8 +48,8 @@ namespace selsanex.NavObjectEditor.UserControls
 
         public LabeledTextBox(string label, string value):this()
         {
-            Label = label;
-            Value = value;
+            labelPresenter.Text = Label = label;
+            valuePresenter.Text = Value = value;
         }
         static LabeledTextBox()
         {

@@ -70,6 +70,7 @@ namespace selsanex.NavObjectEditor.UserControls
 							
                             break;
                         }
+                    case ProgressBarViewMode.RemovingGlowTick:
                     case ProgressBarViewMode.Text:
                         {
                             this.progressBarLoading.Visibility = Visibility.Visible;
@@ -129,6 +130,18 @@ namespace selsanex.NavObjectEditor.UserControls
         public string Text2 { get; set; }
         public bool IsIndeterminate { get; set; }
         public double Value { get; set; }
+        /// <summary>
+        /// A format for the status line that a caller may keep here; the display shows Text.
+        /// </summary>
+        public string StatusFormat { get; set; }
+
+        /// <summary>
+        /// The upper end of the bar's scale, which Value fills.
+        /// </summary>
+        public double Maximum
+        {
+            get { return progressBarLoading.Maximum; }
+        }
 
         public ProgressBarEx()
         {
@@ -138,13 +151,14 @@ namespace selsanex.NavObjectEditor.UserControls
 
      /// <summary>
      /// Default shows an indeterminate spinner, Percent shows a filled bar and a number, Text shows
-     /// one line and Text2 shows two lines.
+     /// one line and Text2 shows two lines. RemovingGlowTick shows as Text does.
      /// </summary>
      public enum ProgressBarViewMode
      { 
          Default, 
          Percent,
          Text,
-         Text2
+         Text2,
+         RemovingGlowTick
      }
 }

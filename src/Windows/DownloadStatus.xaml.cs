@@ -1,4 +1,3 @@
-using Infragistics.Windows.Controls.Events;
 using System.Windows;
 
 namespace selsanex.NavObjectEditor.Windows
@@ -22,9 +21,9 @@ namespace selsanex.NavObjectEditor.Windows
             {
                 progressbarDownload.Value = value;
                 progressbarDownload.StatusFormat = "Downloading file: {0}% [1,{1}]";
-                progressbarDownload.Status = "Downloading file: "+FileName+"  -  "+value+"% [1,"+progressbarDownload.Maximum+"]";
-                progressbarDownload.IndeterminateGradientFillEnd = false;
-                progressbarDownload.ViewMode = UserControls.ProgressBarViewMode.RemovingGlowTick;
+                progressbarDownload.Text = "Downloading file: "+FileName+"  -  "+value+"% [1,"+progressbarDownload.Maximum+"]";
+                progressbarDownload.IsIndeterminate = false;
+                progressbarDownload.ProgressBarViewMode = UserControls.ProgressBarViewMode.RemovingGlowTick;
             }));
         }
     }
