@@ -2,6 +2,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using System;
+using System.Diagnostics;
+using System.Reflection;
 using System.Xml;
 
 namespace selsanex.NavObjectEditor.Windows
@@ -54,6 +56,7 @@ namespace selsanex.NavObjectEditor.Windows
 		public AboutBox(Window parent)
 		{
 			InitializeComponent();
+			Owner = parent;
 
         }
 
@@ -71,12 +74,20 @@ namespace selsanex.NavObjectEditor.Windows
         /// </summary>
         private void LinkHandler(object sender, RequestNavigateEventArgs e)
         {
-           
+            Process.Start(e.Uri.AbsoluteUri);
+            e.Handled = true;
         }
 
+		/// <summary>
+		/// The property named key of the assembly's attribute T, e.g. Title of
+		/// AssemblyTitleAttribute; when the assembly has no such attribute or it is empty, the text
+		/// at xpath in the resource XML.
+		/// </summary>
 		private string GetResourceData<T>(string xpath, string key)
 		{
-			return "";
+			var attributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(T), false);
+			var result = attributes.Length > 0 ? typeof(T).GetProperty(key).GetValue(attributes[0], null) as string : null;
+			return string.IsNullOrEmpty(result) ? GetLogicalResourceString(xpath) : result;
 		}
 
 		#endregion
@@ -93,7 +104,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyTitleAttribute>(_applicationTitleXpath, _titleXpath);
             }
         }
 
@@ -103,7 +114,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyFileVersionAttribute>(_applicationVersionXpath, "Version");
             }
         }
 
@@ -111,7 +122,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyDescriptionAttribute>(_applicationDescriptionXpath, _descriptionXpath);
             }
         }
 
@@ -123,7 +134,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetLogicalResourceString(_applicationRootXpath + "LicenseAgreement");
             }
         }
 
@@ -132,7 +143,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyProductAttribute>(_applicationProductXpath, _productXpath);
             }
         }
         #endregion
@@ -142,7 +153,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyCopyrightAttribute>(_applicationCopyrightXpath, _copyrightXpath);
             }
         }
         #endregion
@@ -152,7 +163,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return LicensingRoot.LicenseContext.CurrentLicense.LicenseStatus.ToString();
             }
         }
         #endregion
@@ -162,7 +173,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetResourceData<AssemblyCompanyAttribute>(_applicationCompanyXpath, _companyXpath);
             }
         }
         #endregion
@@ -172,7 +183,7 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetLogicalResourceString(_applicationLinkXpath);
             }
         }
         #endregion
@@ -182,26 +193,36 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get
             {
-                return "";
+                return GetLogicalResourceString(_applicationUriXpath);
             }
         }
         #endregion
 
         /// <summary>
-        /// Overridable so a subclass can supply the XML document.
+        /// Overridable so a subclass can supply the XML document. This one is the assembly's
+        /// embedded resource AboutBox.xml, loaded on first use.
         /// </summary>
         protected virtual XmlDocument ResourceXmlDocument
         {
             get 
             {
-               
-                return null;
+                if (_resourceAssembly == null)
+                {
+                    _resourceAssembly = new XmlDocument();
+                    using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("AboutBox.xml"))
+                        _resourceAssembly.Load(stream);
+                }
+                return _resourceAssembly;
             }
         }
 
+		/// <summary>
+		/// The text of the element or attribute at xpathQuery in the resource XML; "" when there is none.
+		/// </summary>
 		protected virtual string GetLogicalResourceString(string xpathQuery)
 		{
-			return "";
+			var node = ResourceXmlDocument.SelectSingleNode(xpathQuery);
+			return node == null ? "" : node.InnerText;
 		}
 
 		#endregion
