@@ -29,12 +29,22 @@ namespace selsanex.NavObjectEditor.Class
 
 		private AdornerLayer myAdornerLayer;
 
+		private FrameworkElementAdorner adorner;
+
 		public AdornedControl()
 		{
+			Focusable = false;
+			DataContextChanged += OnDataContextChanged;
 		}
 
+		/// <summary>
+		/// The adorner content sits in the adorner layer, outside this control's tree, so it is
+		/// handed this control's data context.
+		/// </summary>
 		private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
+			if (AdornerContent != null)
+				AdornerContent.DataContext = DataContext;
 		}
 
 		private void UpdateAdornerContentOpacity()
@@ -43,20 +53,23 @@ namespace selsanex.NavObjectEditor.Class
 
 		public void ShowAdorner()
 		{
+			IsAdornerVisible = true;
 		}
 
 		public void HideAdorner()
 		{
+			IsAdornerVisible = false;
 		}
 
 		public bool IsAdornerVisible
 		{
 			get
 			{
-				return true;
+				return (bool)GetValue(IsAdornerVisibleProperty);
 			}
 			set
 			{
+				SetValue(IsAdornerVisibleProperty, value);
 			}
 		}
 
@@ -64,10 +77,11 @@ namespace selsanex.NavObjectEditor.Class
 		{
 			get
 			{
-				return null;
+				return (FrameworkElement)GetValue(AdornerContentProperty);
 			}
 			set
 			{
+				SetValue(AdornerContentProperty, value);
 			}
 		}
 
@@ -75,10 +89,11 @@ namespace selsanex.NavObjectEditor.Class
 		{
 			get
 			{
-				return default(AdornerPlacement);
+				return (AdornerPlacement)GetValue(HorizontalAdornerPlacementProperty);
 			}
 			set
 			{
+				SetValue(HorizontalAdornerPlacementProperty, value);
 			}
 		}
 
@@ -86,10 +101,11 @@ namespace selsanex.NavObjectEditor.Class
 		{
 			get
 			{
-				return default(AdornerPlacement);
+				return (AdornerPlacement)GetValue(VerticalAdornerPlacementProperty);
 			}
 			set
 			{
+				SetValue(VerticalAdornerPlacementProperty, value);
 			}
 		}
 
@@ -97,10 +113,11 @@ namespace selsanex.NavObjectEditor.Class
 		{
 			get
 			{
-				return default(double);
+				return (double)GetValue(AdornerOffsetXProperty);
 			}
 			set
 			{
+				SetValue(AdornerOffsetXProperty, value);
 			}
 		}
 
@@ -108,10 +125,11 @@ namespace selsanex.NavObjectEditor.Class
 		{
 			get
 			{
-				return default(double);
+				return (double)GetValue(AdornerOffsetYProperty);
 			}
 			set
 			{
+				SetValue(AdornerOffsetYProperty, value);
 			}
 		}
 
@@ -146,18 +164,43 @@ namespace selsanex.NavObjectEditor.Class
 
 		private static void OnShowAdornerCommand(object sender, object e)
 		{
+			((AdornedControl)sender).ShowAdorner();
 		}
 
 		private static void OnHideAdornerCommand(object sender, object e)
 		{
+			((AdornedControl)sender).HideAdorner();
 		}
 
 		private static void OnIsAdornerVisiblePropertyChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
+			((AdornedControl)sender).ShowOrHideAdorner();
 		}
 
 		private static void OnAdornerContentChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
+			((AdornedControl)sender).ShowOrHideAdorner();
+		}
+
+		/// <summary>
+		/// Takes the adorner out of the adorner layer and, while it is to be visible, puts a new one
+		/// with the current content and offsets in. Without an adorner layer nothing is shown.
+		/// </summary>
+		private void ShowOrHideAdorner()
+		{
+			if (adorner != null)
+			{
+				myAdornerLayer.Remove(adorner);
+				adorner.DisconnectChild();
+				adorner = null;
+			}
+			if (!IsAdornerVisible || AdornerContent == null)
+				return;
+			myAdornerLayer = AdornerLayer.GetAdornerLayer(this);
+			if (myAdornerLayer == null)
+				return;
+			adorner = new FrameworkElementAdorner(AdornerContent, this) { PositionX = AdornerOffsetX, PositionY = AdornerOffsetY };
+			myAdornerLayer.Add(adorner);
 		}
 
 		private void UpdateAdornerContentHorizontalAlignment()
@@ -174,6 +217,8 @@ namespace selsanex.NavObjectEditor.Class
 
 		public override void OnApplyTemplate()
 		{
+			base.OnApplyTemplate();
+			ShowOrHideAdorner();
 		}
 	}
 }

@@ -13,13 +13,28 @@ namespace selsanex.NavObjectEditor.Class
     /// </summary>
     public class FrameworkElementAdorner : Adorner
     {
+        /// <summary>
+        /// The element shown over the adorned element; null for an adorner without one.
+        /// </summary>
+        private FrameworkElement child;
+
         public FrameworkElementAdorner(UIElement adornedElement)
             : base(adornedElement)
         {
         }
 
+        public FrameworkElementAdorner(FrameworkElement adornerChildElement, FrameworkElement adornedElement)
+            : base(adornedElement)
+        {
+            child = adornerChildElement;
+            AddLogicalChild(child);
+            AddVisualChild(child);
+            adornedElement.SizeChanged += PositionChanged;
+        }
+
         private void PositionChanged(object sender, SizeChangedEventArgs e)
         {
+            InvalidateMeasure();
         }
 
         /// <summary>
@@ -31,44 +46,66 @@ namespace selsanex.NavObjectEditor.Class
 
         protected override Size MeasureOverride(Size constraint)
         {
-            return new Size();
+            if (child == null)
+                return new Size();
+            child.Measure(constraint);
+            return child.DesiredSize;
         }
 
         private double AdornedElementWidth
         {
-            get { return 0; }
+            get { return AdornedElement.ActualWidth; }
         }
 
         private double AdornedElementHeight
         {
-            get { return 0; }
+            get { return AdornedElement.ActualHeight; }
         }
 
         private double DesiredWidth
         {
-            get { return 0; }
+            get { return child.DesiredSize.Width; }
         }
 
         private double DesiredHeight
         {
-            get { return 0; }
+            get { return child.DesiredSize.Height; }
         }
 
+        /// <summary>
+        /// Places the child inside the adorned element by its own alignments, moved by PositionX and
+        /// PositionY; Stretch fills the adorned element's width or height.
+        /// </summary>
         protected override Size ArrangeOverride(Size finalSize)
         {
-            return new Size();      
+            if (child == null)
+                return finalSize;
+            double width = child.HorizontalAlignment == HorizontalAlignment.Stretch ? AdornedElementWidth : DesiredWidth;
+            double height = child.VerticalAlignment == VerticalAlignment.Stretch ? AdornedElementHeight : DesiredHeight;
+            double x = PositionX;
+            double y = PositionY;
+            if (child.HorizontalAlignment == HorizontalAlignment.Center)
+                x += (AdornedElementWidth - width) / 2;
+            else if (child.HorizontalAlignment == HorizontalAlignment.Right)
+                x += AdornedElementWidth - width;
+            if (child.VerticalAlignment == VerticalAlignment.Center)
+                y += (AdornedElementHeight - height) / 2;
+            else if (child.VerticalAlignment == VerticalAlignment.Bottom)
+                y += AdornedElementHeight - height;
+            child.Arrange(new Rect(x, y, width, height));
+            return finalSize;
         }
 
-        protected override int VisualChildrenCount { get { return 0; } }
+        protected override int VisualChildrenCount { get { return child == null ? 0 : 1; } }
         protected override Visual GetVisualChild(int index)
         {
-            return null;
+            return child;
         }
         protected override System.Collections.IEnumerator LogicalChildren
         {
             get
             {
-                return null;
+                return (child == null ? new FrameworkElement[0] : new[] { child }).GetEnumerator();
             }
         }
 
@@ -79,17 +116,19 @@ namespace selsanex.NavObjectEditor.Class
         /// </summary>
         public void DisconnectChild()
         {
-
+            RemoveLogicalChild(child);
+            RemoveVisualChild(child);
+            AdornedElement.SizeChanged -= PositionChanged;
         }
 
         /// <summary>
         /// Gets the adorned element.
         /// </summary>
-        public FrameworkElement AdornedElement
+        public new FrameworkElement AdornedElement
         {
             get
             {
-                return null;
+                return (FrameworkElement)base.AdornedElement;
             }
         }
     }
