@@ -1,15 +1,88 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Microsoft.TeamFoundation.Client;
+using Microsoft.TeamFoundation.VersionControl.Client;
+using selsanex.COMNavConnector.NavisionClasses;
+using selsanex.NavObjectEditor.Properties;
+using selsanex.NavObjectEditorLibrary.TFS;
+using selsanex.NavObjectEditorLibrary.XmlClasses;
 
 namespace selsanex.TFSConnector
 {
     /// <summary>Connection to the TFS version store for one grid.</summary>
     public class TfsConnector : IDisposable
     {
+        /// <summary>The project collection at the server the settings name.</summary>
+        private readonly TfsTeamProjectCollection projectCollection;
+
+        /// <summary>Connects to the server the settings name (tfs_server).</summary>
+        public TfsConnector()
+        {
+            projectCollection = new TfsTeamProjectCollection(new Uri(Settings.Default.tfs_server));
+            VersionControlServer = projectCollection.GetService<VersionControlServer>();
+        }
+
         /// <summary>Window handle of the NAV client whose objects are kept in TFS.</summary>
         public IntPtr NavisionClientHandle { get; set; }
 
+        /// <summary>The version control of the server.</summary>
+        public VersionControlServer VersionControlServer { get; private set; }
+
+        /// <summary>
+        /// Server folder of the project that keeps the objects of the connected NAV client: "$/" and
+        /// the tfs_project setting with the client's %server% and %database%; null without a client.
+        /// </summary>
+        internal string ProjectPath
+        {
+            get
+            {
+                var connection = new NavConnector { NavisionClientHandle = NavisionClientHandle }.Connection;
+                if (connection == null)
+                    return null;
+                return "$/" + Settings.Default.tfs_project.Replace("%server%", connection.NavisionClientInfo.ServerName).Replace("%database%", connection.NavisionClientInfo.DatabaseName);
+            }
+        }
+
+        /// <summary>All labels of the server.</summary>
+        public List<VersionControlLabel> GetAllLabels()
+        {
+            return VersionControlServer.QueryLabels(null).ToList();
+        }
+
+        /// <summary>
+        /// The item at the version, as an XML document: its changeset (NodeChanges.ChangesetNode, ID 0
+        /// when the item did not exist yet) and its object text (empty when it did not exist or was
+        /// deleted). Without a version the item is read as the owner's workspace on this computer has it.
+        /// </summary>
+        public string GetHistoryItem(string path, VersionSpec version, string owner, RecursionType recursion)
+        {
+            if (version == null)
+                version = new WorkspaceVersionSpec(VersionControlServer.QueryWorkspaces(null, owner, Environment.MachineName)[0]);
+            var changeset = VersionControlServer.QueryHistory(path, version, recursion).FirstOrDefault();
+            var text = "";
+            if (changeset != null)
+                using (var reader = new StreamReader(changeset.Changes.First(change => change.Item.ServerItem == path).Item.DownloadFile()))
+                    text = reader.ReadToEnd();
+            return new XDocument(new XElement("HistoryItem",
+                new XElement(NodeChanges.ChangesetNode.ToString(), new XAttribute("ID", changeset == null ? 0 : changeset.ChangesetId)),
+                new XElement("ObjectText", new XCData(text)))).ToString();
+        }
+
+        /// <summary>The changesets of the connected NAV client's project, newest first; null without a client.</summary>
+        public List<ChangesetInfo> GetFilteredChangesetsList()
+        {
+            var projectPath = ProjectPath;
+            if (projectPath == null)
+                return null;
+            return VersionControlServer.QueryHistory(projectPath, null, RecursionType.Full).Select(changeset => new ChangesetInfo { ChangesetID = changeset.ChangesetId }).ToList();
+        }
+
         public void Dispose()
         {
+            projectCollection.Dispose();
         }
     }
 }

@@ -1,0 +1,270 @@
+// Stand-in for the Team Foundation Server version control client
+// (Microsoft.TeamFoundation.VersionControl.Client) together with the server it talks to. It is a
+// plain local stand-in: each server address keeps its changesets, labels and workspaces in the
+// memory of this process. A workspace works on server paths and takes an item's text with its
+// pending change, instead of reading it from a mapped local folder. No network.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace Microsoft.TeamFoundation.VersionControl.Client
+{
+    public enum ChangeType
+    {
+        Add,
+        Edit,
+        Delete
+    }
+
+    /// <summary>None: the item itself; Full: the item and everything below it.</summary>
+    public enum RecursionType
+    {
+        None,
+        Full
+    }
+
+    /// <summary>A version of the items on the server.</summary>
+    public abstract class VersionSpec
+    {
+        /// <summary>The number of the changeset this version stands for.</summary>
+        internal abstract int GetChangesetId(VersionControlServer server);
+    }
+
+    public class ChangesetVersionSpec : VersionSpec
+    {
+        public ChangesetVersionSpec(int changeset)
+        {
+            ChangesetId = changeset;
+        }
+
+        public int ChangesetId { get; private set; }
+
+        internal override int GetChangesetId(VersionControlServer server)
+        {
+            return ChangesetId;
+        }
+    }
+
+    /// <summary>The version a label marks.</summary>
+    public class LabelVersionSpec : VersionSpec
+    {
+        public LabelVersionSpec(string label)
+        {
+            Label = label;
+        }
+
+        public string Label { get; private set; }
+
+        internal override int GetChangesetId(VersionControlServer server)
+        {
+            return server.QueryLabels(Label).Single().ChangesetId;
+        }
+    }
+
+    /// <summary>The version a workspace holds: the changeset of its last check-in.</summary>
+    public class WorkspaceVersionSpec : VersionSpec
+    {
+        private readonly Workspace workspace;
+
+        public WorkspaceVersionSpec(Workspace workspace)
+        {
+            this.workspace = workspace;
+        }
+
+        internal override int GetChangesetId(VersionControlServer server)
+        {
+            return workspace.Version;
+        }
+    }
+
+    /// <summary>One version of a file on the server.</summary>
+    public class Item
+    {
+        private readonly string text;
+
+        internal Item(string serverItem, string text)
+        {
+            ServerItem = serverItem;
+            this.text = text;
+        }
+
+        public string ServerItem { get; private set; }
+
+        /// <summary>The content of this version.</summary>
+        public Stream DownloadFile()
+        {
+            return new MemoryStream(Encoding.UTF8.GetBytes(text));
+        }
+    }
+
+    public class Change
+    {
+        public ChangeType ChangeType { get; set; }
+
+        public Item Item { get; set; }
+    }
+
+    public class Changeset
+    {
+        public int ChangesetId { get; set; }
+
+        public DateTime CreationDate { get; set; }
+
+        public string Committer { get; set; }
+
+        public string Comment { get; set; }
+
+        public Change[] Changes { get; set; }
+    }
+
+    public class VersionControlLabel
+    {
+        public int LabelId { get; set; }
+
+        public string Name { get; set; }
+
+        public string Comment { get; set; }
+
+        /// <summary>The changeset the label marks: the newest one when it was made.</summary>
+        internal int ChangesetId { get; set; }
+    }
+
+    public class PendingChange
+    {
+        public ChangeType ChangeType { get; set; }
+
+        public string ServerItem { get; set; }
+
+        internal string Text { get; set; }
+    }
+
+    /// <summary>The workspace of one owner on one computer, with its pending changes.</summary>
+    public class Workspace
+    {
+        private readonly VersionControlServer server;
+        private readonly List<PendingChange> pendingChanges = new List<PendingChange>();
+
+        internal Workspace(VersionControlServer server, string name, string owner)
+        {
+            this.server = server;
+            Name = name;
+            OwnerName = owner;
+            Computer = Environment.MachineName;
+        }
+
+        public string Name { get; private set; }
+
+        public string OwnerName { get; private set; }
+
+        public string Computer { get; private set; }
+
+        /// <summary>The changeset of the last check-in from this workspace; 0 before the first.</summary>
+        internal int Version { get; private set; }
+
+        public int PendAdd(string serverItem, string text)
+        {
+            pendingChanges.Add(new PendingChange { ChangeType = ChangeType.Add, ServerItem = serverItem, Text = text });
+            return 1;
+        }
+
+        public int PendEdit(string serverItem, string text)
+        {
+            pendingChanges.Add(new PendingChange { ChangeType = ChangeType.Edit, ServerItem = serverItem, Text = text });
+            return 1;
+        }
+
+        /// <summary>The pending changes of the item.</summary>
+        public PendingChange[] GetPendingChanges(string serverItem)
+        {
+            return pendingChanges.Where(change => change.ServerItem == serverItem).ToArray();
+        }
+
+        /// <summary>Stores the pending changes as a new changeset; returns its number.</summary>
+        public int CheckIn(string comment)
+        {
+            Version = server.CheckIn(OwnerName, comment, pendingChanges);
+            pendingChanges.Clear();
+            return Version;
+        }
+    }
+
+    /// <summary>The version control of one server address, kept in this process.</summary>
+    public class VersionControlServer
+    {
+        private static readonly Dictionary<Uri, VersionControlServer> servers = new Dictionary<Uri, VersionControlServer>();
+
+        private readonly List<Changeset> changesets = new List<Changeset>();
+        private readonly List<VersionControlLabel> labels = new List<VersionControlLabel>();
+        private readonly List<Workspace> workspaces = new List<Workspace>();
+
+        internal static VersionControlServer Open(Uri uri)
+        {
+            lock (servers)
+            {
+                VersionControlServer server;
+                if (!servers.TryGetValue(uri, out server))
+                    servers.Add(uri, server = new VersionControlServer());
+                return server;
+            }
+        }
+
+        /// <summary>The user this process runs as.</summary>
+        public string AuthorizedUser
+        {
+            get { return Environment.UserName; }
+        }
+
+        public Workspace CreateWorkspace(string name, string owner)
+        {
+            var workspace = new Workspace(this, name, owner);
+            workspaces.Add(workspace);
+            return workspace;
+        }
+
+        /// <summary>The workspaces of that name, owner and computer; null matches any.</summary>
+        public Workspace[] QueryWorkspaces(string workspaceName, string workspaceOwner, string computer)
+        {
+            return workspaces.Where(w => (workspaceName == null || w.Name == workspaceName) && (workspaceOwner == null || w.OwnerName == workspaceOwner) && (computer == null || w.Computer == computer)).ToArray();
+        }
+
+        /// <summary>Labels the newest changeset.</summary>
+        public VersionControlLabel CreateLabel(string name, string comment)
+        {
+            var label = new VersionControlLabel { LabelId = labels.Count + 1, Name = name, Comment = comment, ChangesetId = changesets.Count };
+            labels.Add(label);
+            return label;
+        }
+
+        /// <summary>The labels of that name; a null name gives all.</summary>
+        public VersionControlLabel[] QueryLabels(string labelName)
+        {
+            return labels.Where(label => labelName == null || label.Name == labelName).ToArray();
+        }
+
+        /// <summary>
+        /// The changesets up to the version (null: the newest) that changed the path (or, with
+        /// RecursionType.Full, anything below it), newest first.
+        /// </summary>
+        public IEnumerable<Changeset> QueryHistory(string path, VersionSpec version, RecursionType recursion)
+        {
+            var last = version == null ? changesets.Count : version.GetChangesetId(this);
+            return changesets.Where(changeset => changeset.ChangesetId <= last && changeset.Changes.Any(change => change.Item.ServerItem == path || (recursion == RecursionType.Full && change.Item.ServerItem.StartsWith(path + "/")))).Reverse().ToList();
+        }
+
+        internal int CheckIn(string committer, string comment, List<PendingChange> pendingChanges)
+        {
+            var changeset = new Changeset
+            {
+                ChangesetId = changesets.Count + 1,
+                CreationDate = DateTime.Now,
+                Committer = committer,
+                Comment = comment,
+                Changes = pendingChanges.Select(change => new Change { ChangeType = change.ChangeType, Item = new Item(change.ServerItem, change.Text) }).ToArray()
+            };
+            changesets.Add(changeset);
+            return changeset.ChangesetId;
+        }
+    }
+}
