@@ -19,9 +19,14 @@ namespace selsanex.TFSConnector
         private readonly TfsTeamProjectCollection projectCollection;
 
         /// <summary>Connects to the server the settings name (tfs_server).</summary>
-        public TfsConnector()
+        public TfsConnector() : this(Settings.Default.tfs_server)
         {
-            projectCollection = new TfsTeamProjectCollection(new Uri(Settings.Default.tfs_server));
+        }
+
+        /// <summary>Connects to the server at that address.</summary>
+        public TfsConnector(string serverAddress)
+        {
+            projectCollection = new TfsTeamProjectCollection(new Uri(serverAddress));
             VersionControlServer = projectCollection.GetService<VersionControlServer>();
         }
 
