@@ -14,12 +14,12 @@ namespace selsanex.NavObjectEditor.Windows
     {
         public String Label
         {
-            get { return ""; }
+            get { return tbLabel.Text; }
         }
 
         public String Comment
         {
-            get { return ""; }
+            get { return tbComment.Text; }
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace selsanex.NavObjectEditor.Windows
       
         private void OKButton_Click(object sender, RoutedEventArgs e)
         {
-               
+            DialogResult = true;
         }
     }
 }
