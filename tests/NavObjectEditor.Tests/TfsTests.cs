@@ -14,7 +14,7 @@ namespace NavObjectEditor.Tests
     public class TfsTests
     {
         /// <summary>The tfs_server default of the settings, which Mono cannot read (they name WPF colours).</summary>
-        private const string Server = "http://tfs-server.example:8080//";
+        private const string Server = "http://localhost:8080/tfs";
 
         private const string Version1 = "OBJECT Table 50000 Test\r\n{\r\n  FIELDS\r\n  {\r\n    { 1   ;   ;No.                 ;Code20        }\r\n    { 2   ;   ;Name                ;Text30        }\r\n    { 3   ;   ;Old Field           ;Integer       }\r\n  }\r\n}\r\n";
         private const string Version2 = "OBJECT Table 50000 Test\r\n{\r\n  FIELDS\r\n  {\r\n    { 1   ;   ;No.                 ;Code20        }\r\n    { 2   ;   ;Name                ;Text50        }\r\n  }\r\n}\r\n";
