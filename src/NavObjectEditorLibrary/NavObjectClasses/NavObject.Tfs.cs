@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using selsanex.NavObjectEditorLibrary.ObjectDesignerClasses;
 using selsanex.NavObjectEditorLibrary.TFS;
@@ -17,7 +16,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             get
             {
                 var section = new Section(Id);
-                section.Rows.AddRange((ObjectText ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.None));
+                section.Rows.AddRange(Lines);
                 return section;
             }
         }

@@ -90,6 +90,12 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             }
         }
 
+        /// <summary>The object text line by line.</summary>
+        private string[] Lines
+        {
+            get { return (ObjectText ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.None); }
+        }
+
         /// <summary>
         /// The type a header line names, e.g. Table for "OBJECT Table 18 Customer"; All for any
         /// other line, OBJECT-PROPERTIES included.
@@ -114,7 +120,8 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             string line;
             while ((line = reader.ReadLine()) != null)
             {
-                if (GetObjectType(line) != NavObjectType.All)
+                var type = GetObjectType(line);
+                if (type != NavObjectType.All)
                 {
                     if (current != null)
                     {
@@ -124,7 +131,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
                     var match = HeaderPattern.Match(line);
                     current = new NavObject
                     {
-                        Type = GetObjectType(line),
+                        Type = type,
                         ObjectNo = int.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture),
                         ObjectName = match.Groups[3].Value.Trim()
                     };
@@ -171,7 +178,7 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             fields = new List<NavObjectField>();
             functions = new List<NavObjectFunction>();
             var section = "";
-            foreach (var rawLine in (ObjectText ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.None))
+            foreach (var rawLine in Lines)
             {
                 var line = rawLine.Trim();
                 if (rawLine.StartsWith("  ") && !rawLine.StartsWith("   ") && line.Length > 0 && char.IsLetter(line[0]))
