@@ -63,23 +63,26 @@ namespace selsanex.NavObjectEditor.Threading {
     private static void NavisionGrid_ProgressChanged(object sender, ProgressChangedEventArgs e) {
       NavObject navObject = e.UserState as NavObject;
       BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
-      string navisionGridName = fileWorker != null ? fileWorker.navisionGridName : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavisionGridName;
       if (navObject != null) {
         if (fileWorker != null)
           fileWorker.filledList.Add(navObject);
         else
           ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavObjectCollection.Add(navObject);
       }
-      OnProgressChanged?.Invoke((BackgroundWorker)sender, e, navisionGridName);
+      OnProgressChanged?.Invoke((BackgroundWorker)sender, e, GetNavisionGridName(sender));
     }
 
     private static void NavisionGrid_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
       lock (queue) {
         queue.Remove((BackgroundWorker)sender);
       }
-      BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
-      string navisionGridName = fileWorker != null ? fileWorker.navisionGridName : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavisionGridName;
-      OnRunWorkerCompleted?.Invoke((BackgroundWorker)sender, e, navisionGridName);
+      OnRunWorkerCompleted?.Invoke((BackgroundWorker)sender, e, GetNavisionGridName(sender));
+    }
+
+    /// <summary>The name of the grid a file or client loading worker loads.</summary>
+    private static string GetNavisionGridName(object worker) {
+      BackgroundWorkerFileLoading fileWorker = worker as BackgroundWorkerFileLoading;
+      return fileWorker != null ? fileWorker.navisionGridName : ((BackgroundWorkerClientLoading)worker).NavisionGrid.NavisionGridName;
     }
 
     /// <summary>Shows the grid's progress at 0 before the first object is read.</summary>

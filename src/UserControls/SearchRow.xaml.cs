@@ -42,12 +42,11 @@ namespace selsanex.NavObjectEditor.UserControls
         /// </summary>
         public string GetSearchObject()
         {
-            var propertyName = ((SearchObject)searchObjectBox.SelectedItem).PropertyName;
             if (searchText.Text.Length == 0)
             {
-                return propertyName;
+                return ((SearchObject)searchObjectBox.SelectedItem).PropertyName;
             }
-            return propertyName + "=" + searchText.Text;
+            return GetReplaceObject();
         }
 
         /// <summary>

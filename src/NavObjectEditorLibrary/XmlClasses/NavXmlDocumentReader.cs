@@ -17,6 +17,8 @@ namespace selsanex.NavObjectEditorLibrary.XmlClasses
 
         private readonly bool isNewObject;
 
+        private NavObject navObject;
+
         public NavXmlDocumentReader(TemporaryFile file) : this(file, false, null)
         {
         }
@@ -33,12 +35,14 @@ namespace selsanex.NavObjectEditorLibrary.XmlClasses
             return new ChangeInfo { ID = (int)document.Root.Element(node.ToString()).Attribute("ID") };
         }
 
-        /// <summary>The NAV object of the document; null when it holds none.</summary>
+        /// <summary>The NAV object of the document, read on first use; null when it holds none.</summary>
         public NavObject ReadNavObject()
         {
             if (isNewObject)
                 return null;
-            return NavObject.ReadObjects(new StringReader((string)document.Root.Element("ObjectText"))).FirstOrDefault();
+            if (navObject == null)
+                navObject = NavObject.ReadObjects(new StringReader((string)document.Root.Element("ObjectText"))).FirstOrDefault();
+            return navObject;
         }
     }
 }
