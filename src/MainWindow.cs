@@ -1,5 +1,6 @@
 namespace selsanex.NavObjectEditor
 {
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows;
     using System.Windows.Controls;
@@ -20,6 +21,9 @@ namespace selsanex.NavObjectEditor
             get { return "NavObjectEditor"; }
         }
 
+        /// <summary>The grids of the window, in their order; each grid reaches the others through it.</summary>
+        public List<NavisionGrid> NavisionGrids { get; } = new List<NavisionGrid>();
+
         public MainWindow()
         {
             Title = WindowTitle;
@@ -31,6 +35,7 @@ namespace selsanex.NavObjectEditor
                 var box = new GroupBox { Header = grid.NavisionGridName, Content = grid };
                 grid.OnNavisionGridInfoChanged += (sender, connectedInfo) => box.Header = sender.NavisionGridName + "   " + connectedInfo;
                 grids.Children.Add(box);
+                NavisionGrids.Add(grid);
             }
             Content = grids;
         }
@@ -38,8 +43,7 @@ namespace selsanex.NavObjectEditor
         protected override void OnClosing(CancelEventArgs e)
         {
             base.OnClosing(e);
-            foreach (GroupBox box in ((UniformGrid)Content).Children)
-                ((NavisionGrid)box.Content).Dispose();
+            NavisionGrids.ForEach(grid => grid.Dispose());
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace selsanex.NavObjectEditor.UserControls
 {
+    using System;
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
@@ -123,12 +124,17 @@ namespace selsanex.NavObjectEditor.UserControls
         private void ConnectToClient()
         {
             var dialog = new ChooseNavisionClientDialog(NavConnector.GetNavisionClients()) { Owner = Window.GetWindow(this) };
-            if (dialog.ShowDialog() != true)
-                return;
+            if (dialog.ShowDialog() == true)
+                LoadFromClient(dialog.SelectedClient.Handle);
+        }
+
+        /// <summary>Connects the grid to the running NAV client with this handle and loads its objects.</summary>
+        public void LoadFromClient(IntPtr clientHandle)
+        {
             Disconnect();
             // Disconnect released the TFS connector; the client gets a new one.
             Tfs = tfsConnector = new TfsConnector();
-            ConnectToNavisionClient(dialog.SelectedClient.Handle);
+            ConnectToNavisionClient(clientHandle);
             if (navConnector.Connection == null)
                 return;
             loadingMode = NavisionGridLoadingMode.LoadObjectsFromClient;
