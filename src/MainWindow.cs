@@ -2,19 +2,25 @@ namespace selsanex.NavObjectEditor
 {
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
+    using selsanex.NavObjectEditor.Class;
+    using selsanex.NavObjectEditor.Language;
     using selsanex.NavObjectEditor.Properties;
     using selsanex.NavObjectEditor.UserControls;
+    using selsanex.NavObjectEditor.Windows;
 
     /// <summary>
-    /// The main window: the NAV object grids side by side, as many as the settings ask for, each
-    /// headed by what it is connected to.
+    /// The main window: a menu over the NAV object grids side by side, as many as the settings ask
+    /// for, each headed by what it is connected to.
     /// </summary>
     public class MainWindow : Window
     {
+        private readonly Menu menu = new Menu();
+
         /// <summary>Title of the application; the TFS workspace of this machine is named after it.</summary>
         public static string WindowTitle
         {
@@ -34,10 +40,84 @@ namespace selsanex.NavObjectEditor
                 var grid = new NavisionGrid { NavisionGridNumber = number, NavisionGridName = "NavisionGrid" + number };
                 var box = new GroupBox { Header = grid.NavisionGridName, Content = grid };
                 grid.OnNavisionGridInfoChanged += (sender, connectedInfo) => box.Header = sender.NavisionGridName + "   " + connectedInfo;
+                grid.OnExportedTempfile += (sender, fileName) => StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
                 grids.Children.Add(box);
                 NavisionGrids.Add(grid);
             }
-            Content = grids;
+            BuildMenu();
+            var root = new DockPanel();
+            DockPanel.SetDock(menu, Dock.Top);
+            root.Children.Add(menu);
+            root.Children.Add(grids);
+            Content = root;
+        }
+
+        /// <summary>Starts an external program with its parameters, %1, %2, ... replaced by the files.</summary>
+        private static void StartExternal(string program, string parameter, params string[] files)
+        {
+            for (int i = 0; i < files.Length; i++)
+                parameter = parameter.Replace("%" + (i + 1), "\"" + files[i] + "\"");
+            Process.Start(program, parameter);
+        }
+
+        /// <summary>The menu, captioned in the language of the settings.</summary>
+        private void BuildMenu()
+        {
+            var language = LanguageReader.GetInstance();
+            var autoStart = new MenuItem { Header = language.GetLanguageNode("AutoStart"), IsCheckable = true, IsChecked = RegistryManager.IsAutoStartEnabled() };
+            autoStart.Click += (sender, e) =>
+            {
+                if (autoStart.IsChecked)
+                    RegistryManager.SetAutoStart();
+                else
+                    RegistryManager.UnSetAutoStart();
+            };
+            var languages = new MenuItem { Header = language.GetLanguageNode("Language") };
+            foreach (var name in LanguageReader.GetLanguageFiles())
+            {
+                var item = new MenuItem { Header = name, IsChecked = name == LanguageReader.GetSettingsLanguage() };
+                item.Click += (sender, e) => ChangeLanguage(name);
+                languages.Items.Add(item);
+            }
+            var changedColor = new MenuItem { Header = language.GetLanguageNode("ChangedColor") };
+            changedColor.Click += (sender, e) => ChooseChangedColor();
+            var about = new MenuItem { Header = language.GetLanguageNode("About") };
+            about.Click += (sender, e) => new AboutBox(this).ShowDialog();
+            menu.Items.Clear();
+            menu.Items.Add(new MenuItem { Header = language.GetLanguageNode("Options"), Items = { autoStart, languages, changedColor } });
+            menu.Items.Add(new MenuItem { Header = language.GetLanguageNode("Help"), Items = { about } });
+        }
+
+        /// <summary>Stores the language, reloads it and captions the menu and the grids in it.</summary>
+        private void ChangeLanguage(string name)
+        {
+            Settings.Default.Language = name;
+            Settings.Default.Save();
+            LanguageReader.GetInstance().ReloadLanguage();
+            BuildMenu();
+            NavisionGrids.ForEach(grid => grid.ApplyLanguage());
+        }
+
+        /// <summary>Lets the user pick the colour of changed objects on a spectrum and stores it.</summary>
+        private void ChooseChangedColor()
+        {
+            var slider = new SpectrumSlider { Maximum = 100, Width = 300, Margin = new Thickness(10) };
+            var ok = new Button { Content = "OK", IsDefault = true, Width = 75, Margin = new Thickness(10) };
+            var window = new Window
+            {
+                Title = LanguageReader.GetInstance().GetLanguageNode("ChangedColor"),
+                Owner = this,
+                SizeToContent = SizeToContent.WidthAndHeight,
+                ResizeMode = ResizeMode.NoResize,
+                WindowStartupLocation = WindowStartupLocation.CenterOwner,
+                Content = new StackPanel { Children = { slider, ok } }
+            };
+            ok.Click += (sender, e) => window.DialogResult = true;
+            if (window.ShowDialog() != true)
+                return;
+            Settings.Default.Color_NavObject_Changed = slider.SelectedColor;
+            Settings.Default.Save();
+            NavisionGrids.ForEach(grid => grid.navisionGrid.Items.Refresh());
         }
 
         protected override void OnClosing(CancelEventArgs e)

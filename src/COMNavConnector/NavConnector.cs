@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using NavisionClient;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
@@ -66,6 +67,18 @@ namespace selsanex.COMNavConnector.NavisionClasses
                 Connection.ObjectDesigner.ReadObjects(navObjectType == NavObjectType.All ? "" : navObjectType.ToString(), stream);
                 return Encoding.UTF8.GetString(stream.ToArray());
             }
+        }
+
+        /// <summary>Brings the connected client to the front.</summary>
+        public void ActivateClient()
+        {
+            Connection.ObjectDesigner.Activate();
+        }
+
+        /// <summary>Compiles the objects in the connected client; gives the ones that failed.</summary>
+        public List<NavObject> Compile(IEnumerable<NavObject> navObjects)
+        {
+            return navObjects.Where(navObject => !Connection.ObjectDesigner.CompileObject(navObject.Type.ToString(), navObject.ObjectNo)).ToList();
         }
     }
 }

@@ -3,7 +3,9 @@ using Infragistics.Windows.DataPresenter;
 using Infragistics.Windows.Editors;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows;
 using Field = Infragistics.Windows.DataPresenter.Field;
 
@@ -205,6 +207,60 @@ namespace selsanex.NavObjectEditor.Class
             }
             return null;
         }
+        /// <summary>
+        /// True when the value meets the filter's conditions, joined by the filter's logical
+        /// operator. Text is compared ignoring case and numbers as numbers; '*' and '?' in an
+        /// Equals value are wildcards.
+        /// </summary>
+        public static bool Matches(RecordFilter recordFilter, object value)
+        {
+            var results = recordFilter.Conditions.Select(condition => Matches(condition, value));
+            return recordFilter.LogicalOperatorForConditions == LogicalOperator.And ? results.All(result => result) : results.Any(result => result);
+        }
+
+        private static bool Matches(ComparisonCondition condition, object value)
+        {
+            var text = Convert.ToString(value, CultureInfo.CurrentCulture) ?? "";
+            var operand = Convert.ToString(condition.Value, CultureInfo.CurrentCulture) ?? "";
+            switch (condition.Operator)
+            {
+                case RecordFilter.ComparisonOperators.Equals:
+                    if (operand.IndexOfAny(new[] { '*', '?' }) >= 0)
+                        return Regex.IsMatch(text, "^" + Regex.Escape(operand).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
+                    return Compare(text, operand) == 0;
+                case RecordFilter.ComparisonOperators.DoesNotEqual:
+                    return Compare(text, operand) != 0;
+                case RecordFilter.ComparisonOperators.IsLessThan:
+                    return Compare(text, operand) < 0;
+                case RecordFilter.ComparisonOperators.IsLessThanOrEqualTo:
+                    return Compare(text, operand) <= 0;
+                case RecordFilter.ComparisonOperators.IsGreaterThan:
+                    return Compare(text, operand) > 0;
+                case RecordFilter.ComparisonOperators.IsGreaterThanOrEqualTo:
+                    return Compare(text, operand) >= 0;
+                case RecordFilter.ComparisonOperators.StartsWith:
+                    return text.StartsWith(operand, StringComparison.CurrentCultureIgnoreCase);
+                case RecordFilter.ComparisonOperators.EndsWith:
+                    return text.EndsWith(operand, StringComparison.CurrentCultureIgnoreCase);
+                case RecordFilter.ComparisonOperators.Contains:
+                    return text.IndexOf(operand, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                case RecordFilter.ComparisonOperators.DoesNotContain:
+                    return text.IndexOf(operand, StringComparison.CurrentCultureIgnoreCase) < 0;
+                case RecordFilter.ComparisonOperators.IsBetween:
+                    return Compare(text, operand) >= 0 && Compare(text, Convert.ToString(condition.SecondValue, CultureInfo.CurrentCulture)) <= 0;
+            }
+            return false;
+        }
+
+        /// <summary>Compares as numbers when both texts are numbers, else as text ignoring case.</summary>
+        private static int Compare(string text, string operand)
+        {
+            double number, operandNumber;
+            if (double.TryParse(text, out number) && double.TryParse(operand, out operandNumber))
+                return number.CompareTo(operandNumber);
+            return string.Compare(text, operand, StringComparison.CurrentCultureIgnoreCase);
+        }
+
         private static int CodeByChar(char character)
         {
             return (int)character == 42 ? 0 : ((int)character == 123 ? 1 : ((int)character == 125 ? 2 : ((int)character == 33 ? 3 : ((int)character == 38 ? 3 : ((int)character == 38 ? 3 : ((int)character == 40 ? 3 : ((int)character == 41 ? 3 : ((int)character == 45 ? 3 : ((int)character == 43 ? 3 : (int)character == 46 ? 3 : 4)))))))));

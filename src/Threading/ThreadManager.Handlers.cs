@@ -59,15 +59,16 @@ namespace selsanex.NavObjectEditor.Threading {
       e.Result = navObjectType;
     }
 
-    /// <summary>Runs on the UI thread: adds the object that came with the progress to its collection.</summary>
+    /// <summary>
+    /// Runs on the UI thread: adds the object that came with the progress to its collection, unless
+    /// the worker was cancelled or the collection holds an object of that type and number already.
+    /// </summary>
     private static void NavisionGrid_ProgressChanged(object sender, ProgressChangedEventArgs e) {
       NavObject navObject = e.UserState as NavObject;
       BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
-      if (navObject != null) {
-        if (fileWorker != null)
-          fileWorker.filledList.Add(navObject);
-        else
-          ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavObjectCollection.Add(navObject);
+      NavObjectCollection collection = fileWorker != null ? fileWorker.filledList : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavObjectCollection;
+      if (navObject != null && !((BackgroundWorker)sender).CancellationPending && !collection.Any(o => o.Type == navObject.Type && o.ObjectNo == navObject.ObjectNo)) {
+        collection.Add(navObject);
       }
       OnProgressChanged?.Invoke((BackgroundWorker)sender, e, GetNavisionGridName(sender));
     }

@@ -4,6 +4,7 @@ namespace selsanex.NavObjectEditor.UserControls
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Documents;
@@ -18,10 +19,12 @@ namespace selsanex.NavObjectEditor.UserControls
     using selsanex.NavObjectEditorLibrary.NavObjectClasses;
     using selsanex.NavObjectEditorLibrary.HelperClasses;
     using selsanex.NavObjectEditor.Class;
+    using selsanex.NavObjectEditor.Properties;
     using selsanex.NavObjectEditor.Threading;
     using selsanex.NavObjectEditor.Windows;
     using selsanex.TFSConnector;
     using selsanex.COMNavConnector.NavisionClasses;
+    using selsanex.NavObjectListEditorLibrary;
 
     public partial class NavisionGrid : UserControl, IDisposable
     {
@@ -88,8 +91,7 @@ namespace selsanex.NavObjectEditor.UserControls
         }
 
         /// <summary>
-        /// Within this class, only ConnectToEmptyFile and ConnectToFile(string) assign it; before
-        /// either runs, it holds the enum's zero value.
+        /// None until the grid connects to a file or a client, and again after Disconnect.
         /// </summary>
         public NavisionGridLoadingMode NavisionGridLoadingMode
         {
@@ -142,6 +144,9 @@ namespace selsanex.NavObjectEditor.UserControls
         private int gridNumber;
         private NavisionOverlayContextMenuConnect contextMenu;
         private bool globalFunctionActive;
+        private NavisionGridFunctions functionWorkerStopFunction;
+        private bool markedOnly;
+        private readonly Dictionary<Field, RecordFilter> fieldFilters = new Dictionary<Field, RecordFilter>();
 
         public NavObjectCollection NavObjectCollection
         {
@@ -173,18 +178,20 @@ namespace selsanex.NavObjectEditor.UserControls
         }
         
         
+        /// <summary>True while no loading and no function runs.</summary>
         public bool FunctionWorkerEnabled
         {
             get
             {
-                return true;
+                return !isLoading && !functionWorker.IsBusy;
             }
         }
+        /// <summary>The background of the rows whose object is Modified.</summary>
         public Brush IsChangedColor
         {
             get
             {
-                return null;
+                return new SolidColorBrush(Settings.Default.Color_NavObject_Changed);
             }
         }
 
@@ -231,6 +238,9 @@ namespace selsanex.NavObjectEditor.UserControls
             typeLoaded = new NavisionGridTypeLoaded();
             Tfs = tfsConnector = new TfsConnector();
             navConnector = new NavConnector();
+            functionWorker = new BackgroundWorker();
+            functionWorker.DoWork += (sender, e) => ((BackgroundWorkerResultObject)e.Argument).DoWorkEventHandler(sender, e);
+            functionWorker.RunWorkerCompleted += OnFunctionWorkerCompleted;
             BuildParts();
         }
         private void navisionGrid_SelectedItemsChanged(object sender, SelectedItemsChangedEventArgs e)
@@ -239,16 +249,58 @@ namespace selsanex.NavObjectEditor.UserControls
         private void OnGridLoaded(object sender, RoutedEventArgs e)
         {
         }
+        /// <summary>
+        /// The NAV keys: F7 field filter, Ctrl+F7 table filter, Ctrl+Shift+F7 clear filters,
+        /// Ctrl+F1 toggle marking, F11 compile; Ctrl+V pastes object text.
+        /// </summary>
         private void OnGridKeyDown(object sender, KeyEventArgs e)
         {
+            var control = (Keyboard.Modifiers & ModifierKeys.Control) != 0;
+            var shift = (Keyboard.Modifiers & ModifierKeys.Shift) != 0;
+            var key = e.Key == Key.System ? e.SystemKey : e.Key;
+            if (key == Key.F7 && control && shift)
+                ClearFilters();
+            else if (key == Key.F7 && control)
+                TableFilter();
+            else if (key == Key.F7)
+                FieldFilter();
+            else if (key == Key.F1 && control)
+                ToggleMarking();
+            else if (key == Key.F11)
+                Compile();
+            else if (key == Key.V && control)
+                PasteObjectText();
+            else
+                return;
+            e.Handled = true;
         }
         
+        /// <summary>Filters one column by a filter text; an empty or invalid text removes its filter.</summary>
         private void SetFieldText(Field field, string content)
         {
+            var recordFilter = string.IsNullOrEmpty(content) ? null : RecordFilterHelper.GetRecordFilterFromString(content, field, Window.GetWindow(this));
+            if (recordFilter == null)
+                fieldFilters.Remove(field);
+            else
+                fieldFilters[field] = recordFilter;
+            ApplyFilter();
         }
 
+        /// <summary>A character typed in the grid opens the column search with that character.</summary>
         protected override void OnPreviewTextInput(TextCompositionEventArgs e)
         {
+            var field = CurrentField;
+            if (field == null || !navisionGrid.IsKeyboardFocusWithin || string.IsNullOrWhiteSpace(e.Text))
+            {
+                base.OnPreviewTextInput(e);
+                return;
+            }
+            e.Handled = true;
+            var dialog = new SimpleFindDialog(field) { Owner = Window.GetWindow(this) };
+            dialog.OnFieldSearchChanged += (searchText, @override) => FindRow(field, searchText);
+            dialog.FindText = e.Text;
+            dialog.tbFindText.CaretIndex = e.Text.Length;
+            dialog.ShowDialog();
         }
         
         private void OnToolbarClick(object sender, RoutedEventArgs e)
@@ -269,18 +321,60 @@ namespace selsanex.NavObjectEditor.UserControls
                 case "Disconnect":
                     Disconnect();
                     break;
+                case "Mark":
+                    MarkSelectedRecords();
+                    break;
+                case "Unmark":
+                    UnmarkSelectedRecords();
+                    break;
+                case "ToggleMarking":
+                    ToggleMarking();
+                    break;
+                case "ChangedOnly":
+                    MarkAndShowChangedObjectsOnly();
+                    break;
+                case "FieldFilter":
+                    FieldFilter();
+                    break;
+                case "TableFilter":
+                    TableFilter();
+                    break;
+                case "ClearFilters":
+                    ClearFilters();
+                    break;
+                case "CopyObjectText":
+                    ApplicationCommands.Copy.Execute(null, navisionGrid);
+                    break;
+                case "PasteObjectText":
+                    PasteObjectText();
+                    break;
+                case "Documentation":
+                    ExportDocumentation();
+                    break;
+                case "ActivateClient":
+                    ActivateClient();
+                    break;
+                case "Compile":
+                    Compile();
+                    break;
             }
         }
         
+        /// <summary>Copying selected rows puts their object text on the clipboard.</summary>
         private void navisionGrid_ClipboardCopying(object sender, ClipboardCopyingEventArgs e)
         {
+            var selected = GetSelectedNavObjects();
+            if (selected.Count == 0)
+                return;
+            Clipboard.SetText(GetCompleteObjectText(selected));
+            e.Handled = true;
         }
 
         private void navObjectTypeChooser_NavObjectTypeChanged(NavObjectType navObjectType, NavObjectType oldNavObjectType)
         {
             // The grid shows the chosen type only; a client's objects of a type are read the first
             // time the type is chosen.
-            System.Windows.Data.CollectionViewSource.GetDefaultView(navObjects).Filter = item => navObjectType == NavObjectType.All || ((NavObject)item).Type == navObjectType;
+            ApplyFilter();
             if (loadingMode == NavisionGridLoadingMode.LoadObjectsFromClient && !typeLoaded.IsLoaded(navObjectType))
                 StartClientLoading(true);
             OnObjectChooserChanged?.Invoke(this, navObjectType, oldNavObjectType);
@@ -289,11 +383,51 @@ namespace selsanex.NavObjectEditor.UserControls
         {
         }
 
+        /// <summary>
+        /// Runs a function's handler on the function worker: the handler gets a
+        /// BackgroundWorkerResultObject with the arguments as e.Argument and sets e.Result to one
+        /// that names the BackgroundWorkerResult the grid acts on when it completes.
+        /// </summary>
         private void RunFunctionWorker(DoWorkEventHandler doWorkEventHandler, NavisionGridFunctions startFunction, NavisionGridFunctions stopFunction, object[] arguments)
         {
+            functionWorkerStopFunction = stopFunction;
+            OnFunctionWorker?.Invoke(this, startFunction, true);
+            functionWorker.RunWorkerAsync(new BackgroundWorkerResultObject(startFunction, stopFunction, doWorkEventHandler, BackgroundWorkerResult.None, arguments));
         }
+
+        private void OnFunctionWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            OnFunctionWorker?.Invoke(this, functionWorkerStopFunction, false);
+            if (e.Error != null)
+            {
+                NavWindowMessages.ShowOk("The function failed", e.Error.Message, NavisionGridName);
+                return;
+            }
+            var result = (BackgroundWorkerResultObject)e.Result;
+            switch (result.BgwResult)
+            {
+                case BackgroundWorkerResult.Compiled:
+                    NavWindowMessages.ShowOk("Compiled", "The selected objects are compiled.", NavisionGridName);
+                    break;
+                case BackgroundWorkerResult.CompileFailed:
+                    NavWindowMessages.ShowOk("Compiling failed", "These objects did not compile: " + result.AdditionalParams[0], NavisionGridName);
+                    break;
+            }
+        }
+
+        /// <summary>Compiles the selected objects in the connected client on the function worker.</summary>
+        private static void CompileSelectedWork(object sender, DoWorkEventArgs e)
+        {
+            var arguments = ((BackgroundWorkerResultObject)e.Argument).AdditionalParams;
+            var failed = ((NavConnector)arguments[0]).Compile((List<NavObject>)arguments[1]);
+            e.Result = new BackgroundWorkerResultObject(NavisionGridFunctions.CompileSelected, NavisionGridFunctions.None, null,
+                failed.Count == 0 ? BackgroundWorkerResult.Compiled : BackgroundWorkerResult.CompileFailed, new object[] { string.Join(", ", failed.Select(navObject => navObject.Id)) });
+        }
+
                private void OnLoadingProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            if (sender != loadingWorker)
+                return;
             progressBarLoading.Value = e.ProgressPercentage;
             progressBarLoading.ProgressBarViewMode = ProgressBarViewMode.Percent;
             OnProgressChanged?.Invoke(this, e);
@@ -302,6 +436,8 @@ namespace selsanex.NavObjectEditor.UserControls
 
         private void OnLoadingCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (sender != loadingWorker)
+                return;
             isLoading = false;
             progressBarLoadingContainer.Visibility = Visibility.Collapsed;
             LoadingAdorner.HideAdorner();
@@ -316,23 +452,37 @@ namespace selsanex.NavObjectEditor.UserControls
             OnConnected?.Invoke(this);
         }
         
+        /// <summary>Brings the connected NAV client to the front.</summary>
         public void ActivateClient()
         {
+            if (navConnector.Connection != null)
+                navConnector.ActivateClient();
         }
 
+        /// <summary>
+        /// Puts the objects of the text into the grid: each replaces the grid's object of the same
+        /// type and number or is added; false when the text holds no object.
+        /// </summary>
         public bool SetNewObjectTextOnNavObjects(string newObjectText, bool setModified)
         {
-            return true;
+            var result = navObjects.SetObjectText(newObjectText, setModified);
+            navisionGrid.Items.Refresh();
+            return result;
         }
 
+        /// <summary>
+        /// The documentation blocks of the selected objects (between the settings' start and end
+        /// markers) in a temporary file; null when there are none.
+        /// </summary>
         public TemporaryFile GetDocumentation()
         {
-            return null;
+            var text = NavObjectCollection.GetDocumentation(GetSelectedNavObjects(), Settings.Default.Dialog_Docu_Start, Settings.Default.Dialog_Docu_End);
+            return text == "" ? null : new TemporaryFile(FileType.Documentation, text) { DeleteOnDispose = false };
         }
         
         public void CopyNavObjects(List<NavObject> copyList)
         {
-
+            SetNewObjectTextOnNavObjects(GetCompleteObjectText(copyList), Settings.Default.SetModify);
         }
 
         public void CopyDataNavObjects(NavObject navObject, List<NSRecord> copyRecordList)
@@ -342,48 +492,82 @@ namespace selsanex.NavObjectEditor.UserControls
 
         public void MarkSelectedRecords()
         {
+            GetSelectedNavObjects().ForEach(navObject => navObject.Marked = true);
+            navisionGrid.Items.Refresh();
         }
         
 
         
         public void UnmarkSelectedRecords()
         {
+            GetSelectedNavObjects().ForEach(navObject => navObject.Marked = false);
+            navisionGrid.Items.Refresh();
         }
         
         public void ToggleMarking()
         {
+            GetSelectedNavObjects().ForEach(navObject => navObject.Marked = !navObject.Marked);
+            navisionGrid.Items.Refresh();
         }
         
+        /// <summary>Marks the objects NAV flags as Modified, unmarks the others and shows the marked ones only.</summary>
         public void MarkAndShowChangedObjectsOnly()
         {
+            foreach (var navObject in navObjects)
+                navObject.Marked = navObject.Modified;
+            markedOnly = true;
+            ApplyFilter();
         }
 
+        /// <summary>The selected objects; an empty list when none is selected.</summary>
         public List<NavObject> GetSelectedNavObjects()
         {
             
-            return null;
+            return navisionGrid.SelectedItems.OfType<NavObject>().ToList();
         }
+        /// <summary>The selected objects; navObject is set to the current object (null when there is none).</summary>
         public List<NavObject> GetSelectedNavObjects(ref NavObject navObject)
         {
             
-            return null;
+            navObject = (navisionGrid.CurrentItem ?? navisionGrid.SelectedItem) as NavObject;
+            return GetSelectedNavObjects();
         }
 
+        /// <summary>Filters the current column by the text asked for.</summary>
         public void FieldFilter()
         {
+            var field = CurrentField;
+            if (field == null)
+                return;
+            var dialog = new GetFilterDialog { Owner = Window.GetWindow(this), Title = field.Label };
+            if (dialog.ShowDialog() == true)
+                SetFieldText(field, dialog.filterTextEditor.Text);
         }
 
+        /// <summary>Filters the columns by the texts of the filter dialog; they replace the filters set before.</summary>
         public void TableFilter()
         {
+            var dialog = new FilterDialog(objectFields) { Owner = Window.GetWindow(this) };
+            if (dialog.ShowDialog() != true)
+                return;
+            fieldFilters.Clear();
+            foreach (var stringFilter in dialog.StringField)
+                SetFieldText(stringFilter.Key, stringFilter.Value);
+            foreach (var recordFilter in dialog.RecordFilterField.Where(filter => filter.Value != null))
+                fieldFilters[recordFilter.Key] = recordFilter.Value;
+            ApplyFilter();
         }
                 
         public void ClearFilters()
         {
+            fieldFilters.Clear();
+            markedOnly = false;
+            ApplyFilter();
         }
         
         /// <summary>
-        /// Releases the source control connector, requests the loader to stop and leaves the grid
-        /// showing an empty list.
+        /// Releases the source control connector, requests the loader to stop, forgets the loading
+        /// mode and the loaded types, and leaves the grid showing an empty list.
         /// </summary>
         public void Disconnect()
         {
@@ -394,7 +578,7 @@ namespace selsanex.NavObjectEditor.UserControls
             // instead of disposing the same connector twice.
             if (tfsConnector != null)
                 tfsConnector.Dispose();
-            tfsConnector = null;
+            Tfs = tfsConnector = null;
             
             NavisionGridConnectedInfo = "";
 
@@ -403,6 +587,8 @@ namespace selsanex.NavObjectEditor.UserControls
             // returns. It throws InvalidOperationException unless the worker allows cancellation.
             if(loadingWorker != null)
                 loadingWorker.CancelAsync();
+            loadingMode = NavisionGridLoadingMode.None;
+            typeLoaded.Clear();
 
             // navObjects must already exist at this point. It is cleared in place and then handed
             // to the grid again, so the grid rebinds to the now empty collection and redraws at
@@ -489,35 +675,52 @@ namespace selsanex.NavObjectEditor.UserControls
             return CheckNavObjectTypeSimple(line);
         }
 
+        /// <summary>The objects' text joined, in type and number order.</summary>
         public string GetCompleteObjectText(IEnumerable<NavObject> navObjectList)
         {
-            return "";
+            return string.Concat(navObjectList.OrderBy(navObject => navObject.Type).ThenBy(navObject => navObject.ObjectNo).Select(navObject => navObject.ObjectText));
         }
         
+        /// <summary>The objects' text as the TFS server holds it now, in type and number order.</summary>
         public string GetCompleteObjectTextTfs(IEnumerable<NavObject> navObjectList)
         {
-            return "";
+            return string.Concat(navObjectList.OrderBy(navObject => navObject.Type).ThenBy(navObject => navObject.ObjectNo)
+                .Select(navObject => (string)System.Xml.Linq.XDocument.Parse(Tfs.GetHistoryItem(NavEditor.GetProjectPath(Tfs, navObject.FileName), null, null, Microsoft.TeamFoundation.VersionControl.Client.RecursionType.None)).Root.Element("ObjectText")));
         }
 
+        /// <summary>The files' text joined.</summary>
         public string GetCompleteObjectText(IEnumerable<string> fileList)
         {
-            return "";
+            return string.Concat(fileList.Select(fileName => File.ReadAllText(fileName, System.Text.Encoding.Default)));
         }
 
         public string GetCompleteObjectText(IEnumerable<NavObject> navObjectList, bool changedOnly)
         {
-            return "";
+            return GetCompleteObjectText(changedOnly ? navObjectList.Where(navObject => navObject.Modified) : navObjectList);
         }
 
+        /// <summary>
+        /// Opens each object of the list against this grid's object of the same type and number in
+        /// the external comparer; false when this grid has none of them.
+        /// </summary>
         public bool CompareSelected(List<NavObject> list)
         {
             
-            return true;
+            var pairs = list.Select(navObject => new { Other = navObject, Own = navObjects.FirstOrDefault(own => own.Type == navObject.Type && own.ObjectNo == navObject.ObjectNo) }).Where(pair => pair.Own != null).ToList();
+            pairs.ForEach(pair => NavEditor.CompareVersion(pair.Other.ObjectText, pair.Own.ObjectText, pair.Own.FileName));
+            return pairs.Count > 0;
         }
 
+        /// <summary>
+        /// Compiles the selected objects in the connected client on the function worker; false
+        /// when there is no client or the worker is busy.
+        /// </summary>
         public bool CompiledSelected()
         {
             
+            if (navConnector.Connection == null || !FunctionWorkerEnabled)
+                return false;
+            RunFunctionWorker(CompileSelectedWork, NavisionGridFunctions.CompileSelected, NavisionGridFunctions.CompileSelected, new object[] { navConnector, GetSelectedNavObjects() });
             return true;
         }
     }

@@ -2,12 +2,18 @@ namespace selsanex.NavObjectEditor.UserControls
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Data;
+    using System.Windows.Input;
+
+    using Infragistics.Windows.DataPresenter;
 
     using selsanex.COMNavConnector.NavisionClasses;
     using selsanex.NavObjectEditor.Class;
+    using selsanex.NavObjectEditor.Language;
+    using selsanex.NavObjectEditor.Properties;
     using selsanex.NavObjectEditor.Threading;
     using selsanex.NavObjectEditor.Windows;
     using selsanex.NavObjectEditorLibrary.NavObjectClasses;
@@ -36,17 +42,96 @@ namespace selsanex.NavObjectEditor.UserControls
             navisionGrid.DataSource = section.Rows;
         }
 
-        /// <summary>The columns of an object row, as EmptyRecordItem names them.</summary>
+        /// <summary>The fields of an object row, as EmptyRecordItem names them: label and NavObject property.</summary>
+        private readonly List<Field> objectFields = new[] { "Marked", "Type", "ID:ObjectNo", "Name:ObjectName", "Modified", "Version List:VersionList", "Date", "Time" }
+            .Select(column => column.Split(':'))
+            .Select(parts => new Field { Label = parts[0], Name = parts[parts.Length - 1], DataType = typeof(NavObject).GetProperty(parts[parts.Length - 1]).PropertyType }).ToList();
+
+        /// <summary>The connect tool bar; its captions follow the chosen language.</summary>
+        private ToolBar toolbar;
+
+        /// <summary>The columns of an object row, one a field.</summary>
         private void ShowObjectColumns()
         {
             navisionGrid.Columns.Clear();
-            navisionGrid.Columns.Add(new DataGridCheckBoxColumn { Header = "Marked", Binding = new Binding("Marked") });
-            foreach (var column in new[] { "Type", "ID:ObjectNo", "Name:ObjectName", "Modified", "Version List:VersionList", "Date", "Time" })
+            foreach (var field in objectFields)
             {
-                var parts = column.Split(':');
-                navisionGrid.Columns.Add(new DataGridTextColumn { Header = parts[0], Binding = new Binding(parts[parts.Length - 1]) });
+                var binding = new Binding(field.Name);
+                navisionGrid.Columns.Add(field.DataType == typeof(bool) ? (DataGridColumn)new DataGridCheckBoxColumn { Header = field.Label, Binding = binding } : new DataGridTextColumn { Header = field.Label, Binding = binding });
             }
             navisionGrid.DataSource = navObjects;
+        }
+
+        /// <summary>The field of the current column; null when no cell is current.</summary>
+        private Field CurrentField
+        {
+            get { return navisionGrid.CurrentColumn == null ? null : objectFields.FirstOrDefault(objectField => objectField.Name == navisionGrid.CurrentColumn.SortMemberPath); }
+        }
+
+        private static object GetFieldValue(NavObject navObject, Field field)
+        {
+            return typeof(NavObject).GetProperty(field.Name).GetValue(navObject);
+        }
+
+        /// <summary>
+        /// The one filter of the grid's view: the type the chooser shows, the marked objects only
+        /// after MarkAndShowChangedObjectsOnly, and the column filters.
+        /// </summary>
+        private void ApplyFilter()
+        {
+            var navObjectType = navObjectTypeChooser.NavObjectType;
+            CollectionViewSource.GetDefaultView(navObjects).Filter = item =>
+            {
+                var navObject = (NavObject)item;
+                return (navObjectType == NavObjectType.All || navObject.Type == navObjectType) && (!markedOnly || navObject.Marked)
+                    && fieldFilters.All(filter => RecordFilterHelper.Matches(filter.Value, GetFieldValue(navObject, filter.Key)));
+            };
+        }
+
+        /// <summary>Moves to the first shown row whose value of the field starts with the text.</summary>
+        private void FindRow(Field field, string text)
+        {
+            var found = navisionGrid.Items.OfType<NavObject>().FirstOrDefault(navObject => (System.Convert.ToString(GetFieldValue(navObject, field)) ?? "").StartsWith(text, System.StringComparison.CurrentCultureIgnoreCase));
+            if (found == null)
+                return;
+            navisionGrid.SelectedItem = found;
+            navisionGrid.ScrollIntoView(found);
+        }
+
+        /// <summary>Puts the object text of the clipboard into the grid.</summary>
+        private void PasteObjectText()
+        {
+            if (!Clipboard.ContainsText() || !SetNewObjectTextOnNavObjects(Clipboard.GetText(), Settings.Default.SetModify))
+                NavWindowMessages.ShowOk("Nothing to paste", "The clipboard holds no object text.", NavisionGridName);
+        }
+
+        /// <summary>Asks for the documentation markers and hands the documentation of the selected objects on.</summary>
+        private void ExportDocumentation()
+        {
+            if (new DocumentationDialog { Owner = Window.GetWindow(this) }.ShowDialog() != true)
+                return;
+            Settings.Default.Save();
+            var documentation = GetDocumentation();
+            if (documentation == null)
+                NavWindowMessages.ShowOk("No documentation", "The selected objects hold no lines between the documentation markers.", NavisionGridName);
+            else
+                OnExportedTempfile?.Invoke(this, documentation.FilePath);
+        }
+
+        private void Compile()
+        {
+            if (!CompiledSelected())
+                NavWindowMessages.ShowOk("Nothing compiled", "Compiling needs a connected NAV client and no other function running.", NavisionGridName);
+        }
+
+        /// <summary>Captions the tool bar and the context menu in the language of the settings.</summary>
+        internal void ApplyLanguage()
+        {
+            var language = LanguageReader.GetInstance();
+            foreach (Button button in toolbar.Items)
+                button.Content = language.GetLanguageNode((string)button.Tag);
+            foreach (MenuItem item in navisionGrid.ContextMenu.Items)
+                item.Header = language.GetLanguageNode((string)item.Tag);
         }
 
         public void Dispose()
@@ -60,10 +145,10 @@ namespace selsanex.NavObjectEditor.UserControls
         /// </summary>
         private void BuildParts()
         {
-            var toolbar = new ToolBar();
+            toolbar = new ToolBar();
             foreach (var command in new[] { "File", "EmptyFile", "Client", "Disconnect" })
             {
-                var button = new Button { Content = command, Tag = command };
+                var button = new Button { Tag = command };
                 button.Click += OnToolbarClick;
                 toolbar.Items.Add(button);
             }
@@ -87,10 +172,22 @@ namespace selsanex.NavObjectEditor.UserControls
             progressBarLoadingContainer = new DockPanel { Visibility = Visibility.Collapsed };
             progressBarLoadingContainer.Children.Add(progressBarLoading);
 
-            navisionGrid = new XamDataGridEx { AutoGenerateColumns = false, IsReadOnly = true };
+            navisionGrid = new XamDataGridEx { AutoGenerateColumns = false, IsReadOnly = true, ContextMenu = new ContextMenu() };
             ShowObjectColumns();
             navisionGrid.SelectedItemsChanged += navisionGrid_SelectedItemsChanged;
             navisionGrid.KeyDown += OnGridKeyDown;
+            navisionGrid.ClipboardCopying += navisionGrid_ClipboardCopying;
+            foreach (var function in new[] { "Mark", "Unmark", "ToggleMarking", "ChangedOnly", "FieldFilter", "TableFilter", "ClearFilters", "CopyObjectText", "PasteObjectText", "Documentation", "ActivateClient", "Compile" })
+            {
+                var item = new MenuItem { Tag = function };
+                item.Click += OnToolbarClick;
+                navisionGrid.ContextMenu.Items.Add(item);
+            }
+            var changedRow = new DataTrigger { Binding = new Binding("Modified"), Value = true };
+            changedRow.Setters.Add(new Setter(Control.BackgroundProperty, new Binding("IsChangedColor") { Source = this }));
+            navisionGrid.RowStyle = new Style(typeof(DataGridRow));
+            navisionGrid.RowStyle.Triggers.Add(changedRow);
+            ApplyLanguage();
             Loaded += OnGridLoaded;
 
             LoadingAdorner = new AdornedControl { Content = navisionGrid, AdornerContent = new TextBlock { Text = "Loading...", HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center } };
@@ -144,6 +241,9 @@ namespace selsanex.NavObjectEditor.UserControls
 
         private void StartClientLoading(bool navObjectTypeChanged)
         {
+            // The grid's current worker is the only one whose events reach it.
+            if (loadingWorker != null)
+                loadingWorker.CancelAsync();
             ShowLoading();
             loadingWorker = ThreadManager.StartLoadingThread(this, navObjectTypeChanged);
             loadingWorker.ProgressChanged += OnLoadingProgressChanged;

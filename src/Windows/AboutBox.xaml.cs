@@ -57,6 +57,7 @@ namespace selsanex.NavObjectEditor.Windows
 		{
 			InitializeComponent();
 			Owner = parent;
+			OkButton.Click += (sender, e) => Close();
 
         }
 

@@ -38,9 +38,10 @@ namespace selsanex.NavObjectEditor.Windows
         public FilterDialog(IEnumerable<Field> fields)
         {
             InitializeComponent();
-            // The main window stays disabled while the dialog is open, and each closing handler
-            // below turns it back on.
+            // The main window stays disabled while the dialog is open, and is turned back on
+            // when the dialog closes, however it closes.
             Application.Current.MainWindow.IsEnabled = false;
+            Closed += (sender, e) => Application.Current.MainWindow.IsEnabled = true;
             foreach (var field in fields)
             {
                 // Only visible, bound fields get a filter row, and the "Diff" field never does.

@@ -16,6 +16,9 @@ namespace Infragistics.Windows.DataPresenter
     {
         public event EventHandler<SelectedItemsChangedEventArgs> SelectedItemsChanged;
 
+        /// <summary>Raised when the selected rows are copied; a handler that sets Handled does the copy itself.</summary>
+        public event EventHandler<ClipboardCopyingEventArgs> ClipboardCopying;
+
         public IEnumerable DataSource
         {
             get { return ItemsSource; }
@@ -36,6 +39,14 @@ namespace Infragistics.Windows.DataPresenter
         {
             base.OnSelectionChanged(e);
             SelectedItemsChanged?.Invoke(this, new SelectedItemsChangedEventArgs());
+        }
+
+        protected override void OnExecutedCopy(System.Windows.Input.ExecutedRoutedEventArgs args)
+        {
+            var e = new ClipboardCopyingEventArgs();
+            ClipboardCopying?.Invoke(this, e);
+            if (!e.Handled)
+                base.OnExecutedCopy(args);
         }
 
         protected virtual void OnCellActivated(CellActivatedEventArgs e)

@@ -1,6 +1,8 @@
 // Stand-in for a running Dynamics NAV client and the object designer it offers over COM. It is a
 // plain local stand-in: it knows the clients started on this machine (in this process), each with
 // its server, database, company and the text of its objects, and answers from them. No network.
+// It also knows one client per object text file in the folder that the environment variable
+// NAVCLIENT_STANDIN names: a file "server_database_company.txt" is a client opened on those.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +16,7 @@ namespace NavisionClient
     {
         private static readonly List<ObjectDesigner> runningClients = new List<ObjectDesigner>();
         private static int lastHandle = 0x1000;
+        private static readonly HashSet<string> startedFiles = new HashSet<string>();
 
         private readonly string objectText;
 
@@ -24,6 +27,9 @@ namespace NavisionClient
         public string DatabaseName { get; private set; }
 
         public string CompanyName { get; private set; }
+
+        /// <summary>True once the client's window was brought to the front, until another client's is.</summary>
+        public bool IsInFront { get; private set; }
 
         private ObjectDesigner(string serverName, string databaseName, string companyName, string objectText)
         {
@@ -49,8 +55,24 @@ namespace NavisionClient
         /// <summary>The clients running on this machine.</summary>
         public static List<ObjectDesigner> GetRunningClients()
         {
+            StartFolderClients();
             lock (runningClients)
                 return runningClients.ToList();
+        }
+
+        /// <summary>Starts a client for each object text file of the NAVCLIENT_STANDIN folder, once a file.</summary>
+        private static void StartFolderClients()
+        {
+            var folder = Environment.GetEnvironmentVariable("NAVCLIENT_STANDIN");
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                return;
+            lock (startedFiles)
+                foreach (var file in Directory.GetFiles(folder, "*.txt"))
+                {
+                    var names = Path.GetFileNameWithoutExtension(file).Split(new[] { '_' }, 3);
+                    if (names.Length == 3 && startedFiles.Add(file))
+                        Start(names[0], names[1], names[2], File.ReadAllText(file, Encoding.Default));
+                }
         }
 
         /// <summary>The running client whose window has this handle; null when there is none.</summary>
@@ -78,6 +100,20 @@ namespace NavisionClient
             }
             var bytes = Encoding.UTF8.GetBytes(text.ToString());
             output.Write(bytes, 0, bytes.Length);
+        }
+
+        /// <summary>Brings the client's window to the front.</summary>
+        public void Activate()
+        {
+            lock (runningClients)
+                runningClients.ForEach(client => client.IsInFront = client == this);
+        }
+
+        /// <summary>Compiles one of the client's objects; false when the client holds no such object.</summary>
+        public bool CompileObject(string objectType, int objectNo)
+        {
+            var header = "OBJECT " + objectType + " " + objectNo + " ";
+            return objectText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None).Any(line => line.StartsWith(header, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

@@ -2,7 +2,10 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Linq;
+using Infragistics.Windows.Controls;
+using Infragistics.Windows.DataPresenter;
 using NavisionClient;
+using selsanex.NavObjectEditor.Class;
 using selsanex.COMNavConnector.NavisionClasses;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 using Xunit;
@@ -106,6 +109,61 @@ OBJECT Codeunit 80 Sales-Post
             Assert.Contains(NavConnector.GetNavisionClients(), c => c.Handle == client.Handle);
             var codeunits = NavObject.ReadObjects(new StringReader(connector.ReadObjects(NavObjectType.Codeunit))).ToList();
             Assert.Equal(80, codeunits.Single().ObjectNo);
+        }
+
+        [Fact]
+        public void ConnectorCompilesTheObjectsItsClientHoldsAndActivatesIt()
+        {
+            var client = ObjectDesigner.Start("SRV", "Cronus", "Main", ObjectText);
+            var connector = new NavConnector { NavisionClientHandle = client.Handle };
+            var table = NavObject.ReadObjects(new StringReader(ObjectText)).First();
+            var missing = new NavObject { Type = NavObjectType.Report, ObjectNo = 111 };
+
+            Assert.Equal(new[] { missing }, connector.Compile(new[] { table, missing }));
+            connector.ActivateClient();
+            Assert.True(client.IsInFront);
+        }
+
+        [Fact]
+        public void ObjectTextReplacesObjectsOfTheSameTypeAndNumberAndAddsTheOthers()
+        {
+            var collection = new NavObjectCollection { new NavObject { Type = NavObjectType.Table, ObjectNo = 18, ObjectName = "Old" }, new NavObject { Type = NavObjectType.Page, ObjectNo = 21 } };
+
+            Assert.True(collection.SetObjectText(ObjectText, true));
+            Assert.False(collection.SetObjectText("no object here", true));
+
+            Assert.Equal(new[] { "Table 18", "Page 21", "Codeunit 80" }, collection.Select(o => o.Id));
+            Assert.Equal("Customer", collection[0].ObjectName);
+            Assert.True(collection[2].Modified);
+        }
+
+        [Fact]
+        public void DocumentationIsTheMarkedLinesOfEachObjectUnderItsHeader()
+        {
+            var documented = new NavObject { Type = NavObjectType.Codeunit, ObjectNo = 80, ObjectName = "Sales-Post", ObjectText = "OBJECT Codeunit 80 Sales-Post\n// ABC Start\nFirst\n// ABC End\nNot this\n// ABC Start\nSecond\n// ABC End\n" };
+            var undocumented = new NavObject { Type = NavObjectType.Table, ObjectNo = 18, ObjectText = "OBJECT Table 18 Customer\n" };
+
+            var documentation = NavObjectCollection.GetDocumentation(new[] { undocumented, documented }, "// ABC Start", "// ABC End");
+
+            Assert.Equal("Codeunit 80 Sales-Post\r\nFirst\r\nSecond\r\n".Replace("\r\n", Environment.NewLine), documentation);
+            Assert.Equal("", NavObjectCollection.GetDocumentation(new[] { undocumented }, "// ABC Start", "// ABC End"));
+        }
+
+        [Fact]
+        public void ColumnFiltersMatchTextNumbersRangesAndWildcards()
+        {
+            var filter = new RecordFilter(null) { LogicalOperatorForConditions = LogicalOperator.Or };
+            filter.Conditions.Add(new ComparisonCondition(RecordFilter.ComparisonOperators.IsBetween, "10", "20"));
+            filter.Conditions.Add(new ComparisonCondition(RecordFilter.ComparisonOperators.Equals, "100"));
+            Assert.True(RecordFilterHelper.Matches(filter, 18));
+            Assert.True(RecordFilterHelper.Matches(filter, 100));
+            Assert.False(RecordFilterHelper.Matches(filter, 9));
+
+            var names = new RecordFilter(null) { LogicalOperatorForConditions = LogicalOperator.And };
+            names.Conditions.Add(new ComparisonCondition(RecordFilter.ComparisonOperators.Equals, "cust*"));
+            names.Conditions.Add(new ComparisonCondition(RecordFilter.ComparisonOperators.DoesNotEqual, "Customer"));
+            Assert.True(RecordFilterHelper.Matches(names, "Customer Ledger"));
+            Assert.False(RecordFilterHelper.Matches(names, "Customer"));
         }
 
         [Fact]

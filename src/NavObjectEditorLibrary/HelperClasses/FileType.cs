@@ -4,6 +4,7 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
     public enum FileType
     {
         OldHistoryItemFile,
-        NewHistoryItemFile
+        NewHistoryItemFile,
+        Documentation
     }
 }

@@ -23,6 +23,12 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
 
         public bool DeleteOnDispose { get; set; }
 
+        /// <summary>The path of the file.</summary>
+        public string FilePath
+        {
+            get { return filePath; }
+        }
+
         /// <summary>The changeset the text comes from; 0 until it is set.</summary>
         public int ChangesetID { get; set; }
 

@@ -21,6 +21,12 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             }
         }
 
+        /// <summary>The name of the object's file: its type's first three letters and its number, e.g. "tab18.txt".</summary>
+        public string FileName
+        {
+            get { return Type.ToString().Substring(0, 3).ToLowerInvariant() + ObjectNo + ".txt"; }
+        }
+
         /// <summary>The file the object is saved to.</summary>
         public string SavePath { get; set; }
 
