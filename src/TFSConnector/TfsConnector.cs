@@ -60,12 +60,12 @@ namespace selsanex.TFSConnector
         /// <summary>
         /// The item at the version, as an XML document: its changeset (NodeChanges.ChangesetNode, ID 0
         /// when the item did not exist yet) and its object text (empty when it did not exist or was
-        /// deleted). Without a version the item is read as the owner's workspace on this computer has it.
+        /// deleted). Without a version the item is read as the server holds it now.
         /// </summary>
         public string GetHistoryItem(string path, VersionSpec version, string owner, RecursionType recursion)
         {
             if (version == null)
-                version = new WorkspaceVersionSpec(VersionControlServer.QueryWorkspaces(null, owner, Environment.MachineName)[0]);
+                version = VersionSpec.Latest;
             var changeset = VersionControlServer.QueryHistory(path, version, recursion).FirstOrDefault();
             var text = "";
             if (changeset != null)
@@ -83,6 +83,12 @@ namespace selsanex.TFSConnector
             if (projectPath == null)
                 return null;
             return VersionControlServer.QueryHistory(projectPath, null, RecursionType.Full).Select(changeset => new ChangesetInfo { ChangesetID = changeset.ChangesetId }).ToList();
+        }
+
+        /// <summary>The changesets that changed the item, newest first.</summary>
+        public List<Changeset> GetChangesets(string path)
+        {
+            return VersionControlServer.QueryHistory(path, VersionSpec.Latest, RecursionType.None).ToList();
         }
 
         public void Dispose()

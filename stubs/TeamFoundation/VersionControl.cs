@@ -28,6 +28,12 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
     /// <summary>A version of the items on the server.</summary>
     public abstract class VersionSpec
     {
+        /// <summary>The newest version.</summary>
+        public static LatestVersionSpec Latest
+        {
+            get { return new LatestVersionSpec(); }
+        }
+
         /// <summary>The number of the changeset this version stands for.</summary>
         internal abstract int GetChangesetId(VersionControlServer server);
     }
@@ -47,6 +53,15 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         }
     }
 
+    /// <summary>The newest version: the changeset of the last check-in.</summary>
+    public class LatestVersionSpec : VersionSpec
+    {
+        internal override int GetChangesetId(VersionControlServer server)
+        {
+            return server.GetLatestChangesetId();
+        }
+    }
+
     /// <summary>The version a label marks.</summary>
     public class LabelVersionSpec : VersionSpec
     {
@@ -60,22 +75,6 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         internal override int GetChangesetId(VersionControlServer server)
         {
             return server.QueryLabels(Label).Single().ChangesetId;
-        }
-    }
-
-    /// <summary>The version a workspace holds: the changeset of its last check-in.</summary>
-    public class WorkspaceVersionSpec : VersionSpec
-    {
-        private readonly Workspace workspace;
-
-        public WorkspaceVersionSpec(Workspace workspace)
-        {
-            this.workspace = workspace;
-        }
-
-        internal override int GetChangesetId(VersionControlServer server)
-        {
-            return workspace.Version;
         }
     }
 
@@ -160,9 +159,6 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
 
         public string Computer { get; private set; }
 
-        /// <summary>The changeset of the last check-in from this workspace; 0 before the first.</summary>
-        internal int Version { get; private set; }
-
         public int PendAdd(string serverItem, string text)
         {
             pendingChanges.Add(new PendingChange { ChangeType = ChangeType.Add, ServerItem = serverItem, Text = text });
@@ -184,9 +180,9 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         /// <summary>Stores the pending changes as a new changeset; returns its number.</summary>
         public int CheckIn(string comment)
         {
-            Version = server.CheckIn(OwnerName, comment, pendingChanges);
+            var changesetId = server.CheckIn(OwnerName, comment, pendingChanges);
             pendingChanges.Clear();
-            return Version;
+            return changesetId;
         }
     }
 
@@ -251,6 +247,12 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         {
             var last = version == null ? changesets.Count : version.GetChangesetId(this);
             return changesets.Where(changeset => changeset.ChangesetId <= last && changeset.Changes.Any(change => change.Item.ServerItem == path || (recursion == RecursionType.Full && change.Item.ServerItem.StartsWith(path + "/")))).Reverse().ToList();
+        }
+
+        /// <summary>The number of the newest changeset; 0 before the first.</summary>
+        public int GetLatestChangesetId()
+        {
+            return changesets.Count;
         }
 
         internal int CheckIn(string committer, string comment, List<PendingChange> pendingChanges)

@@ -47,6 +47,28 @@ namespace NavObjectEditor.Tests
         }
 
         [Fact]
+        public void HistoryItemWithoutVersionIsTheLatestText()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "cid");
+                var text = tfs.GetHistoryItem(stored.Item1, null, "nobody", RecursionType.None);
+                Assert.Contains("Text50", text);
+                Assert.Contains("ID=\"" + stored.Item3 + "\"", text);
+            }
+        }
+
+        [Fact]
+        public void ChangesetsOfAnItemComeNewestFirst()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "dan");
+                Assert.Equal(new[] { stored.Item3, stored.Item2 }, tfs.GetChangesets(stored.Item1).Select(changeset => changeset.ChangesetId));
+            }
+        }
+
+        [Fact]
         public void HistoryReportsADeletedFieldAndMarksAChangedOne()
         {
             using (var tfs = new TfsConnector(Server))
