@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Xml.Linq;
 using selsanex.NavObjectEditor.Properties;
 using selsanex.TFSConnector;
 
@@ -14,15 +15,16 @@ namespace selsanex.NavObjectListEditorLibrary
         }
 
         /// <summary>
-        /// Writes both versions next to each other in the temporary folder, named after the file,
-        /// and opens them in the external comparer of the settings (%1 the older, %2 the newer).
+        /// Writes the object text of both history items (as TfsConnector.GetHistoryItem gives them)
+        /// next to each other in the temporary folder, named after the file, and opens them in the
+        /// external comparer of the settings (%1 the older, %2 the newer).
         /// </summary>
         public static void CompareVersion(string oldVersionText, string newVersionText, string filePath)
         {
             var oldFile = Path.Combine(Path.GetTempPath(), "old_" + Path.GetFileName(filePath));
             var newFile = Path.Combine(Path.GetTempPath(), "new_" + Path.GetFileName(filePath));
-            File.WriteAllText(oldFile, oldVersionText);
-            File.WriteAllText(newFile, newVersionText);
+            File.WriteAllText(oldFile, (string)XDocument.Parse(oldVersionText).Root.Element("ObjectText"));
+            File.WriteAllText(newFile, (string)XDocument.Parse(newVersionText).Root.Element("ObjectText"));
             Process.Start(Settings.Default.externalComparer, Settings.Default.externalComparerParameter.Replace("%1", "\"" + oldFile + "\"").Replace("%2", "\"" + newFile + "\""));
         }
     }
