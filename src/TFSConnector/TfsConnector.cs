@@ -36,6 +36,9 @@ namespace selsanex.TFSConnector
         /// <summary>The version control of the server.</summary>
         public VersionControlServer VersionControlServer { get; private set; }
 
+        /// <summary>The version the grid reads its objects at: the label chosen in ViewLabelDialog; null for the latest.</summary>
+        public VersionSpec WorkingVersionSpec { get; set; }
+
         /// <summary>
         /// Server folder of the project that keeps the objects of the connected NAV client: "$/" and
         /// the tfs_project setting with the client's %server% and %database%; null without a client.
@@ -89,6 +92,12 @@ namespace selsanex.TFSConnector
         public List<Changeset> GetChangesets(string path)
         {
             return VersionControlServer.QueryHistory(path, VersionSpec.Latest, RecursionType.None).ToList();
+        }
+
+        /// <summary>Labels the items of the project (ProjectPath) as they are now with that name and comment.</summary>
+        public void CreateLabel(string name, string comment, string projectPath)
+        {
+            VersionControlServer.CreateLabel(new VersionControlLabel(VersionControlServer, name, VersionControlServer.AuthorizedUser, projectPath, comment), new[] { new LabelItemSpec(new ItemSpec(projectPath, RecursionType.Full), VersionSpec.Latest, false) }, LabelChildOption.Replace);
         }
 
         public void Dispose()

@@ -120,14 +120,60 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
 
     public class VersionControlLabel
     {
+        public VersionControlLabel(VersionControlServer versionControlServer, string name, string owner, string scope, string comment)
+        {
+            Name = name;
+            Comment = comment;
+        }
+
         public int LabelId { get; set; }
 
         public string Name { get; set; }
 
         public string Comment { get; set; }
 
-        /// <summary>The changeset the label marks: the newest one when it was made.</summary>
+        /// <summary>
+        /// The changeset the label marks: that of the version its items were labelled at. The
+        /// stand-in reads every item at that changeset under the label, not only the labelled ones.
+        /// </summary>
         internal int ChangesetId { get; set; }
+    }
+
+    /// <summary>A server path, alone or with everything below it.</summary>
+    public class ItemSpec
+    {
+        public ItemSpec(string item, RecursionType recursionType)
+        {
+            Item = item;
+            RecursionType = recursionType;
+        }
+
+        public string Item { get; private set; }
+
+        public RecursionType RecursionType { get; private set; }
+    }
+
+    /// <summary>Items to label, at a version.</summary>
+    public class LabelItemSpec
+    {
+        public LabelItemSpec(ItemSpec itemSpec, VersionSpec version, bool exclude)
+        {
+            ItemSpec = itemSpec;
+            Version = version;
+            Exclude = exclude;
+        }
+
+        public ItemSpec ItemSpec { get; private set; }
+
+        public VersionSpec Version { get; private set; }
+
+        public bool Exclude { get; private set; }
+    }
+
+    /// <summary>What becomes of a label of the same name: Replace makes it anew.</summary>
+    public enum LabelChildOption
+    {
+        Replace
     }
 
     public class PendingChange
@@ -225,12 +271,14 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
             return workspaces.Where(w => (workspaceName == null || w.Name == workspaceName) && (workspaceOwner == null || w.OwnerName == workspaceOwner) && (computer == null || w.Computer == computer)).ToArray();
         }
 
-        /// <summary>Labels the newest changeset.</summary>
-        public VersionControlLabel CreateLabel(string name, string comment)
+        /// <summary>Labels the items at the version of the first spec; it replaces a label of that name, keeping its id.</summary>
+        public void CreateLabel(VersionControlLabel label, LabelItemSpec[] labelSpecs, LabelChildOption childOption)
         {
-            var label = new VersionControlLabel { LabelId = labels.Count + 1, Name = name, Comment = comment, ChangesetId = changesets.Count };
+            var replaced = labels.Find(old => old.Name == label.Name);
+            label.LabelId = replaced == null ? labels.Count + 1 : replaced.LabelId;
+            labels.Remove(replaced);
+            label.ChangesetId = labelSpecs[0].Version.GetChangesetId(this);
             labels.Add(label);
-            return label;
         }
 
         /// <summary>The labels of that name; a null name gives all.</summary>

@@ -36,7 +36,7 @@ namespace NavObjectEditor.Tests
             using (var tfs = new TfsConnector(Server))
             {
                 var stored = StoreTwoVersions(tfs, "ann");
-                tfs.VersionControlServer.CreateLabel("labelA_tests", "after the second version");
+                tfs.CreateLabel("labelA_tests", "after the second version", "$/Project");
 
                 Assert.Contains(tfs.GetAllLabels(), label => label.Name == "labelA_tests" && label.Comment == "after the second version");
                 var text = tfs.GetHistoryItem(stored.Item1, new ChangesetVersionSpec(stored.Item2), "ann", RecursionType.None);
@@ -65,6 +65,25 @@ namespace NavObjectEditor.Tests
             {
                 var stored = StoreTwoVersions(tfs, "dan");
                 Assert.Equal(new[] { stored.Item3, stored.Item2 }, tfs.GetChangesets(stored.Item1).Select(changeset => changeset.ChangesetId));
+            }
+        }
+
+        [Fact]
+        public void CreatedLabelIsListedAndReadsTheItemsAsTheyWere()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var path = "$/Labelled/" + Guid.NewGuid() + ".txt";
+                var name = "labelA_" + Guid.NewGuid();
+                var workspace = tfs.VersionControlServer.CreateWorkspace("TfsTests", "eve");
+                workspace.PendAdd(path, Version1);
+                workspace.CheckIn("first version");
+                tfs.CreateLabel(name, "made on the first version", "$/Labelled");
+                workspace.PendEdit(path, Version2);
+                workspace.CheckIn("second version");
+
+                Assert.Contains(tfs.GetAllLabels(), label => label.Name == name && label.Comment == "made on the first version");
+                Assert.Contains("Old Field", tfs.GetHistoryItem(path, new LabelVersionSpec(name), "eve", RecursionType.None));
             }
         }
 
