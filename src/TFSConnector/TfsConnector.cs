@@ -100,6 +100,17 @@ namespace selsanex.TFSConnector
             VersionControlServer.CreateLabel(new VersionControlLabel(VersionControlServer, name, VersionControlServer.AuthorizedUser, projectPath, comment), new[] { new LabelItemSpec(new ItemSpec(projectPath, RecursionType.Full), VersionSpec.Latest, false) }, LabelChildOption.Replace);
         }
 
+        /// <summary>
+        /// Branches the project (ProjectPath) as it is now into a sibling folder of that name, in one
+        /// changeset with that comment; returns the branch's server path.
+        /// </summary>
+        public string CreateBranch(string branchName, string comment, string projectPath)
+        {
+            var branchPath = projectPath.Substring(0, projectPath.LastIndexOf('/') + 1) + branchName;
+            VersionControlServer.CreateBranch(projectPath, branchPath, VersionSpec.Latest, VersionControlServer.AuthorizedUser, comment, null, null, null);
+            return branchPath;
+        }
+
         public void Dispose()
         {
             projectCollection.Dispose();

@@ -15,7 +15,8 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
     {
         Add,
         Edit,
-        Delete
+        Delete,
+        Branch
     }
 
     /// <summary>None: the item itself; Full: the item and everything below it.</summary>
@@ -176,6 +177,19 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         Replace
     }
 
+    /// <summary>Check-in notes, policy overrides and workspace mappings of a branch; the stand-in keeps none.</summary>
+    public class CheckinNote
+    {
+    }
+
+    public class PolicyOverrideInfo
+    {
+    }
+
+    public class Mapping
+    {
+    }
+
     public class PendingChange
     {
         public ChangeType ChangeType { get; set; }
@@ -301,6 +315,16 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         public int GetLatestChangesetId()
         {
             return changesets.Count;
+        }
+
+        /// <summary>
+        /// Copies the items below the source path, as they are at the version, below the target
+        /// path in one changeset of the owner; returns its number.
+        /// </summary>
+        public int CreateBranch(string sourcePath, string targetPath, VersionSpec version, string owner, string comment, CheckinNote checkinNote, PolicyOverrideInfo policyOverride, Mapping[] mappings)
+        {
+            var items = QueryHistory(sourcePath, version, RecursionType.Full).SelectMany(changeset => changeset.Changes).Where(change => change.Item.ServerItem.StartsWith(sourcePath + "/")).GroupBy(change => change.Item.ServerItem).Select(changes => changes.First()).Where(change => change.ChangeType != ChangeType.Delete);
+            return CheckIn(owner, comment, items.Select(change => new PendingChange { ChangeType = ChangeType.Branch, ServerItem = targetPath + change.Item.ServerItem.Substring(sourcePath.Length), Text = new StreamReader(change.Item.DownloadFile()).ReadToEnd() }).ToList());
         }
 
         internal int CheckIn(string committer, string comment, List<PendingChange> pendingChanges)

@@ -88,6 +88,21 @@ namespace NavObjectEditor.Tests
         }
 
         [Fact]
+        public void CreatedBranchHoldsTheProjectsItems()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "fay");
+                var name = "Branch" + Guid.NewGuid();
+                var item = "$/" + name + stored.Item1.Substring("$/Project".Length);
+
+                Assert.Equal("$/" + name, tfs.CreateBranch(name, "branched", "$/Project"));
+                Assert.Contains("Text50", tfs.GetHistoryItem(item, null, "fay", RecursionType.None));
+                Assert.Equal("branched", tfs.GetChangesets(item).Single().Comment);
+            }
+        }
+
+        [Fact]
         public void HistoryReportsADeletedFieldAndMarksAChangedOne()
         {
             using (var tfs = new TfsConnector(Server))
