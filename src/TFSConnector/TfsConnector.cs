@@ -36,6 +36,9 @@ namespace selsanex.TFSConnector
         /// <summary>The version control of the server.</summary>
         public VersionControlServer VersionControlServer { get; private set; }
 
+        /// <summary>The version the grid reads its objects at: the label chosen in ViewLabelDialog; null for the latest.</summary>
+        public VersionSpec WorkingVersionSpec { get; set; }
+
         /// <summary>
         /// Server folder of the project that keeps the objects of the connected NAV client: "$/" and
         /// the tfs_project setting with the client's %server% and %database%; null without a client.
@@ -60,12 +63,12 @@ namespace selsanex.TFSConnector
         /// <summary>
         /// The item at the version, as an XML document: its changeset (NodeChanges.ChangesetNode, ID 0
         /// when the item did not exist yet) and its object text (empty when it did not exist or was
-        /// deleted). Without a version the item is read as the owner's workspace on this computer has it.
+        /// deleted). Without a version the item is read as the server holds it now.
         /// </summary>
         public string GetHistoryItem(string path, VersionSpec version, string owner, RecursionType recursion)
         {
             if (version == null)
-                version = new WorkspaceVersionSpec(VersionControlServer.QueryWorkspaces(null, owner, Environment.MachineName)[0]);
+                version = VersionSpec.Latest;
             var changeset = VersionControlServer.QueryHistory(path, version, recursion).FirstOrDefault();
             var text = "";
             if (changeset != null)
@@ -83,6 +86,29 @@ namespace selsanex.TFSConnector
             if (projectPath == null)
                 return null;
             return VersionControlServer.QueryHistory(projectPath, null, RecursionType.Full).Select(changeset => new ChangesetInfo { ChangesetID = changeset.ChangesetId }).ToList();
+        }
+
+        /// <summary>The changesets that changed the item, newest first.</summary>
+        public List<Changeset> GetChangesets(string path)
+        {
+            return VersionControlServer.QueryHistory(path, VersionSpec.Latest, RecursionType.None).ToList();
+        }
+
+        /// <summary>Labels the items of the project (ProjectPath) as they are now with that name and comment.</summary>
+        public void CreateLabel(string name, string comment, string projectPath)
+        {
+            VersionControlServer.CreateLabel(new VersionControlLabel(VersionControlServer, name, VersionControlServer.AuthorizedUser, projectPath, comment), new[] { new LabelItemSpec(new ItemSpec(projectPath, RecursionType.Full), VersionSpec.Latest, false) }, LabelChildOption.Replace);
+        }
+
+        /// <summary>
+        /// Branches the project (ProjectPath) as it is now into a sibling folder of that name, in one
+        /// changeset with that comment; returns the branch's server path.
+        /// </summary>
+        public string CreateBranch(string branchName, string comment, string projectPath)
+        {
+            var branchPath = projectPath.Substring(0, projectPath.LastIndexOf('/') + 1) + branchName;
+            VersionControlServer.CreateBranch(projectPath, branchPath, VersionSpec.Latest, VersionControlServer.AuthorizedUser, comment, null, null, null);
+            return branchPath;
         }
 
         public void Dispose()

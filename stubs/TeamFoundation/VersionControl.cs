@@ -15,7 +15,8 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
     {
         Add,
         Edit,
-        Delete
+        Delete,
+        Branch
     }
 
     /// <summary>None: the item itself; Full: the item and everything below it.</summary>
@@ -28,6 +29,12 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
     /// <summary>A version of the items on the server.</summary>
     public abstract class VersionSpec
     {
+        /// <summary>The newest version.</summary>
+        public static LatestVersionSpec Latest
+        {
+            get { return new LatestVersionSpec(); }
+        }
+
         /// <summary>The number of the changeset this version stands for.</summary>
         internal abstract int GetChangesetId(VersionControlServer server);
     }
@@ -47,6 +54,15 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         }
     }
 
+    /// <summary>The newest version: the changeset of the last check-in.</summary>
+    public class LatestVersionSpec : VersionSpec
+    {
+        internal override int GetChangesetId(VersionControlServer server)
+        {
+            return server.GetLatestChangesetId();
+        }
+    }
+
     /// <summary>The version a label marks.</summary>
     public class LabelVersionSpec : VersionSpec
     {
@@ -60,22 +76,6 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         internal override int GetChangesetId(VersionControlServer server)
         {
             return server.QueryLabels(Label).Single().ChangesetId;
-        }
-    }
-
-    /// <summary>The version a workspace holds: the changeset of its last check-in.</summary>
-    public class WorkspaceVersionSpec : VersionSpec
-    {
-        private readonly Workspace workspace;
-
-        public WorkspaceVersionSpec(Workspace workspace)
-        {
-            this.workspace = workspace;
-        }
-
-        internal override int GetChangesetId(VersionControlServer server)
-        {
-            return workspace.Version;
         }
     }
 
@@ -121,14 +121,73 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
 
     public class VersionControlLabel
     {
+        public VersionControlLabel(VersionControlServer versionControlServer, string name, string owner, string scope, string comment)
+        {
+            Name = name;
+            Comment = comment;
+        }
+
         public int LabelId { get; set; }
 
         public string Name { get; set; }
 
         public string Comment { get; set; }
 
-        /// <summary>The changeset the label marks: the newest one when it was made.</summary>
+        /// <summary>
+        /// The changeset the label marks: that of the version its items were labelled at. The
+        /// stand-in reads every item at that changeset under the label, not only the labelled ones.
+        /// </summary>
         internal int ChangesetId { get; set; }
+    }
+
+    /// <summary>A server path, alone or with everything below it.</summary>
+    public class ItemSpec
+    {
+        public ItemSpec(string item, RecursionType recursionType)
+        {
+            Item = item;
+            RecursionType = recursionType;
+        }
+
+        public string Item { get; private set; }
+
+        public RecursionType RecursionType { get; private set; }
+    }
+
+    /// <summary>Items to label, at a version.</summary>
+    public class LabelItemSpec
+    {
+        public LabelItemSpec(ItemSpec itemSpec, VersionSpec version, bool exclude)
+        {
+            ItemSpec = itemSpec;
+            Version = version;
+            Exclude = exclude;
+        }
+
+        public ItemSpec ItemSpec { get; private set; }
+
+        public VersionSpec Version { get; private set; }
+
+        public bool Exclude { get; private set; }
+    }
+
+    /// <summary>What becomes of a label of the same name: Replace makes it anew.</summary>
+    public enum LabelChildOption
+    {
+        Replace
+    }
+
+    /// <summary>Check-in notes, policy overrides and workspace mappings of a branch; the stand-in keeps none.</summary>
+    public class CheckinNote
+    {
+    }
+
+    public class PolicyOverrideInfo
+    {
+    }
+
+    public class Mapping
+    {
     }
 
     public class PendingChange
@@ -160,9 +219,6 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
 
         public string Computer { get; private set; }
 
-        /// <summary>The changeset of the last check-in from this workspace; 0 before the first.</summary>
-        internal int Version { get; private set; }
-
         public int PendAdd(string serverItem, string text)
         {
             pendingChanges.Add(new PendingChange { ChangeType = ChangeType.Add, ServerItem = serverItem, Text = text });
@@ -184,9 +240,9 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         /// <summary>Stores the pending changes as a new changeset; returns its number.</summary>
         public int CheckIn(string comment)
         {
-            Version = server.CheckIn(OwnerName, comment, pendingChanges);
+            var changesetId = server.CheckIn(OwnerName, comment, pendingChanges);
             pendingChanges.Clear();
-            return Version;
+            return changesetId;
         }
     }
 
@@ -229,12 +285,14 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
             return workspaces.Where(w => (workspaceName == null || w.Name == workspaceName) && (workspaceOwner == null || w.OwnerName == workspaceOwner) && (computer == null || w.Computer == computer)).ToArray();
         }
 
-        /// <summary>Labels the newest changeset.</summary>
-        public VersionControlLabel CreateLabel(string name, string comment)
+        /// <summary>Labels the items at the version of the first spec; it replaces a label of that name, keeping its id.</summary>
+        public void CreateLabel(VersionControlLabel label, LabelItemSpec[] labelSpecs, LabelChildOption childOption)
         {
-            var label = new VersionControlLabel { LabelId = labels.Count + 1, Name = name, Comment = comment, ChangesetId = changesets.Count };
+            var replaced = labels.Find(old => old.Name == label.Name);
+            label.LabelId = replaced == null ? labels.Count + 1 : replaced.LabelId;
+            labels.Remove(replaced);
+            label.ChangesetId = labelSpecs[0].Version.GetChangesetId(this);
             labels.Add(label);
-            return label;
         }
 
         /// <summary>The labels of that name; a null name gives all.</summary>
@@ -251,6 +309,22 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         {
             var last = version == null ? changesets.Count : version.GetChangesetId(this);
             return changesets.Where(changeset => changeset.ChangesetId <= last && changeset.Changes.Any(change => change.Item.ServerItem == path || (recursion == RecursionType.Full && change.Item.ServerItem.StartsWith(path + "/")))).Reverse().ToList();
+        }
+
+        /// <summary>The number of the newest changeset; 0 before the first.</summary>
+        public int GetLatestChangesetId()
+        {
+            return changesets.Count;
+        }
+
+        /// <summary>
+        /// Copies the items below the source path, as they are at the version, below the target
+        /// path in one changeset of the owner; returns its number.
+        /// </summary>
+        public int CreateBranch(string sourcePath, string targetPath, VersionSpec version, string owner, string comment, CheckinNote checkinNote, PolicyOverrideInfo policyOverride, Mapping[] mappings)
+        {
+            var items = QueryHistory(sourcePath, version, RecursionType.Full).SelectMany(changeset => changeset.Changes).Where(change => change.Item.ServerItem.StartsWith(sourcePath + "/")).GroupBy(change => change.Item.ServerItem).Select(changes => changes.First()).Where(change => change.ChangeType != ChangeType.Delete);
+            return CheckIn(owner, comment, items.Select(change => new PendingChange { ChangeType = ChangeType.Branch, ServerItem = targetPath + change.Item.ServerItem.Substring(sourcePath.Length), Text = new StreamReader(change.Item.DownloadFile()).ReadToEnd() }).ToList());
         }
 
         internal int CheckIn(string committer, string comment, List<PendingChange> pendingChanges)

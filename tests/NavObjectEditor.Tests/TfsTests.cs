@@ -36,13 +36,69 @@ namespace NavObjectEditor.Tests
             using (var tfs = new TfsConnector(Server))
             {
                 var stored = StoreTwoVersions(tfs, "ann");
-                tfs.VersionControlServer.CreateLabel("labelA_tests", "after the second version");
+                tfs.CreateLabel("labelA_tests", "after the second version", "$/Project");
 
                 Assert.Contains(tfs.GetAllLabels(), label => label.Name == "labelA_tests" && label.Comment == "after the second version");
                 var text = tfs.GetHistoryItem(stored.Item1, new ChangesetVersionSpec(stored.Item2), "ann", RecursionType.None);
                 Assert.Contains("Old Field", text);
                 Assert.DoesNotContain("Text50", text);
                 Assert.Contains("ID=\"" + stored.Item2 + "\"", text);
+            }
+        }
+
+        [Fact]
+        public void HistoryItemWithoutVersionIsTheLatestText()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "cid");
+                var text = tfs.GetHistoryItem(stored.Item1, null, "nobody", RecursionType.None);
+                Assert.Contains("Text50", text);
+                Assert.Contains("ID=\"" + stored.Item3 + "\"", text);
+            }
+        }
+
+        [Fact]
+        public void ChangesetsOfAnItemComeNewestFirst()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "dan");
+                Assert.Equal(new[] { stored.Item3, stored.Item2 }, tfs.GetChangesets(stored.Item1).Select(changeset => changeset.ChangesetId));
+            }
+        }
+
+        [Fact]
+        public void CreatedLabelIsListedAndReadsTheItemsAsTheyWere()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var path = "$/Labelled/" + Guid.NewGuid() + ".txt";
+                var name = "labelA_" + Guid.NewGuid();
+                var workspace = tfs.VersionControlServer.CreateWorkspace("TfsTests", "eve");
+                workspace.PendAdd(path, Version1);
+                workspace.CheckIn("first version");
+                tfs.CreateLabel(name, "made on the first version", "$/Labelled");
+                workspace.PendEdit(path, Version2);
+                workspace.CheckIn("second version");
+
+                Assert.Contains(tfs.GetAllLabels(), label => label.Name == name && label.Comment == "made on the first version");
+                Assert.Contains("Old Field", tfs.GetHistoryItem(path, new LabelVersionSpec(name), "eve", RecursionType.None));
+            }
+        }
+
+        [Fact]
+        public void CreatedBranchHoldsTheProjectsItems()
+        {
+            using (var tfs = new TfsConnector(Server))
+            {
+                var stored = StoreTwoVersions(tfs, "fay");
+                var name = "Branch" + Guid.NewGuid();
+                var item = "$/" + name + stored.Item1.Substring("$/Project".Length);
+
+                Assert.Equal("$/" + name, tfs.CreateBranch(name, "branched", "$/Project"));
+                Assert.Contains("Text50", tfs.GetHistoryItem(item, null, "fay", RecursionType.None));
+                Assert.Equal("branched", tfs.GetChangesets(item).Single().Comment);
             }
         }
 
