@@ -41,6 +41,8 @@ namespace selsanex.NavObjectEditor
                 var box = new GroupBox { Header = grid.NavisionGridName, Content = grid };
                 grid.OnNavisionGridInfoChanged += (sender, connectedInfo) => box.Header = sender.NavisionGridName + "   " + connectedInfo;
                 grid.OnExportedTempfile += (sender, fileName) => StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
+                grid.OnExportedTfsToView += (sender, fileName) => StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
+                grid.OnExportedTfsToCompare += (sender, tfsFileName, localFileName) => StartExternal(Settings.Default.externalComparer, Settings.Default.externalComparerParameter, tfsFileName, localFileName);
                 grids.Children.Add(box);
                 NavisionGrids.Add(grid);
             }

@@ -357,6 +357,24 @@ namespace selsanex.NavObjectEditor.UserControls
                 case "Compile":
                     Compile();
                     break;
+                case "TfsHistory":
+                    ShowTfsHistory();
+                    break;
+                case "TfsView":
+                    ExportTfsVersion(false);
+                    break;
+                case "TfsCompare":
+                    ExportTfsVersion(true);
+                    break;
+                case "TfsLabels":
+                    ChooseTfsLabel();
+                    break;
+                case "TfsCreateLabel":
+                    CreateTfsLabel();
+                    break;
+                case "TfsCreateBranch":
+                    CreateTfsBranch();
+                    break;
             }
         }
         
@@ -411,6 +429,12 @@ namespace selsanex.NavObjectEditor.UserControls
                     break;
                 case BackgroundWorkerResult.CompileFailed:
                     NavWindowMessages.ShowOk("Compiling failed", "These objects did not compile: " + result.AdditionalParams[0], NavisionGridName);
+                    break;
+                case BackgroundWorkerResult.OnExportTfsViewEvent:
+                    OnExportedTfsToView?.Invoke(this, (string)result.AdditionalParams[0]);
+                    break;
+                case BackgroundWorkerResult.OnExportTfsCompareEvent:
+                    OnExportedTfsToCompare?.Invoke(this, (string)result.AdditionalParams[0], (string)result.AdditionalParams[1]);
                     break;
             }
         }
@@ -579,6 +603,7 @@ namespace selsanex.NavObjectEditor.UserControls
             if (tfsConnector != null)
                 tfsConnector.Dispose();
             Tfs = tfsConnector = null;
+            ShowTfsInfo();
             
             NavisionGridConnectedInfo = "";
 
@@ -681,11 +706,10 @@ namespace selsanex.NavObjectEditor.UserControls
             return string.Concat(navObjectList.OrderBy(navObject => navObject.Type).ThenBy(navObject => navObject.ObjectNo).Select(navObject => navObject.ObjectText));
         }
         
-        /// <summary>The objects' text as the TFS server holds it now, in type and number order.</summary>
+        /// <summary>The objects' text as the TFS server holds it now (or at the chosen label), in type and number order.</summary>
         public string GetCompleteObjectTextTfs(IEnumerable<NavObject> navObjectList)
         {
-            return string.Concat(navObjectList.OrderBy(navObject => navObject.Type).ThenBy(navObject => navObject.ObjectNo)
-                .Select(navObject => (string)System.Xml.Linq.XDocument.Parse(Tfs.GetHistoryItem(NavEditor.GetProjectPath(Tfs, navObject.FileName), null, null, Microsoft.TeamFoundation.VersionControl.Client.RecursionType.None)).Root.Element("ObjectText")));
+            return GetObjectTextTfs(Tfs, navObjectList);
         }
 
         /// <summary>The files' text joined.</summary>

@@ -177,9 +177,11 @@ namespace selsanex.NavObjectEditor.UserControls
             navisionGrid.SelectedItemsChanged += navisionGrid_SelectedItemsChanged;
             navisionGrid.KeyDown += OnGridKeyDown;
             navisionGrid.ClipboardCopying += navisionGrid_ClipboardCopying;
-            foreach (var function in new[] { "Mark", "Unmark", "ToggleMarking", "ChangedOnly", "FieldFilter", "TableFilter", "ClearFilters", "CopyObjectText", "PasteObjectText", "Documentation", "ActivateClient", "Compile" })
+            foreach (var function in new[] { "Mark", "Unmark", "ToggleMarking", "ChangedOnly", "FieldFilter", "TableFilter", "ClearFilters", "CopyObjectText", "PasteObjectText", "Documentation", "ActivateClient", "Compile",
+                "TfsHistory", "TfsView", "TfsCompare", "TfsLabels", "TfsCreateLabel", "TfsCreateBranch" })
             {
-                var item = new MenuItem { Tag = function };
+                // The TFS functions appear when the tfs_enabled setting is on.
+                var item = new MenuItem { Tag = function, Visibility = function.StartsWith("Tfs") && !Settings.Default.tfs_enabled ? Visibility.Collapsed : Visibility.Visible };
                 item.Click += OnToolbarClick;
                 navisionGrid.ContextMenu.Items.Add(item);
             }
@@ -232,6 +234,7 @@ namespace selsanex.NavObjectEditor.UserControls
             // Disconnect released the TFS connector; the client gets a new one.
             Tfs = tfsConnector = new TfsConnector();
             ConnectToNavisionClient(clientHandle);
+            ShowTfsInfo();
             if (navConnector.Connection == null)
                 return;
             loadingMode = NavisionGridLoadingMode.LoadObjectsFromClient;

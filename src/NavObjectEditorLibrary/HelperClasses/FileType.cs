@@ -5,6 +5,8 @@ namespace selsanex.NavObjectEditorLibrary.HelperClasses
     {
         OldHistoryItemFile,
         NewHistoryItemFile,
-        Documentation
+        Documentation,
+        TfsVersion,
+        LocalVersion
     }
 }
