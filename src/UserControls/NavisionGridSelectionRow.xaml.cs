@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
@@ -90,6 +91,8 @@ namespace selsanex.NavObjectEditor.UserControls
 			this.rowNumber = rowNumber;
 			
 			this.labelPresenter.Text = text;
+			// The combo lists the main window's grids by name, so an index is one of NavisionGrids.
+			this.cbNavisionGrids.ItemsSource = ((MainWindow)Application.Current.MainWindow).NavisionGrids.Select(grid => grid.NavisionGridName).ToList();
 			this.cbNavisionGrids.SelectedIndex = selectedIndex;
 		}
 	}

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using selsanex.NavObjectEditor.Class;
+using selsanex.NavObjectEditor.Properties;
+using selsanex.NavObjectEditor.UserControls;
 
 namespace selsanex.NavObjectEditor.Windows
 {
@@ -17,6 +19,15 @@ namespace selsanex.NavObjectEditor.Windows
         /// map are hidden.
         /// </summary>
         public Dictionary<int, String> NavisionGridOrder { get; private set; }
+
+        /// <summary>
+        /// The rows of the modes Single, Copy, Compare and Merge, in their order; the SelectedIndex
+        /// of a row is the index of its grid in the main window's NavisionGrids.
+        /// </summary>
+        public List<NavisionGridSelectionRow> SelectionRows { get; } = new List<NavisionGridSelectionRow>();
+
+        /// <summary>The name of a row's setting, less the row number.</summary>
+        private readonly string settingName;
 
         private readonly Dictionary<int, string> _customerGridsOrder = new Dictionary<int, string>
             {
@@ -93,6 +104,22 @@ namespace selsanex.NavObjectEditor.Windows
                         {50050, "WarehouseTransferRoutes" },
                     };
                     break;
+
+                case NavisionGridChooserMode.Single:
+                case NavisionGridChooserMode.Copy:
+                case NavisionGridChooserMode.Compare:
+                case NavisionGridChooserMode.Merge:
+                    // One row per setting NavisionGridChooser_<mode>_NavisionGrid<N>, starting at the
+                    // grid the setting keeps; the rows for grid ids are hidden.
+                    NavisionGridOrder = new Dictionary<int, String>();
+                    dialogContent.Visibility = Visibility.Collapsed;
+                    settingName = "NavisionGridChooser_" + mode + "_NavisionGrid";
+                    for (int number = 1; Settings.Default.Properties[settingName + number] != null; number++)
+                    {
+                        SelectionRows.Add(new NavisionGridSelectionRow(number, "Grid " + number, (int)Settings.Default[settingName + number]));
+                        selectionRows.Children.Add(SelectionRows[number - 1]);
+                    }
+                    break;
             }
 
             var dictionary = NavisionGridOrder as IList<KeyValuePair<int, string>> ?? NavisionGridOrder.ToList();
@@ -117,9 +144,28 @@ namespace selsanex.NavObjectEditor.Windows
             }
         }
 
+        /// <summary>
+        /// Every row must name a grid and no two rows the same one; the choice is kept in the
+        /// settings.
+        /// </summary>
+        private void btn_Ok_Clicked(object sender, RoutedEventArgs e)
+        {
+            var error = SelectionRows.Any(row => row.SelectedIndex == -1) ? Error.NoChoosen
+                : SelectionRows.Select(row => row.SelectedIndex).Distinct().Count() < SelectionRows.Count ? Error.Double : Error.NoError;
+            if (error != Error.NoError)
+            {
+                NavWindowMessages.ShowOk(error == Error.NoChoosen ? "Choose a grid in every row." : "A grid is chosen in more than one row.", "Each row needs a grid of its own.", Title);
+                return;
+            }
+            foreach (var row in SelectionRows)
+                Settings.Default[settingName + row.RowNumber] = row.SelectedIndex;
+            Settings.Default.Save();
+            DialogResult = true;
+        }
+
         private void btn_Cancel_Clicked(object sender, RoutedEventArgs e)
         {
-            DialogResult = true;
+            DialogResult = false;
         }
     }
 }
