@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using selsanex.NavObjectEditor.Class;
@@ -16,8 +17,8 @@ namespace selsanex.NavObjectEditor.Windows
         #region Properties
 
         /// <summary>
-        /// Public fields that back the read-only properties below. This class never assigns them,
-        /// so they stay null unless set from outside.
+        /// Public fields that back the read-only properties below: the constructor sets them to the
+        /// first function and the first field of the lists it takes (null for an empty list).
         /// </summary>
         public NavObjectField _navObjectField = null;
         public NavObjectFunction _navObjectFunction = null;
@@ -37,7 +38,8 @@ namespace selsanex.NavObjectEditor.Windows
         /// </summary>
         public WhereUsedType WhereUsedType
         {
-            // Only Rollback assigns this, to Undo. Otherwise it keeps the enum's default value.
+            // The constructor sets Function when there is a function, else Field when there is a
+            // field; Rollback sets Undo.
             get { return _whereUsedType; }
         }
 
@@ -68,6 +70,9 @@ namespace selsanex.NavObjectEditor.Windows
             _navObject = navObject;
             _navObjectFunctions = navObjectFunctions;
             _navObjectFields = navObjectFields;
+            _navObjectFunction = _navObjectFunctions.FirstOrDefault();
+            _navObjectField = _navObjectFields.FirstOrDefault();
+            _whereUsedType = NavObjectFunction != null ? WhereUsedType.Function : NavObjectField != null ? WhereUsedType.Field : WhereUsedType.Object;
 
             // Load the NAV Functions and NAV Fields
             LoadNavObjectReferences();
@@ -129,29 +134,31 @@ namespace selsanex.NavObjectEditor.Windows
         #region Dropdown event handlers
 
         /// <summary>
-        /// Wired to SelectionChanged. The items are rebuilt in the order of
+        /// Wired to the combo's Loaded, so the list is filled once. The items are in the order of
         /// _originalNavObject.Functions, so SelectedIndex addresses the same entry in that list
-        /// when saving.
+        /// when saving; the entry of the shown function's name is selected.
         /// </summary>
-        private void cbxFunctions_dropDownOpened(object sender, SelectionChangedEventArgs e)
+        private void cbxFunctions_dropDownOpened(object sender, RoutedEventArgs e)
         {
             var collection = new List<ComboBoxItem>();
             foreach (var function in _originalNavObject.Functions)
                 collection.Add(new ComboBoxItem { Content = function.Name, Tag = function.Id });
 
             cbNavFunctions.ItemsSource = collection;
+            cbNavFunctions.SelectedIndex = _originalNavObject.Functions.FindIndex(function => NavObjectFunction != null && function.Name == NavObjectFunction.Name);
         }
 
         /// <summary>
         /// Same as the function list: item order follows _originalNavObject.Fields.
         /// </summary>
-        private void cbxFields_dropDownOpened(object sender, SelectionChangedEventArgs e)
+        private void cbxFields_dropDownOpened(object sender, RoutedEventArgs e)
         {
             var collection = new List<ComboBoxItem>();
             foreach (var field in _originalNavObject.Fields)
                 collection.Add(new ComboBoxItem { Content = field.Name, Tag = field.Id });
 
             cbNavFields.ItemsSource = collection;
+            cbNavFields.SelectedIndex = _originalNavObject.Fields.FindIndex(field => NavObjectField != null && field.Name == NavObjectField.Name);
         }
 
         #endregion
