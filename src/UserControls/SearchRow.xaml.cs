@@ -24,7 +24,7 @@ namespace selsanex.NavObjectEditor.UserControls
 
         /// <param name="rowNumber">The number the row's label shows</param>
         /// <param name="searchObjects">The fields the row offers; the first is selected</param>
-        /// <param name="replace">Whether the dialog replaces; the row shows the same parts either way</param>
+        /// <param name="replace">Whether the row is a replace row; it hides the radio buttons and the operator, which a replace pair does not use</param>
         public SearchRow(int rowNumber, List<SearchObject> searchObjects, bool replace)
         {
             InitializeComponent();
@@ -33,6 +33,8 @@ namespace selsanex.NavObjectEditor.UserControls
             SearchOper.SelectedIndex = 0;
             searchObjectBox.ItemsSource = searchObjects;
             searchObjectBox.SelectedIndex = 0;
+            if (replace)
+                SearchRB1.Visibility = SearchRB2.Visibility = SearchOper.Visibility = Visibility.Hidden;
         }
 
         /// <summary>

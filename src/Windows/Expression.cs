@@ -1,3 +1,4 @@
+using System;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
 namespace selsanex.NavObjectEditor.Windows
@@ -36,6 +37,31 @@ namespace selsanex.NavObjectEditor.Windows
         {
             SecondQuery = secondQuery;
             Negated = negated;
+        }
+
+        /// <summary>
+        /// True when the object matches: the query, negated when the operator is "Not"; a compound
+        /// expression joins Left and that by its row's operator in SecondQuery ("And" or "Or").
+        /// </summary>
+        public bool Matches(NavObject navObject)
+        {
+            var matches = Query.Matches(navObject) != (Operator == "Not");
+            if (!IsCompound)
+                return matches;
+            return SecondQuery.QueryText == "Or" ? Left.Matches(navObject) || matches : Left.Matches(navObject) && matches;
+        }
+
+        /// <summary>
+        /// Sets on the object the pairs "Property=value" of a replace expression, joined by commas as
+        /// the search dialog builds it; a pair "same=value" sets the property of the first query.
+        /// </summary>
+        public void Replace(NavObject navObject, string replaceExpression)
+        {
+            var first = this;
+            while (first.IsCompound)
+                first = first.Left;
+            foreach (var pair in replaceExpression.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                new Query { QueryText = pair.StartsWith("same=") ? first.Query.PropertyName + pair.Substring(4) : pair }.SetOn(navObject);
         }
     }
 }

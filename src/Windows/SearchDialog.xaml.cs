@@ -18,13 +18,13 @@ namespace selsanex.NavObjectEditor.Windows
         /// Each entry pairs the label shown for a field with the property name used to build the
         /// query text.
         /// </summary>
-        private readonly List<SearchObject> searchObjects = new List<SearchObject> { new SearchObject { DisplayName = "Display Name", PropertyName = "Name" }, new SearchObject { DisplayName = "Description", PropertyName = "Sdesc" }, new SearchObject { DisplayName = "Feet", PropertyName = "Feet" }, new SearchObject { DisplayName = "Latitude", PropertyName = "Lat" }, new SearchObject { DisplayName = "Longitude", PropertyName = "Lon" }, new SearchObject { DisplayName = "Symbol", PropertyName = "Sym" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" } };
+        private readonly List<SearchObject> searchObjects = new List<SearchObject> { new SearchObject { DisplayName = "Type", PropertyName = "Type" }, new SearchObject { DisplayName = "ID", PropertyName = "ObjectNo" }, new SearchObject { DisplayName = "Name", PropertyName = "ObjectName" }, new SearchObject { DisplayName = "Version List", PropertyName = "VersionList" }, new SearchObject { DisplayName = "Date", PropertyName = "Date" }, new SearchObject { DisplayName = "Time", PropertyName = "Time" } };
 
         /// <summary>
         /// Same fields as the search list, led by a "same" entry; OnSearchClick compares a row's
         /// search object against "same" to tell these rows apart.
         /// </summary>
-        private readonly List<SearchObject> replaceObjects = new List<SearchObject> { new SearchObject { DisplayName = "<Same as Search>", PropertyName = "same" }, new SearchObject { DisplayName = "Display Name", PropertyName = "Name" }, new SearchObject { DisplayName = "Description", PropertyName = "Sdesc" }, new SearchObject { DisplayName = "Feet", PropertyName = "Feet" }, new SearchObject { DisplayName = "Latitude", PropertyName = "Lat" }, new SearchObject { DisplayName = "Longitude", PropertyName = "Lon" }, new SearchObject { DisplayName = "Symbol", PropertyName = "Sym" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" } };
+        private readonly List<SearchObject> replaceObjects = new List<SearchObject> { new SearchObject { DisplayName = "<Same as Search>", PropertyName = "same" }, new SearchObject { DisplayName = "Type", PropertyName = "Type" }, new SearchObject { DisplayName = "ID", PropertyName = "ObjectNo" }, new SearchObject { DisplayName = "Name", PropertyName = "ObjectName" }, new SearchObject { DisplayName = "Version List", PropertyName = "VersionList" }, new SearchObject { DisplayName = "Date", PropertyName = "Date" }, new SearchObject { DisplayName = "Time", PropertyName = "Time" } };
 
         /// <summary>
         /// Guards OnWindowSizeChanged against re-entry while it sets Width, and stays set once the
@@ -57,11 +57,12 @@ namespace selsanex.NavObjectEditor.Windows
         /// <param name="replace">Whether to enable the replace functionality</param>
         public SearchDialog(bool replace)
         {
-            // Row 1 goes to the search container and row 2 to the replace container; both get the
-            // replace flag, but rows added later never do.
+            // Row 1 goes to the search container and row 2 to the replace container, which shows
+            // (and is read) only in replace mode; replace rows get the replace flag.
             InitializeComponent();
             Title = replace ? "Search/Replace" : "Search";
-            var item = new SearchRow(1, SearchList, replace);
+            replaceRowContainer.Visibility = replace ? Visibility.Visible : Visibility.Collapsed;
+            var item = new SearchRow(1, SearchList, false);
             item.AddClicked += OnAddSearchRow;
             item.RemoveClicked += OnRemoveSearchRow;
             searchRowContainer.Children.Add(item);
@@ -85,6 +86,7 @@ namespace selsanex.NavObjectEditor.Windows
             // Removing the last search row cancels the whole dialog.
             if (searchRowContainer.Children.Count == 0)
                 OnCancelClick(null, null);
+            SearchRow1 = searchRowContainer.Children.Count > 0 ? (SearchRow)searchRowContainer.Children[0] : null;
         }
 
         /// <summary>
@@ -101,7 +103,7 @@ namespace selsanex.NavObjectEditor.Windows
             // Adding the second search row also adds a replace row numbered 2.
             if (num == 2)
             {
-                var item2 = new SearchRow(2, replaceObjects, replace: false);
+                var item2 = new SearchRow(2, replaceObjects, replace: true);
                 item2.AddClicked += OnAddReplaceRow;
                 item2.RemoveClicked += OnRemoveSearchRow;
                 replaceRowContainer.Children.Add(item2);
@@ -114,7 +116,7 @@ namespace selsanex.NavObjectEditor.Windows
         private void OnAddReplaceRow(object e, RoutedEventArgs f)
         {
             int num = replaceRowContainer.Children.Count + 1;
-            var item = new SearchRow(num, replaceObjects, replace: false);
+            var item = new SearchRow(num, replaceObjects, replace: true);
             item.AddClicked += OnAddReplaceRow;
             item.RemoveClicked += OnRemoveSearchRow;
             replaceRowContainer.Children.Add(item);
