@@ -18,7 +18,7 @@ namespace selsanex.NavObjectEditor.Windows
     public partial class NavisionOverlayContextMenuConnect : Window
     {
         /// <summary>
-        /// Callers read this field; nothing in this window ever assigns it.
+        /// Callers read this field; picking item N sets it to LoadNavisionGrid<N>FromClient.
         /// </summary>
         public NavisionGridFunctions ExecutingFunction = NavisionGridFunctions.Other;
         private NavisionGrid myNavisionGrid = null;
@@ -44,20 +44,51 @@ namespace selsanex.NavObjectEditor.Windows
             set { _NavisionHandle = value; }
         }
         /// <summary>
-        /// The four connection flags are accepted but not stored or read here.
+        /// Item N names the main window's grid N and whether it is connected; a grid that does not
+        /// exist gets no item.
         /// </summary>
         public NavisionOverlayContextMenuConnect(bool NavGrid1Connected,bool NavGrid2Connected,bool NavGrid3Connected,bool NavGrid4Connected)
         {
             InitializeComponent();
             Closing += new CancelEventHandler(NavisionOverlayContextMenuConnect_Closing);
+            var grids = ((MainWindow)Application.Current.MainWindow).NavisionGrids;
+            var connected = new[] { NavGrid1Connected, NavGrid2Connected, NavGrid3Connected, NavGrid4Connected };
+            var items = new[] { lbiNavisionGrid1, lbiNavisionGrid2, lbiNavisionGrid3, lbiNavisionGrid4 };
+            for (int number = 1; number <= items.Length; number++)
+            {
+                int index = number - 1;
+                if (index >= grids.Count)
+                {
+                    items[index].Visibility = Visibility.Collapsed;
+                    continue;
+                }
+                items[index].Header = grids[index].NavisionGridName + (connected[index] ? "   (connected)" : "   (not connected)");
+                items[index].Click += (sender, e) => LoadNavisionGrid(index);
+            }
+        }
+
+        /// <summary>
+        /// Connects grid index + 1 to the menu's client and loads its objects, as the grid's Client
+        /// button does, then asks for the client to be activated.
+        /// </summary>
+        private void LoadNavisionGrid(int index)
+        {
+            ExecutingFunction = NavisionGridFunctions.LoadNavisionGrid1FromClient + index;
+            ((MainWindow)Application.Current.MainWindow).NavisionGrids[index].LoadFromClient(NavisionHandle);
+            OnActivateClient?.Invoke(NavisionHandle);
         }
 
         void NavisionOverlayContextMenuConnect_Closing(object sender, System.EventArgs e)
         {
         }
 
+        /// <summary>
+        /// The window is shown first (transparent, one pixel, see the XAML), since the menu and the
+        /// keys work through it; the menu opens at the mouse.
+        /// </summary>
         public void ShowMenu()
         {
+            Show();
             this.commandListMenu.Show();
         }
 
