@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using Infragistics.Windows.DataPresenter;
@@ -16,8 +17,20 @@ namespace selsanex.NavObjectEditor.Class
         public delegate void OnDropHandler(System.Windows.Point p);
         public event OnDropHandler OnDrop;
 
+        /// <summary>The objects of the drop in progress, gathered by Dropped(NavObject).</summary>
+        public List<NavObject> DroppedNavObjects { get; } = new List<NavObject>();
+
+        /// <summary>Gathers one object dropped on the grid; Dropped(Point) ends the drop.</summary>
         public void Dropped(NavObject navObject)
         {
+            DroppedNavObjects.Add(navObject);
+        }
+
+        /// <summary>Ends a drop at this point: raises OnDrop, whose handlers read DroppedNavObjects, then empties them.</summary>
+        public void Dropped(Point dropPoint)
+        {
+            OnDrop?.Invoke(dropPoint);
+            DroppedNavObjects.Clear();
         }
 
         /// <summary>

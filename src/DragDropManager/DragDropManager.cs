@@ -3,7 +3,10 @@ namespace selsanex.NavObjectEditor.DragDropManager
     using System;
     using System.Windows;
     using System.Windows.Controls;
+    using System.Windows.Documents;
     using System.Windows.Input;
+
+    using selsanex.NavObjectEditor.Class;
 
     /// <summary>
     /// Attached properties that mark elements as drag sources or drop targets. All drag state is
@@ -17,9 +20,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
                                                              typeof(DragDropManager), new FrameworkPropertyMetadata(OnDragSourceAdvisorChanged));
 
 
-        public static void SetDragSourceAdvisor(DependencyObject depObj, bool isSet)
+        public static void SetDragSourceAdvisor(DependencyObject depObj, IDragSourceAdvisor advisor)
         {
-            depObj.SetValue(DragSourceAdvisorProperty, isSet);
+            depObj.SetValue(DragSourceAdvisorProperty, advisor);
         }
 
 
@@ -46,8 +49,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
             if (elem == null)
                 return;
 
-            if ((bool)args.NewValue)
+            if (args.NewValue != null)
             {
+                ((IDragSourceAdvisor)args.NewValue).SourceUI = elem;
                 // Preview events tunnel, so the source sees the press and moves before child
                 // controls can handle them.
                 elem.PreviewMouseLeftButtonDown += DragSource_PreviewMouseLeftButtonDown;
@@ -71,9 +75,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
                                                              typeof(DragDropManager), new FrameworkPropertyMetadata(OnDropTargetAdvisorChanged));
 
 
-        public static void SetDropTargetAdvisor(DependencyObject depObj, bool isSet)
+        public static void SetDropTargetAdvisor(DependencyObject depObj, IDropTargetAdvisor advisor)
         {
-            depObj.SetValue(DropTargetAdvisorProperty, isSet);
+            depObj.SetValue(DropTargetAdvisorProperty, advisor);
         }
 
 
@@ -96,8 +100,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
             if (elem == null)
                 return;
 
-            if ((bool)args.NewValue)
+            if (args.NewValue != null)
             {
+                ((IDropTargetAdvisor)args.NewValue).TargetUI = elem;
 
                 // WPF raises DragEnter, DragOver and Drop on an element only when AllowDrop is
                 // true.
@@ -122,11 +127,14 @@ namespace selsanex.NavObjectEditor.DragDropManager
         // Drag and Drop
         static UIElement _dragScope = null;
         /// <summary>
-        /// Set by a left-button press and cleared by the release or by the first movement check.
+        /// _dragInProgress is true while a drag runs; _canInitiateDrag is set by a left-button press
+        /// and cleared by the release or when the drag starts.
         /// </summary>
         static bool _dragInProgress = false;
         static bool _canInitiateDrag = false;
         static Point _dragStartPoint;
+        /// <summary>The drop target's feedback, shown over it while a drag it takes is over it.</summary>
+        static FrameworkElementAdorner _feedbackAdorner = null;
 
         private static void DragSource_PreviewMouseMove(object sender, MouseEventArgs e)
         {
@@ -155,39 +163,58 @@ namespace selsanex.NavObjectEditor.DragDropManager
         }
 
 
+        /// <summary>
+        /// Over a target that takes the data, the target's visual feedback is shown over it in its
+        /// adorner layer (not hit-testable, so the drag stays over the target).
+        /// </summary>
         private static void DropTarget_DragEnter(object sender, object e)
         {
+            var args = (DragEventArgs)e;
+            DropTarget_DragOver(sender, e);
+            if (args.Effects == DragDropEffects.None || _feedbackAdorner != null)
+                return;
+            var feedback = (FrameworkElement)GetDropTargetAdvisor((UIElement)sender).GetVisualFeedback(args.Data, getDragScope());
+            _feedbackAdorner = new FrameworkElementAdorner(feedback, (FrameworkElement)sender) { IsHitTestVisible = false };
+            AdornerLayer.GetAdornerLayer((UIElement)sender).Add(_feedbackAdorner);
         }
 
 
         private static void DropTarget_DragLeave(object sender, object e)
         {
-            
-            
+            if (_feedbackAdorner == null)
+                return;
+            AdornerLayer.GetAdornerLayer(_feedbackAdorner.AdornedElement).Remove(_feedbackAdorner);
+            _feedbackAdorner.DisconnectChild();
+            _feedbackAdorner = null;
          }
 
 
+        /// <summary>
+        /// The drag offers the effects the source allows where the target takes the data, none
+        /// elsewhere.
+        /// </summary>
         private static void DropTarget_DragOver(object sender, object e)
         {
-           
+            var args = (DragEventArgs)e;
+            args.Effects = GetDropTargetAdvisor((UIElement)sender).IsValidDataObject(args.Data) ? args.AllowedEffects : DragDropEffects.None;
+            args.Handled = true;
         }
 
 
         private static void DropTarget_Drop(object sender, object e)
         {
-           
-           
+            DropTarget_DragLeave(sender, e);
+            if (GetDropTargetAdvisor((UIElement)sender).IsValidDataObject(((DragEventArgs)e).Data))
+                invokeDropCompleted(sender, e);
+            ((DragEventArgs)e).Handled = true;
         }
 
         // Method to check whether a drag needs to be started.
         static bool _checkForDrag(Point ptMouse)
         {
-            // A drag can start only from a press whose first movement has not been checked yet.
+            // A drag can start only from a press that has not started one yet.
             if (_dragInProgress || !_canInitiateDrag)
                 return false;
-
-            // As soon as the mouse moves, we can no longer initiate a new drag.
-            _canInitiateDrag = false;
 
             Vector ptDelta = _dragStartPoint - ptMouse;
             // The drag starts only if either axis reaches its system threshold. For example, a
@@ -196,6 +223,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
             if (Math.Abs(ptDelta.X) < SystemParameters.MinimumHorizontalDragDistance &&
                 Math.Abs(ptDelta.Y) < SystemParameters.MinimumVerticalDragDistance)
                 return false;
+
+            // Once the drag starts, this press can no longer initiate a new drag.
+            _canInitiateDrag = false;
 
             return true;
         }
@@ -237,13 +267,27 @@ namespace selsanex.NavObjectEditor.DragDropManager
             return _dragScope;
         }
 
+        /// <summary>
+        /// Once the mouse has moved far enough from the press, drags the advisor's data object with
+        /// its effects; the advisor finishes the drag with the effect the target chose.
+        /// </summary>
         private static bool invokeDragSource(object e, object f)
         {
+            var uie = (UIElement)e;
+            var advisor = (IDragSourceAdvisor)f;
+            if (!_checkForDrag(Mouse.GetPosition(uie)) || !advisor.IsDraggable(uie))
+                return false;
+            _dragInProgress = true;
+            var finalEffects = DragDrop.DoDragDrop(uie, advisor.GetDataObject(uie, false), advisor.SupportedEffects);
+            _dragInProgress = false;
+            advisor.FinishDrag(uie, finalEffects);
             return true;
         }
 
+        /// <summary>Hands the dropped data and the drop point on the target to the target's advisor.</summary>
         private static void invokeDropCompleted(object e, object f)
         {
+            GetDropTargetAdvisor((UIElement)e).OnDropCompleted(((DragEventArgs)f).Data, ((DragEventArgs)f).GetPosition((UIElement)e));
         }
     }
 }
