@@ -3,10 +3,12 @@ namespace selsanex.NavObjectEditor
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Diagnostics;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
 
+    using selsanex.COMNavConnector.NavisionClasses;
     using selsanex.NavObjectEditor.Class;
     using selsanex.NavObjectEditor.Language;
     using selsanex.NavObjectEditor.Properties;
@@ -85,9 +87,36 @@ namespace selsanex.NavObjectEditor
             changedColor.Click += (sender, e) => ChooseChangedColor();
             var about = new MenuItem { Header = language.GetLanguageNode("About") };
             about.Click += (sender, e) => new AboutBox(this).ShowDialog();
+            var clients = new MenuItem { Header = language.GetLanguageNode("Clients") };
+            FillClients(clients);
+            clients.SubmenuOpened += (sender, e) => FillClients(clients);
             menu.Items.Clear();
+            menu.Items.Add(clients);
             menu.Items.Add(new MenuItem { Header = language.GetLanguageNode("Options"), Items = { autoStart, languages, changedColor } });
             menu.Items.Add(new MenuItem { Header = language.GetLanguageNode("Help"), Items = { about } });
+        }
+
+        /// <summary>One item a running NAV client; it opens the overlay menu that connects a grid to the client.</summary>
+        private void FillClients(MenuItem clients)
+        {
+            clients.Items.Clear();
+            foreach (var client in NavConnector.GetNavisionClients())
+            {
+                var item = new MenuItem { Header = client.ServerName + "   " + client.DatabaseName + "   " + client.CompanyName };
+                item.Click += (sender, e) => ShowClientMenu(client.Handle);
+                clients.Items.Add(item);
+            }
+            if (clients.Items.Count == 0)
+                clients.Items.Add(new MenuItem { Header = LanguageReader.GetInstance().GetLanguageNode("NoClient"), IsEnabled = false });
+        }
+
+        /// <summary>The overlay menu for the client, with the grids that are connected.</summary>
+        private void ShowClientMenu(System.IntPtr clientHandle)
+        {
+            var connected = Enumerable.Range(0, 4).Select(index => index < NavisionGrids.Count && NavisionGrids[index].NavisionGridLoadingMode != NavisionGridLoadingMode.None).ToArray();
+            var overlay = new NavisionOverlayContextMenuConnect(connected[0], connected[1], connected[2], connected[3]) { NavisionHandle = clientHandle };
+            overlay.OnActivateClient += handle => NavisionGrids.FirstOrDefault(grid => grid.NavConnector.NavisionClientHandle == handle)?.ActivateClient();
+            overlay.ShowMenu();
         }
 
         /// <summary>Stores the language, reloads it and captions the menu and the grids in it.</summary>

@@ -357,6 +357,21 @@ namespace selsanex.NavObjectEditor.UserControls
                 case "Compile":
                     Compile();
                     break;
+                case "CopyToGrid":
+                    CopyToGrid();
+                    break;
+                case "CompareWithGrid":
+                    CompareWithGrid();
+                    break;
+                case "WhereUsed":
+                    ShowWhereUsed();
+                    break;
+                case "Search":
+                    SearchObjects(false);
+                    break;
+                case "Replace":
+                    SearchObjects(true);
+                    break;
                 case "TfsHistory":
                     ShowTfsHistory();
                     break;

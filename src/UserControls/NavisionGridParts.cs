@@ -178,7 +178,7 @@ namespace selsanex.NavObjectEditor.UserControls
             navisionGrid.KeyDown += OnGridKeyDown;
             navisionGrid.ClipboardCopying += navisionGrid_ClipboardCopying;
             foreach (var function in new[] { "Mark", "Unmark", "ToggleMarking", "ChangedOnly", "FieldFilter", "TableFilter", "ClearFilters", "CopyObjectText", "PasteObjectText", "Documentation", "ActivateClient", "Compile",
-                "TfsHistory", "TfsView", "TfsCompare", "TfsLabels", "TfsCreateLabel", "TfsCreateBranch" })
+                "CopyToGrid", "CompareWithGrid", "WhereUsed", "Search", "Replace", "TfsHistory", "TfsView", "TfsCompare", "TfsLabels", "TfsCreateLabel", "TfsCreateBranch" })
             {
                 // The TFS functions appear when the tfs_enabled setting is on.
                 var item = new MenuItem { Tag = function, Visibility = function.StartsWith("Tfs") && !Settings.Default.tfs_enabled ? Visibility.Collapsed : Visibility.Visible };
@@ -189,6 +189,7 @@ namespace selsanex.NavObjectEditor.UserControls
             changedRow.Setters.Add(new Setter(Control.BackgroundProperty, new Binding("IsChangedColor") { Source = this }));
             navisionGrid.RowStyle = new Style(typeof(DataGridRow));
             navisionGrid.RowStyle.Triggers.Add(changedRow);
+            RegisterDragDrop();
             ApplyLanguage();
             Loaded += OnGridLoaded;
 
