@@ -578,7 +578,7 @@ namespace selsanex.NavObjectEditor.UserControls
             var field = CurrentField;
             if (field == null)
                 return;
-            var dialog = new GetFilterDialog { Owner = Window.GetWindow(this), Title = field.Label };
+            var dialog = new GetFilterDialog { Owner = Window.GetWindow(this), Title = field.Label, Width = 300, SizeToContent = SizeToContent.Height, WindowStartupLocation = WindowStartupLocation.CenterOwner };
             if (dialog.ShowDialog() == true)
                 SetFieldText(field, dialog.filterTextEditor.Text);
         }
