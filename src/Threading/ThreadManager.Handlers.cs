@@ -67,7 +67,7 @@ namespace selsanex.NavObjectEditor.Threading {
       NavObject navObject = e.UserState as NavObject;
       BackgroundWorkerFileLoading fileWorker = sender as BackgroundWorkerFileLoading;
       NavObjectCollection collection = fileWorker != null ? fileWorker.filledList : ((BackgroundWorkerClientLoading)sender).NavisionGrid.NavObjectCollection;
-      if (navObject != null && !((BackgroundWorker)sender).CancellationPending && !collection.Any(o => o.Type == navObject.Type && o.ObjectNo == navObject.ObjectNo)) {
+      if (navObject != null && !((BackgroundWorker)sender).CancellationPending && collection.FindObject(navObject) == null) {
         collection.Add(navObject);
       }
       OnProgressChanged?.Invoke((BackgroundWorker)sender, e, GetNavisionGridName(sender));

@@ -745,7 +745,7 @@ namespace selsanex.NavObjectEditor.UserControls
         public bool CompareSelected(List<NavObject> list)
         {
             
-            var pairs = list.Select(navObject => new { Other = navObject, Own = navObjects.FirstOrDefault(own => own.Type == navObject.Type && own.ObjectNo == navObject.ObjectNo) }).Where(pair => pair.Own != null).ToList();
+            var pairs = list.Select(navObject => new { Other = navObject, Own = navObjects.FindObject(navObject) }).Where(pair => pair.Own != null).ToList();
             pairs.ForEach(pair => NavEditor.CompareVersion(pair.Other.ObjectText, pair.Own.ObjectText, pair.Own.FileName));
             return pairs.Count > 0;
         }

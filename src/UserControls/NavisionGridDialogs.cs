@@ -51,7 +51,7 @@ namespace selsanex.NavObjectEditor.UserControls
             var grids = navObject == null ? null : ChooseGrids(NavisionGridChooserMode.Single);
             if (grids == null)
                 return;
-            var originalObject = grids[0].NavObjectCollection.FirstOrDefault(original => original.Type == navObject.Type && original.ObjectNo == navObject.ObjectNo);
+            var originalObject = grids[0].NavObjectCollection.FindObject(navObject);
             if (originalObject == null)
                 NavWindowMessages.ShowOk("Object not found", grids[0].NavisionGridName + " holds no " + navObject.Id + ".", NavisionGridName);
             else

@@ -21,13 +21,19 @@ namespace selsanex.NavObjectEditorLibrary.NavObjectClasses
             {
                 if (setModified)
                     navObject.Modified = true;
-                var index = IndexOf(this.FirstOrDefault(o => o.Type == navObject.Type && o.ObjectNo == navObject.ObjectNo));
+                var index = IndexOf(FindObject(navObject));
                 if (index < 0)
                     Add(navObject);
                 else
                     this[index] = navObject;
             }
             return newObjects.Count > 0;
+        }
+
+        /// <summary>The collection's object of the same type and number; null when it holds none.</summary>
+        public NavObject FindObject(NavObject navObject)
+        {
+            return this.FirstOrDefault(o => o.Type == navObject.Type && o.ObjectNo == navObject.ObjectNo);
         }
 
         /// <summary>
