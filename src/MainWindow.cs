@@ -2,7 +2,6 @@ namespace selsanex.NavObjectEditor
 {
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Diagnostics;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
@@ -14,6 +13,7 @@ namespace selsanex.NavObjectEditor
     using selsanex.NavObjectEditor.Properties;
     using selsanex.NavObjectEditor.UserControls;
     using selsanex.NavObjectEditor.Windows;
+    using selsanex.NavObjectListEditorLibrary;
 
     /// <summary>
     /// The main window: a menu over the NAV object grids side by side, as many as the settings ask
@@ -42,9 +42,9 @@ namespace selsanex.NavObjectEditor
                 var grid = new NavisionGrid { NavisionGridNumber = number, NavisionGridName = "NavisionGrid" + number };
                 var box = new GroupBox { Header = grid.NavisionGridName, Content = grid };
                 grid.OnNavisionGridInfoChanged += (sender, connectedInfo) => box.Header = sender.NavisionGridName + "   " + connectedInfo;
-                grid.OnExportedTempfile += (sender, fileName) => StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
-                grid.OnExportedTfsToView += (sender, fileName) => StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
-                grid.OnExportedTfsToCompare += (sender, tfsFileName, localFileName) => StartExternal(Settings.Default.externalComparer, Settings.Default.externalComparerParameter, tfsFileName, localFileName);
+                grid.OnExportedTempfile += (sender, fileName) => NavEditor.StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
+                grid.OnExportedTfsToView += (sender, fileName) => NavEditor.StartExternal(Settings.Default.externalViewer, Settings.Default.externalViewerParameter, fileName);
+                grid.OnExportedTfsToCompare += (sender, tfsFileName, localFileName) => NavEditor.StartExternal(Settings.Default.externalComparer, Settings.Default.externalComparerParameter, tfsFileName, localFileName);
                 grids.Children.Add(box);
                 NavisionGrids.Add(grid);
             }
@@ -54,14 +54,6 @@ namespace selsanex.NavObjectEditor
             root.Children.Add(menu);
             root.Children.Add(grids);
             Content = root;
-        }
-
-        /// <summary>Starts an external program with its parameters, %1, %2, ... replaced by the files.</summary>
-        private static void StartExternal(string program, string parameter, params string[] files)
-        {
-            for (int i = 0; i < files.Length; i++)
-                parameter = parameter.Replace("%" + (i + 1), "\"" + files[i] + "\"");
-            Process.Start(program, parameter);
         }
 
         /// <summary>The menu, captioned in the language of the settings.</summary>

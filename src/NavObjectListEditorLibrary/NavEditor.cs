@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using System.IO;
-using System.Xml.Linq;
 using selsanex.NavObjectEditor.Properties;
+using selsanex.NavObjectEditorLibrary.XmlClasses;
 using selsanex.TFSConnector;
 
 namespace selsanex.NavObjectListEditorLibrary
@@ -23,9 +23,17 @@ namespace selsanex.NavObjectListEditorLibrary
         {
             var oldFile = Path.Combine(Path.GetTempPath(), "old_" + Path.GetFileName(filePath));
             var newFile = Path.Combine(Path.GetTempPath(), "new_" + Path.GetFileName(filePath));
-            File.WriteAllText(oldFile, (string)XDocument.Parse(oldVersionText).Root.Element("ObjectText"));
-            File.WriteAllText(newFile, (string)XDocument.Parse(newVersionText).Root.Element("ObjectText"));
-            Process.Start(Settings.Default.externalComparer, Settings.Default.externalComparerParameter.Replace("%1", "\"" + oldFile + "\"").Replace("%2", "\"" + newFile + "\""));
+            File.WriteAllText(oldFile, NavXmlDocumentReader.GetObjectText(oldVersionText));
+            File.WriteAllText(newFile, NavXmlDocumentReader.GetObjectText(newVersionText));
+            StartExternal(Settings.Default.externalComparer, Settings.Default.externalComparerParameter, oldFile, newFile);
+        }
+
+        /// <summary>Starts an external program with its parameters, %1, %2, ... replaced by the files.</summary>
+        public static void StartExternal(string program, string parameter, params string[] files)
+        {
+            for (int i = 0; i < files.Length; i++)
+                parameter = parameter.Replace("%" + (i + 1), "\"" + files[i] + "\"");
+            Process.Start(program, parameter);
         }
     }
 }

@@ -5,7 +5,6 @@ namespace selsanex.NavObjectEditor.UserControls
     using System.IO;
     using System.Linq;
     using System.Windows;
-    using System.Xml.Linq;
 
     using Microsoft.TeamFoundation.VersionControl.Client;
 
@@ -14,6 +13,7 @@ namespace selsanex.NavObjectEditor.UserControls
     using selsanex.NavObjectEditor.Windows;
     using selsanex.NavObjectEditorLibrary.HelperClasses;
     using selsanex.NavObjectEditorLibrary.NavObjectClasses;
+    using selsanex.NavObjectEditorLibrary.XmlClasses;
     using selsanex.NavObjectListEditorLibrary;
     using selsanex.TFSConnector;
 
@@ -92,7 +92,7 @@ namespace selsanex.NavObjectEditor.UserControls
         private static string GetObjectTextTfs(TfsConnector tfs, IEnumerable<NavObject> navObjectList)
         {
             return string.Concat(navObjectList.OrderBy(navObject => navObject.Type).ThenBy(navObject => navObject.ObjectNo)
-                .Select(navObject => (string)XDocument.Parse(tfs.GetHistoryItem(NavEditor.GetProjectPath(tfs, navObject.FileName), tfs.WorkingVersionSpec, null, RecursionType.None)).Root.Element("ObjectText")));
+                .Select(navObject => NavXmlDocumentReader.GetObjectText(tfs.GetHistoryItem(NavEditor.GetProjectPath(tfs, navObject.FileName), tfs.WorkingVersionSpec, null, RecursionType.None))));
         }
 
         /// <summary>Lets the user choose the label the grid reads TFS at.</summary>

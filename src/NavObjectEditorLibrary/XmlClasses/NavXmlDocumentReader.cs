@@ -30,6 +30,12 @@ namespace selsanex.NavObjectEditorLibrary.XmlClasses
             this.isNewObject = isNewObject;
         }
 
+        /// <summary>The object text of a history item document; empty when the item did not exist.</summary>
+        public static string GetObjectText(string historyItem)
+        {
+            return (string)XDocument.Parse(historyItem).Root.Element("ObjectText");
+        }
+
         public ChangeInfo GetChangeInfo(NodeChanges node)
         {
             return new ChangeInfo { ID = (int)document.Root.Element(node.ToString()).Attribute("ID") };
