@@ -21,10 +21,16 @@ namespace selsanex.NavObjectListEditorLibrary
         /// </summary>
         public static void CompareVersion(string oldVersionText, string newVersionText, string filePath)
         {
+            CompareText(NavXmlDocumentReader.GetObjectText(oldVersionText), NavXmlDocumentReader.GetObjectText(newVersionText), filePath);
+        }
+
+        /// <summary>Opens two object texts in the external comparer, written as in CompareVersion.</summary>
+        public static void CompareText(string oldObjectText, string newObjectText, string filePath)
+        {
             var oldFile = Path.Combine(Path.GetTempPath(), "old_" + Path.GetFileName(filePath));
             var newFile = Path.Combine(Path.GetTempPath(), "new_" + Path.GetFileName(filePath));
-            File.WriteAllText(oldFile, NavXmlDocumentReader.GetObjectText(oldVersionText));
-            File.WriteAllText(newFile, NavXmlDocumentReader.GetObjectText(newVersionText));
+            File.WriteAllText(oldFile, oldObjectText);
+            File.WriteAllText(newFile, newObjectText);
             StartExternal(Settings.Default.externalComparer, Settings.Default.externalComparerParameter, oldFile, newFile);
         }
 

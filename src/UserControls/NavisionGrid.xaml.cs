@@ -746,7 +746,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             
             var pairs = list.Select(navObject => new { Other = navObject, Own = navObjects.FindObject(navObject) }).Where(pair => pair.Own != null).ToList();
-            pairs.ForEach(pair => NavEditor.CompareVersion(pair.Other.ObjectText, pair.Own.ObjectText, pair.Own.FileName));
+            pairs.ForEach(pair => NavEditor.CompareText(pair.Other.ObjectText, pair.Own.ObjectText, pair.Own.FileName));
             return pairs.Count > 0;
         }
 
