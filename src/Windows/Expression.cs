@@ -1,4 +1,4 @@
-using System;
+using System.Text.RegularExpressions;
 using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
 namespace selsanex.NavObjectEditor.Windows
@@ -60,7 +60,8 @@ namespace selsanex.NavObjectEditor.Windows
             var first = this;
             while (first.IsCompound)
                 first = first.Left;
-            foreach (var pair in replaceExpression.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            // A piece without "=" (e.g. of a version list) belongs to the value of the pair before it.
+            foreach (var pair in Regex.Split(replaceExpression, ",(?=[^,]*=)"))
                 new Query { QueryText = pair.StartsWith("same=") ? first.Query.PropertyName + pair.Substring(4) : pair }.SetOn(navObject);
         }
     }

@@ -25,6 +25,10 @@ namespace NavObjectEditor.Tests
             Assert.Equal(NavObjectType.Codeunit, item.Type);
             Assert.Equal(50000, item.ObjectNo);
             Assert.Equal("Item New", item.ObjectName);
+
+            // A version list keeps its commas.
+            expression.Replace(item, "VersionList=NAVW17.00,ABC1,ObjectName=Item");
+            Assert.Equal("NAVW17.00,ABC1", item.VersionList);
         }
     }
 }
