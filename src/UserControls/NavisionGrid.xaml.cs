@@ -618,6 +618,8 @@ namespace selsanex.NavObjectEditor.UserControls
             if (tfsConnector != null)
                 tfsConnector.Dispose();
             Tfs = tfsConnector = null;
+            // A new connector holds no client, so compile and activate find none.
+            navConnector = new NavConnector();
             ShowTfsInfo();
             
             NavisionGridConnectedInfo = "";
