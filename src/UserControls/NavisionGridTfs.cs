@@ -58,7 +58,8 @@ namespace selsanex.NavObjectEditor.UserControls
             GetSelectedNavObjects(ref navObject);
             if (navObject == null || !CheckTfsClient())
                 return;
-            var filePath = Path.Combine(Settings.Default.filesFolderPath, navObject.FileName);
+            // A full path: the dialog would take a relative one in the files folder once more.
+            var filePath = FileConverter.GetFullPath(navObject.FileName);
             navObject.ExportToFile(filePath);
             new ViewHistoryDialog(this, navObject, filePath, Tfs.GetChangesets(NavEditor.GetProjectPath(Tfs, filePath)), Tfs) { Owner = Window.GetWindow(this) }.ShowDialog();
             ShowObjectColumns();
