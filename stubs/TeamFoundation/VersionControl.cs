@@ -3,6 +3,10 @@
 // plain local stand-in: each server address keeps its changesets, labels and workspaces in the
 // memory of this process. A workspace works on server paths and takes an item's text with its
 // pending change, instead of reading it from a mapped local folder. No network.
+// A server address, when first opened, takes its content from the folder that the environment
+// variable TFS_STANDIN names: each subfolder named by a number, in ascending order, is checked in
+// as one changeset with that name as its comment, each file below it as the item "$/" + its path
+// relative to the subfolder (added when new, edited otherwise).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -261,9 +265,27 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
             {
                 VersionControlServer server;
                 if (!servers.TryGetValue(uri, out server))
+                {
                     servers.Add(uri, server = new VersionControlServer());
+                    server.CheckInFolder(Environment.GetEnvironmentVariable("TFS_STANDIN"));
+                }
                 return server;
             }
+        }
+
+        /// <summary>Checks in each subfolder of the folder whose name is a number, in ascending order, as one changeset.</summary>
+        private void CheckInFolder(string folder)
+        {
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                return;
+            int number;
+            foreach (var changesetFolder in Directory.GetDirectories(folder).Where(path => int.TryParse(Path.GetFileName(path), out number)).OrderBy(path => int.Parse(Path.GetFileName(path))))
+                CheckIn(AuthorizedUser, Path.GetFileName(changesetFolder), Directory.GetFiles(changesetFolder, "*", SearchOption.AllDirectories).Select(file =>
+                {
+                    var serverItem = "$/" + file.Substring(changesetFolder.Length + 1).Replace('\\', '/');
+                    var changeType = QueryHistory(serverItem, null, RecursionType.None).Any() ? ChangeType.Edit : ChangeType.Add;
+                    return new PendingChange { ChangeType = changeType, ServerItem = serverItem, Text = File.ReadAllText(file, Encoding.Default) };
+                }).ToList());
         }
 
         /// <summary>The user this process runs as.</summary>
