@@ -6,6 +6,7 @@ namespace selsanex.NavObjectEditor.UserControls
     using System.Windows.Controls;
     using System.Windows.Media;
 
+    using selsanex.NavObjectEditor.Class;
     using selsanex.NavObjectEditor.DragDropManager;
     using selsanex.NavObjectEditorLibrary.NavObjectClasses;
 
@@ -18,6 +19,9 @@ namespace selsanex.NavObjectEditor.UserControls
         UIElement IDragSourceAdvisor.SourceUI { get; set; }
 
         UIElement IDropTargetAdvisor.TargetUI { get; set; }
+
+        /// <summary>Whether the left button was last pressed on a row; a press on the scrollbar scrolls.</summary>
+        private bool pressedOnRow;
 
         Type IDragSourceAdvisor.SearchedType
         {
@@ -44,7 +48,7 @@ namespace selsanex.NavObjectEditor.UserControls
 
         bool IDragSourceAdvisor.IsDraggable(UIElement dragElt)
         {
-            return GetSelectedNavObjects().Count > 0;
+            return pressedOnRow && GetSelectedNavObjects().Count > 0;
         }
 
         bool IDropTargetAdvisor.IsValidDataObject(IDataObject obj)
@@ -71,6 +75,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             DragDropManager.SetDragSourceAdvisor(navisionGrid, this);
             DragDropManager.SetDropTargetAdvisor(navisionGrid, this);
+            navisionGrid.PreviewMouseLeftButtonDown += (sender, e) => pressedOnRow = Ancestor.FindAnchestor<DataGridRow>(VisualTreeHelper.HitTest(navisionGrid, e.GetPosition(navisionGrid))?.VisualHit) != null;
             navisionGrid.OnDrop += dropPoint => CopyNavObjects(new List<NavObject>(navisionGrid.DroppedNavObjects));
         }
     }
