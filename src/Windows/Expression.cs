@@ -60,9 +60,11 @@ namespace selsanex.NavObjectEditor.Windows
             var first = this;
             while (first.IsCompound)
                 first = first.Left;
-            // A piece without "=" (e.g. of a version list) belongs to the value of the pair before it.
+            // A piece without "=" (e.g. of a version list) belongs to the value of the pair before it;
+            // an empty piece, left before the first comma by a row at "same", sets nothing.
             foreach (var pair in Regex.Split(replaceExpression, ",(?=[^,]*=)"))
-                new Query { QueryText = pair.StartsWith("same=") ? first.Query.PropertyName + pair.Substring(4) : pair }.SetOn(navObject);
+                if (pair != "")
+                    new Query { QueryText = pair.StartsWith("same=") ? first.Query.PropertyName + pair.Substring(4) : pair }.SetOn(navObject);
         }
     }
 }

@@ -29,6 +29,10 @@ namespace NavObjectEditor.Tests
             // A version list keeps its commas.
             expression.Replace(item, "VersionList=NAVW17.00,ABC1,ObjectName=Item");
             Assert.Equal("NAVW17.00,ABC1", item.VersionList);
+
+            // A first row left at "same" leaves an empty piece before the pairs after it.
+            expression.Replace(item, ",ObjectName=Item New");
+            Assert.Equal("Item New", item.ObjectName);
         }
     }
 }
