@@ -14,7 +14,9 @@ namespace selsanex.NavObjectEditor.Class {
     }
 
     public void ReadXml(System.Xml.XmlReader r) {
-      while (r.Read())
+      // An empty list has no end element to read up to.
+      var isEmpty = r.IsEmptyElement;
+      while (!isEmpty && r.Read())
       {
         if (r.NodeType == System.Xml.XmlNodeType.EndElement)
           break;
@@ -33,6 +35,8 @@ namespace selsanex.NavObjectEditor.Class {
           continue;
         }
       }
+      // Steps past the list's own end element, so what follows it is read next.
+      r.Read();
     }
 
     public void WriteXml(System.Xml.XmlWriter writer) {

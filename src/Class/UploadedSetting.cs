@@ -42,6 +42,13 @@ namespace selsanex.NavObjectEditor.Class
 			set;
 		}
 
+		/// <summary>
+		/// Lets the XML serializer create the setting before ReadXml fills it.
+		/// </summary>
+		public UploadedSetting()
+		{
+		}
+
 		public UploadedSetting(string navServer, string navDatabase, string navObjectID, string navObjectType, string navFieldNo, string name)
 		{
 			NavServer = navServer;

@@ -49,6 +49,27 @@ namespace NavObjectEditor.Tests
             Assert.Equal("80", read[1].NavObjectID);
             Assert.Equal("Codeunit", read[1].NavObjectType);
             Assert.Equal("", read[1].NavFieldNo);
+            Assert.Equal("Demo", RoundTrip(settings[1]).NavDatabase);
+        }
+
+        public class SettingsHolder
+        {
+            public TfsConnectionSettings Tfs = new TfsConnectionSettings();
+            public UploadedSettings Uploaded = new UploadedSettings();
+            public string After;
+        }
+
+        [Fact]
+        public void SettingsListsEndAtTheirOwnElement()
+        {
+            var holder = new SettingsHolder { After = "kept" };
+            holder.Uploaded.Add(new UploadedSetting("SRV1", "Cronus", "18", "Table", "1", "No."));
+
+            var read = RoundTrip(holder);
+
+            Assert.Empty(read.Tfs);
+            Assert.Single(read.Uploaded);
+            Assert.Equal("kept", read.After);
         }
     }
 }
