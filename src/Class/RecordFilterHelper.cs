@@ -150,9 +150,9 @@ namespace selsanex.NavObjectEditor.Class
                 }
                 if (f.DataType == typeof(DateTime))
                 {
-                    // Date operands are cut to their first 10, 9 or 7 characters; anything shorter
+                    // Date operands are cut to their first 10, 9, 8 or 7 characters; anything shorter
                     // than 7 characters becomes an empty string, which fails to parse.
-                    var parseString = (filterOperand.Length >= 10 ? filterOperand.Substring(0, 10) : (filterOperand.Length >= 9 ? filterOperand.Substring(0, 9) : (filterOperand.Length >= 7 ? filterOperand.Substring(0, 7) : "")));
+                    var parseString = (filterOperand.Length >= 10 ? filterOperand.Substring(0, 10) : (filterOperand.Length >= 9 ? filterOperand.Substring(0, 9) : (filterOperand.Length >= 8 ? filterOperand.Substring(0, 8) : (filterOperand.Length >= 7 ? filterOperand.Substring(0, 7) : ""))));
                     DateTime dateTime;
                     if (!DateTime.TryParse(parseString, out dateTime))
                     {
