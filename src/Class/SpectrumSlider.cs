@@ -131,7 +131,8 @@ namespace selsanex.NavObjectEditor.Class
 
         private void SelectColor(double percentage)
         {
-            if (m_colorSpectrum == null)
+            // baseVal divides by Maximum, so a zero Maximum selects no colour.
+            if (m_colorSpectrum == null || Maximum == 0)
                 return;
 
             // x is the brush Opacity, 1 unless changed, so the result depends only on Value and

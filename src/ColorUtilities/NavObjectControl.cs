@@ -84,7 +84,7 @@ namespace ColorUtilities
             else
             {
                 int sector = (int)Math.Floor(H);
-                double c = 2 * L * S;
+                double c = (1 - Math.Abs(2 * L - 1)) * S;
                 double x = c * (1 - Math.Abs((H % 2) - 1));
                 double m = L - c / 2;
                 if (sector == 0)
