@@ -67,6 +67,8 @@ namespace selsanex.NavObjectEditor
                     RegistryManager.SetAutoStart();
                 else
                     RegistryManager.UnSetAutoStart();
+                // Both drop a failed registry write, so the tick shows what the registry now holds.
+                autoStart.IsChecked = RegistryManager.IsAutoStartEnabled();
             };
             var languages = new MenuItem { Header = language.GetLanguageNode("Language") };
             foreach (var name in LanguageReader.GetLanguageFiles())

@@ -17,21 +17,23 @@ namespace selsanex.NavObjectEditor
         //     This method sets the Windows to run this app on every Windows Start event
         public static void SetAutoStart()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true);
-
-            // An existing entry is left as it is, even if it holds a different path.
+            // An existing entry is left as it is, even if it holds a different path. The check
+            // runs before the key is opened here, as it opens and closes the same key itself.
             if (!IsAutoStartEnabled())
             {
-                // Set NavObjectEditor on Registry Software\\Microsoft\\Windows\\CurrentVersion\\Run key
-                try
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true))
                 {
-                    // Stores the full path of the running executable, so the entry points to the
-                    // old location if the program is moved.
-                    key.SetValue(appName, Process.GetCurrentProcess().MainModule.FileName);
-                }
-                catch (Exception ex)
-                {                
-                    
+                    // Set NavObjectEditor on Registry Software\\Microsoft\\Windows\\CurrentVersion\\Run key
+                    try
+                    {
+                        // Stores the full path of the running executable, so the entry points to the
+                        // old location if the program is moved.
+                        key.SetValue(appName, Process.GetCurrentProcess().MainModule.FileName);
+                    }
+                    catch (Exception ex)
+                    {                
+                        
+                    }
                 }
             }
         }
@@ -41,16 +43,17 @@ namespace selsanex.NavObjectEditor
         //     This method check whether the Windows autostart of theaP is enabled or not
         public static bool IsAutoStartEnabled()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true);
-
-            if (key == null)
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true))
             {
-                //key not exist !                
-                return false;
-            }
+                if (key == null)
+                {
+                    //key not exist !                
+                    return false;
+                }
 
-            // Only checks that the value exists, not which path it holds.
-            return key.GetValue(appName) != null;
+                // Only checks that the value exists, not which path it holds.
+                return key.GetValue(appName) != null;
+            }
         }
 
         //
@@ -59,17 +62,18 @@ namespace selsanex.NavObjectEditor
         //     Windows Start
         public static void UnSetAutoStart()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true);
-
-            // remove NavObjectEditor key from Registry Software\\Microsoft\\Windows\\CurrentVersion\\Run key
-            try
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(runKey, true))
             {
-                // With throwOnMissingValue false, removing an entry that is not set raises no
-                // error.
-                key.DeleteValue(appName, false);
-            }
-            catch (Exception ex)
-            {   
+                // remove NavObjectEditor key from Registry Software\\Microsoft\\Windows\\CurrentVersion\\Run key
+                try
+                {
+                    // With throwOnMissingValue false, removing an entry that is not set raises no
+                    // error.
+                    key.DeleteValue(appName, false);
+                }
+                catch (Exception ex)
+                {   
+                }
             }
         }
     }
