@@ -48,15 +48,15 @@ namespace selsanex.NavObjectEditor.UserControls
 
         public LabeledTextBox(string label, string value):this()
         {
-            labelPresenter.Text = Label = label;
-            valuePresenter.Text = Value = value;
+            Label = label;
+            Value = value;
         }
         static LabeledTextBox()
         {
             // Both default to string.Empty, so the getters return an empty string, not null, until
-            // set.
-            LabelProperty = DependencyProperty.Register("Label", typeof(string), typeof(LabeledTextBox),   new PropertyMetadata(string.Empty));
-            ValueProperty = DependencyProperty.Register("Value", typeof(string), typeof(LabeledTextBox),  new PropertyMetadata(string.Empty));
+            // set; a value set later is shown in its presenter.
+            LabelProperty = DependencyProperty.Register("Label", typeof(string), typeof(LabeledTextBox),   new PropertyMetadata(string.Empty, (d, e) => ((LabeledTextBox)d).labelPresenter.Text = (string)e.NewValue));
+            ValueProperty = DependencyProperty.Register("Value", typeof(string), typeof(LabeledTextBox),  new PropertyMetadata(string.Empty, (d, e) => ((LabeledTextBox)d).valuePresenter.Text = (string)e.NewValue));
 
         }
     }
