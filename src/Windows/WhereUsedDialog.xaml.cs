@@ -172,8 +172,9 @@ namespace selsanex.NavObjectEditor.Windows
                 if (WhereUsedType == WhereUsedType.Function)
                 {
                     // Relies on the combo order matching Functions. SelectedIndex is -1 when
-                    // nothing is selected.
-                    _originalNavObject.Functions[cbNavFunctions.SelectedIndex] = NavObjectFunction;
+                    // nothing is selected, and then no function is replaced.
+                    if (cbNavFunctions.SelectedIndex >= 0)
+                        _originalNavObject.Functions[cbNavFunctions.SelectedIndex] = NavObjectFunction;
                 }
                 else
                 {
@@ -182,7 +183,7 @@ namespace selsanex.NavObjectEditor.Windows
             }
 
             // The grid is refreshed in both branches. The field is written back only when one is
-            // set.
+            // set and an entry is selected in the field combo.
             if (NavObjectField == null)
             {
                 // Refresh Details function
@@ -192,7 +193,8 @@ namespace selsanex.NavObjectEditor.Windows
             {
                 var columns = _originalNavObject.Fields;
 
-                columns[cbNavFields.SelectedIndex] = NavObjectField;
+                if (cbNavFields.SelectedIndex >= 0)
+                    columns[cbNavFields.SelectedIndex] = NavObjectField;
 
                 // Refresh Details function
                 ClassFunctions.RefreshDetails(_navisionGrid, _originalNavObject);
