@@ -111,7 +111,9 @@ namespace selsanex.NavObjectEditor.Windows
         private void onChangesetListSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Only the first newly selected entry is used; the entries are the ChangesetItem
-            // objects built in fillChangesetList.
+            // objects built in fillChangesetList. A deselection adds none and shows nothing.
+            if (e.AddedItems.Count == 0)
+                return;
             var selectedChangeset = (ChangesetItem)e.AddedItems[0];
             _selectedChangeset = selectedChangeset.Changeset;
 
@@ -200,6 +202,7 @@ namespace selsanex.NavObjectEditor.Windows
             {
                 System.Windows.MessageBox.Show(MessageRessource.FileIsNotExisting + _filePath, MessageRessource.FileNotFoundTitle, MessageBoxButton.OK);
                 Close();
+                return;
             }
             // The comparison reads the temporary files, not the exported file.
             generateCompare();
