@@ -252,8 +252,10 @@ namespace selsanex.NavObjectEditor.Windows
             }
             catch (Exception ex)
             {
-                // Any exception leaves the dialog open. It is logged only when the "logging" app
-                // setting is exactly "True", and a failure while logging is swallowed.
+                // Any exception is shown and leaves the dialog open. It is logged only when the
+                // "logging" app setting is exactly "True", and a failure while logging is swallowed.
+                MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK,
+                    MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
                 if (ConfigurationManager.AppSettings["logging"] != "True")
                     return;
                 try
