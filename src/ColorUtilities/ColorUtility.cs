@@ -34,9 +34,9 @@ namespace ColorUtilities
             }
             else
             {
-                double delta = (double)(max - min);
+                double delta = max - min;
                 // For (255,0,0), delta is 255 and lightness is 0.5, so saturation is 255/255 = 1.
-                saturation = (lightness <= 0.5) ? (delta / ((double)(max + min))) : (delta / ((double)((2 * 255) - max - min)));
+                saturation = (lightness <= 0.5) ? (delta / (max + min)) : (delta / ((2 * 255) - max - min));
 
                 double redShare = (max - red) / delta;
                 double greenShare = (max - green) / delta;
@@ -79,7 +79,7 @@ namespace ColorUtilities
             {
                 // L 0.5 gives a grey of 127.
                 int gray = (int)(L * 255);
-                return System.Windows.Media.Color.FromArgb((byte)255, (byte)gray, (byte)gray, (byte)gray);
+                return System.Windows.Media.Color.FromArgb(255, (byte)gray, (byte)gray, (byte)gray);
             }
             else
             {
@@ -125,7 +125,7 @@ namespace ColorUtilities
                     b = (int)((x + m) * 255);
                 }
                 // Each cast keeps only the low 8 bits, so each channel must already be 0..255.
-                return System.Windows.Media.Color.FromArgb((byte)255, (byte)(r), (byte)(g), (byte)(b));
+                return System.Windows.Media.Color.FromArgb(255, (byte)r, (byte)g, (byte)b);
             }
         }
 
