@@ -26,8 +26,6 @@ namespace selsanex.NavObjectEditor.Class
 
         #region Public Properties
 
-        #region Public Properties
-
         public static readonly System.Windows.DependencyProperty SelectedColorProperty =
             System.Windows.DependencyProperty.Register(
                     "SelectedColor",
@@ -49,10 +47,6 @@ namespace selsanex.NavObjectEditor.Class
 
         #endregion
 
-        #endregion
-
-        #region Constructors
-
         #region Constructors
 
 
@@ -67,10 +61,6 @@ namespace selsanex.NavObjectEditor.Class
         }
 
         #endregion
-
-        #endregion
-
-        #region Public Methods
 
         #region Public Methods
 
@@ -109,7 +99,6 @@ namespace selsanex.NavObjectEditor.Class
             }
         }
         #endregion
-        #endregion
 
         #region EventHandling
 
@@ -141,9 +130,9 @@ namespace selsanex.NavObjectEditor.Class
             // gives (127,0,127), and Maximum gives (0,0,255). The byte casts drop the fractions.
             double x = m_colorSpectrum.Opacity;
             double baseVal = (percentage * 255)/Maximum;
-            double r = ((int) 255 - (baseVal*x));
-            double g = ((int) 255 - (255*x));
-            double b = ((int) 255 - ((255 - baseVal)*x));
+            double r = (255 - (baseVal*x));
+            double g = (255 - (255*x));
+            double b = (255 - ((255 - baseVal)*x));
 
             SelectedColor = System.Windows.Media.Color.FromRgb((byte)r, (byte)g, (byte)b);
         }
