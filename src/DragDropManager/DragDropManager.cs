@@ -41,10 +41,10 @@ namespace selsanex.NavObjectEditor.DragDropManager
         /// WPF calls this only when the value actually changes, so the handlers are never attached
         /// twice by setting the same value again.
         /// </summary>
-        private static void OnDragSourceAdvisorChanged(object e, DependencyPropertyChangedEventArgs args)
+        private static void OnDragSourceAdvisorChanged(DependencyObject depObj, DependencyPropertyChangedEventArgs args)
         {
             // Objects that are not UIElements keep the stored value but get no mouse handlers.
-            var elem = e as UIElement;
+            var elem = depObj as UIElement;
 
             if (elem == null)
                 return;
@@ -93,9 +93,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
 
 
 
-        private static void OnDropTargetAdvisorChanged(object e, DependencyPropertyChangedEventArgs args)
+        private static void OnDropTargetAdvisorChanged(DependencyObject depObj, DependencyPropertyChangedEventArgs args)
         {
-            UIElement elem = e as UIElement;
+            UIElement elem = depObj as UIElement;
 
             if (elem == null)
                 return;
@@ -167,10 +167,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
         /// Over a target that takes the data, the target's visual feedback is shown over it in its
         /// adorner layer (not hit-testable, so the drag stays over the target).
         /// </summary>
-        private static void DropTarget_DragEnter(object sender, object e)
+        private static void DropTarget_DragEnter(object sender, DragEventArgs args)
         {
-            var args = (DragEventArgs)e;
-            DropTarget_DragOver(sender, e);
+            DropTarget_DragOver(sender, args);
             if (args.Effects == DragDropEffects.None || _feedbackAdorner != null)
                 return;
             var feedback = (FrameworkElement)GetDropTargetAdvisor((UIElement)sender).GetVisualFeedback(args.Data, getDragScope());
@@ -179,7 +178,7 @@ namespace selsanex.NavObjectEditor.DragDropManager
         }
 
 
-        private static void DropTarget_DragLeave(object sender, object e)
+        private static void DropTarget_DragLeave(object sender, DragEventArgs e)
         {
             if (_feedbackAdorner == null)
                 return;
@@ -193,24 +192,23 @@ namespace selsanex.NavObjectEditor.DragDropManager
         /// The drag offers the effects the source allows where the target takes the data, none
         /// elsewhere.
         /// </summary>
-        private static void DropTarget_DragOver(object sender, object e)
+        private static void DropTarget_DragOver(object sender, DragEventArgs args)
         {
-            var args = (DragEventArgs)e;
             args.Effects = GetDropTargetAdvisor((UIElement)sender).IsValidDataObject(args.Data) ? args.AllowedEffects : DragDropEffects.None;
             args.Handled = true;
         }
 
 
-        private static void DropTarget_Drop(object sender, object e)
+        private static void DropTarget_Drop(object sender, DragEventArgs e)
         {
             DropTarget_DragLeave(sender, e);
-            if (GetDropTargetAdvisor((UIElement)sender).IsValidDataObject(((DragEventArgs)e).Data))
-                invokeDropCompleted(sender, e);
-            ((DragEventArgs)e).Handled = true;
+            if (GetDropTargetAdvisor((UIElement)sender).IsValidDataObject(e.Data))
+                invokeDropCompleted((UIElement)sender, e);
+            e.Handled = true;
         }
 
         // Method to check whether a drag needs to be started.
-        static bool _checkForDrag(Point ptMouse)
+        static bool checkForDrag(Point ptMouse)
         {
             // A drag can start only from a press that has not started one yet.
             if (_dragInProgress || !_canInitiateDrag)
@@ -271,11 +269,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
         /// Once the mouse has moved far enough from the press, drags the advisor's data object with
         /// its effects; the advisor finishes the drag with the effect the target chose.
         /// </summary>
-        private static bool invokeDragSource(object e, object f)
+        private static bool invokeDragSource(UIElement uie, IDragSourceAdvisor advisor)
         {
-            var uie = (UIElement)e;
-            var advisor = (IDragSourceAdvisor)f;
-            if (!_checkForDrag(Mouse.GetPosition(uie)) || !advisor.IsDraggable(uie))
+            if (!checkForDrag(Mouse.GetPosition(uie)) || !advisor.IsDraggable(uie))
                 return false;
             _dragInProgress = true;
             var finalEffects = DragDrop.DoDragDrop(uie, advisor.GetDataObject(uie, false), advisor.SupportedEffects);
@@ -285,9 +281,9 @@ namespace selsanex.NavObjectEditor.DragDropManager
         }
 
         /// <summary>Hands the dropped data and the drop point on the target to the target's advisor.</summary>
-        private static void invokeDropCompleted(object e, object f)
+        private static void invokeDropCompleted(UIElement target, DragEventArgs e)
         {
-            GetDropTargetAdvisor((UIElement)e).OnDropCompleted(((DragEventArgs)f).Data, ((DragEventArgs)f).GetPosition((UIElement)e));
+            GetDropTargetAdvisor(target).OnDropCompleted(e.Data, e.GetPosition(target));
         }
     }
 }
