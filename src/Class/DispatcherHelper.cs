@@ -27,7 +27,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this ProgressBarEx pb, Action action)
         {
             if (pb.Dispatcher != null)
-                pb.Dispatcher.Invoke((Action)(() => action()));
+                pb.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -36,7 +36,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this Window pb, Action action)
         {
             if (pb.Dispatcher != null)
-                pb.Dispatcher.Invoke((Action)(() => action()));
+                pb.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -114,7 +114,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this ToggleButton tb, Action action)
         {
             if (tb.Dispatcher != null)
-                tb.Dispatcher.Invoke((Action)(() => action()));
+                tb.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -123,7 +123,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this Application pb, Action action)
         {
             if (pb.Dispatcher != null)
-                pb.Dispatcher.Invoke((Action)(() => action()));
+                pb.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -132,7 +132,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this DataRecord record, Action action)
         {
             if (record.Dispatcher != null)
-                record.Dispatcher.Invoke((Action)(() => action()));
+                record.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -141,7 +141,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this Cell cell, Action action)
         {
             if (cell.Dispatcher != null)
-                cell.Dispatcher.Invoke((Action)(() => action()));
+                cell.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -150,7 +150,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this StackPanel sp, Action action)
         {
             if (sp.Dispatcher != null)
-                sp.Dispatcher.Invoke((Action)(() => action()));
+                sp.Dispatcher.Invoke(action);
             else
                 action();
         }
@@ -159,7 +159,7 @@ namespace selsanex.NavObjectEditor.Class
         public static void InvokeOrCallDirect(this Control pb, Action action)
         {
             if (pb.Dispatcher != null)
-                pb.Dispatcher.Invoke((Action)(() => action()));
+                pb.Dispatcher.Invoke(action);
             else
                 action();
         }
