@@ -59,10 +59,10 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for key press in Window
         /// </summary>
-        private void OnWindowKeyDown(object e, KeyEventArgs f)
+        private void OnWindowKeyDown(object sender, KeyEventArgs e)
         {
             // Escape goes through the cancel path so the main window is re-enabled.
-            if (f.Key == Key.Escape)
+            if (e.Key == Key.Escape)
             {
                 OnCancelClick(null, null);
             }
@@ -71,7 +71,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for Cancel button
         /// </summary>
-        private void OnCancelClick(object e, RoutedEventArgs f)
+        private void OnCancelClick(object sender, RoutedEventArgs e)
         {
             Application.Current.MainWindow.IsEnabled = true;
             DialogResult = false;
@@ -81,7 +81,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for SizeChanged in Window
         /// </summary>
-        private void OnWindowSizeChanged(object e, SizeChangedEventArgs f)
+        private void OnWindowSizeChanged(object sender, SizeChangedEventArgs e)
         {
             if (suppressResize)
             {
@@ -96,7 +96,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for Ok Button
         /// </summary>
-        private void OnOkClick(object e, RoutedEventArgs f)
+        private void OnOkClick(object sender, RoutedEventArgs e)
         {
             // Cleared so the dictionaries hold only the filters read in this pass.
             stringFilters.Clear();

@@ -78,7 +78,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for removing a SearchRow (can happen during initial setup)
         /// </summary>
-        private void OnRemoveSearchRow(object sender, RoutedEventArgs f)
+        private void OnRemoveSearchRow(object sender, RoutedEventArgs e)
         {
             // The sender is the row whose "-" was clicked; it leaves the container that holds it.
             var row = (SearchRow)sender;
@@ -92,7 +92,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for adding a new SearchRow
         /// </summary>
-        private void OnAddSearchRow(object e, RoutedEventArgs f)
+        private void OnAddSearchRow(object sender, RoutedEventArgs e)
         {
             // Rows are numbered by position, so the third row added gets 3.
             int num = searchRowContainer.Children.Count + 1;
@@ -113,7 +113,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for adding a new replace SearchRow
         /// </summary>
-        private void OnAddReplaceRow(object e, RoutedEventArgs f)
+        private void OnAddReplaceRow(object sender, RoutedEventArgs e)
         {
             int num = replaceRowContainer.Children.Count + 1;
             var item = new SearchRow(num, replaceObjects, replace: true);
@@ -125,7 +125,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for cancel button
         /// </summary>
-        private void OnCancelClick(object e, RoutedEventArgs f)
+        private void OnCancelClick(object sender, RoutedEventArgs e)
         {
             suppressResize = true;
             DialogResult = false;
@@ -135,7 +135,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for search button
         /// </summary>
-        private void OnSearchClick(object e, RoutedEventArgs f)
+        private void OnSearchClick(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -269,7 +269,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for SizeChanged of Window
         /// </summary>
-        private void OnWindowSizeChanged(object e, SizeChangedEventArgs f)
+        private void OnWindowSizeChanged(object sender, SizeChangedEventArgs e)
         {
             if (suppressResize)
             {
