@@ -160,8 +160,7 @@ namespace selsanex.NavObjectEditor.Windows
                         // stays open for correction.
                         return;
                     }
-                    var selected2 = SearchRow1.SearchOper.SelectedItem as StringPropertyValue;
-                    systemName1 = selected2.SystemName;
+                    systemName1 = (SearchRow1.SearchOper.SelectedItem as StringPropertyValue).SystemName;
                 }
                 SearchExpression = new Expression(systemName1, new Query
                 {
@@ -175,7 +174,6 @@ namespace selsanex.NavObjectEditor.Windows
                 {
                     var item = searchRowContainer.Children[num - 1] as SearchRow;
                     var text = "";
-                    string text2;
                     // A later row must have RB1 or RB2 checked, and a row with neither ends the
                     // search with an error.
                     if (item != null && item.SearchRB1.IsChecked != true)
@@ -187,7 +185,6 @@ namespace selsanex.NavObjectEditor.Windows
                             return;
                         }
                         text = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
-                        text2 = "Not";
                     }
                     else
                     {
@@ -198,9 +195,7 @@ namespace selsanex.NavObjectEditor.Windows
                             return;
                         }
                         text = "And";
-                        text2 = "Not";
                     }
-                    var value = text2 == "Not";
                     // The second query carries the row's operator SystemName rather than search
                     // text.
                     root = new Expression(text, new Query
@@ -209,7 +204,7 @@ namespace selsanex.NavObjectEditor.Windows
                     }, new Query
                     {
                         QueryText = (item.SearchOper.SelectedItem as StringPropertyValue).SystemName
-                    }, value)
+                    }, negated: true)
                     {
                         IsCompound = true,
                         Left = root
@@ -233,8 +228,7 @@ namespace selsanex.NavObjectEditor.Windows
                             }
                             else
                             {
-                                var text3 = ReplaceExpression;
-                                ReplaceExpression = text3 + ","+ item2.GetReplaceObject();
+                                ReplaceExpression += "," + item2.GetReplaceObject();
                             }
                         }
                         else if (item2 != null)
@@ -290,18 +284,16 @@ namespace selsanex.NavObjectEditor.Windows
             var array = new SearchRow[searchRowContainer.Children.Count];
             searchRowContainer.Children.CopyTo(array, 0);
             double num = 0.0;
-            SearchRow[] array2 = array;
             // Tracks the widest RB1 so far. For widths 40, 60, 50 this pass sets 42, 63, 63, and
             // the next pass sets every row to 63 so the object columns line up.
-            foreach (var item in array2)
+            foreach (var item in array)
             {
                 item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
                 var actualWidth = item.SearchRB1.ActualWidth;
                 item.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth) ? num : actualWidth));
                 num = ((num > actualWidth) ? num : actualWidth);
             }
-            var array3 = array;
-            foreach (var item2 in array3)
+            foreach (var item2 in array)
             {
                 item2.SearchObjectColumn.Width = new GridLength(1.05 * num);
             }
@@ -312,10 +304,9 @@ namespace selsanex.NavObjectEditor.Windows
 
             var array4 = new SearchRow[replaceRowContainer.Children.Count];
             replaceRowContainer.Children.CopyTo(array4, 0);
-            SearchRow[] array5 = array4;
             // Replace rows reuse the search rows' maximum so both containers align, and RB1 and
             // RB2 get the same width.
-            foreach (var item3 in array5)
+            foreach (var item3 in array4)
             {
                 item3.SearchLabelColumn.Width = new GridLength(item3.SearchLabel.ActualWidth);
                 var actualWidth2 = item3.SearchRB1.ActualWidth;
