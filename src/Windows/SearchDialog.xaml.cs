@@ -66,10 +66,10 @@ namespace selsanex.NavObjectEditor.Windows
             item.AddClicked += OnAddSearchRow;
             item.RemoveClicked += OnRemoveSearchRow;
             searchRowContainer.Children.Add(item);
-            var item2 = new SearchRow(2, replaceObjects, replace);
-            item2.AddClicked += OnAddReplaceRow;
-            item2.RemoveClicked += OnRemoveSearchRow;
-            replaceRowContainer.Children.Add(item2);
+            var replaceRow = new SearchRow(2, replaceObjects, replace);
+            replaceRow.AddClicked += OnAddReplaceRow;
+            replaceRow.RemoveClicked += OnRemoveSearchRow;
+            replaceRowContainer.Children.Add(replaceRow);
             // Row 1 is kept because its radio buttons and operator decide the head of the
             // expression.
             SearchRow1 = item;
@@ -95,18 +95,18 @@ namespace selsanex.NavObjectEditor.Windows
         private void OnAddSearchRow(object sender, RoutedEventArgs e)
         {
             // Rows are numbered by position, so the third row added gets 3.
-            int num = searchRowContainer.Children.Count + 1;
-            var item = new SearchRow(num, SearchList, false);
+            int rowNumber = searchRowContainer.Children.Count + 1;
+            var item = new SearchRow(rowNumber, SearchList, false);
             item.AddClicked += OnAddSearchRow;
             item.RemoveClicked += OnRemoveSearchRow;
             searchRowContainer.Children.Add(item);
             // Adding the second search row also adds a replace row numbered 2.
-            if (num == 2)
+            if (rowNumber == 2)
             {
-                var item2 = new SearchRow(2, replaceObjects, replace: true);
-                item2.AddClicked += OnAddReplaceRow;
-                item2.RemoveClicked += OnRemoveSearchRow;
-                replaceRowContainer.Children.Add(item2);
+                var replaceRow = new SearchRow(2, replaceObjects, replace: true);
+                replaceRow.AddClicked += OnAddReplaceRow;
+                replaceRow.RemoveClicked += OnRemoveSearchRow;
+                replaceRowContainer.Children.Add(replaceRow);
             }
         }
 
@@ -115,8 +115,8 @@ namespace selsanex.NavObjectEditor.Windows
         /// </summary>
         private void OnAddReplaceRow(object sender, RoutedEventArgs e)
         {
-            int num = replaceRowContainer.Children.Count + 1;
-            var item = new SearchRow(num, replaceObjects, replace: true);
+            int rowNumber = replaceRowContainer.Children.Count + 1;
+            var item = new SearchRow(rowNumber, replaceObjects, replace: true);
             item.AddClicked += OnAddReplaceRow;
             item.RemoveClicked += OnRemoveSearchRow;
             replaceRowContainer.Children.Add(item);
@@ -139,16 +139,16 @@ namespace selsanex.NavObjectEditor.Windows
         {
             try
             {
-                var systemName1 = "";
+                var firstRowOperator = "";
                 // RB1 gives "And" and RB2 gives "Not". With neither checked, a lone row is an
                 // error, and otherwise the row's operator SystemName is used.
                 if (SearchRow1.SearchRB1.IsChecked == true)
                 {
-                    systemName1 = "And";
+                    firstRowOperator = "And";
                 }
                 else if (SearchRow1.SearchRB2.IsChecked == true)
                 {
-                    systemName1 = "Not";
+                    firstRowOperator = "Not";
                 }
                 else
                 {
@@ -160,20 +160,20 @@ namespace selsanex.NavObjectEditor.Windows
                         // stays open for correction.
                         return;
                     }
-                    systemName1 = (SearchRow1.SearchOper.SelectedItem as StringPropertyValue).SystemName;
+                    firstRowOperator = (SearchRow1.SearchOper.SelectedItem as StringPropertyValue).SystemName;
                 }
-                SearchExpression = new Expression(systemName1, new Query
+                SearchExpression = new Expression(firstRowOperator, new Query
                 {
                     QueryText = SearchRow1.GetSearchObject()
                 });
-                int num = 2;
+                int rowNumber = 2;
                 var root = SearchExpression;
                 // Each later row wraps the tree built so far as Left, so rows 1, 2, 3 give ((r1 op
                 // r2) op r3).
-                while (num <= searchRowContainer.Children.Count)
+                while (rowNumber <= searchRowContainer.Children.Count)
                 {
-                    var item = searchRowContainer.Children[num - 1] as SearchRow;
-                    var text = "";
+                    var item = searchRowContainer.Children[rowNumber - 1] as SearchRow;
+                    var rowOperator = "";
                     // A later row must have RB1 or RB2 checked, and a row with neither ends the
                     // search with an error.
                     if (item != null && item.SearchRB1.IsChecked != true)
@@ -184,7 +184,7 @@ namespace selsanex.NavObjectEditor.Windows
                                 MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
                             return;
                         }
-                        text = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
+                        rowOperator = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
                     }
                     else
                     {
@@ -194,11 +194,11 @@ namespace selsanex.NavObjectEditor.Windows
                                 MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
                             return;
                         }
-                        text = "And";
+                        rowOperator = "And";
                     }
                     // The second query carries the row's operator SystemName rather than search
                     // text.
-                    root = new Expression(text, new Query
+                    root = new Expression(rowOperator, new Query
                     {
                         QueryText = item.GetSearchObject()
                     }, new Query
@@ -210,33 +210,33 @@ namespace selsanex.NavObjectEditor.Windows
                         Left = root
                     };
                     SearchExpression = root;
-                    num++;
+                    rowNumber++;
                 }
                 // Replace text is built only while the replace container is visible. Rows are
                 // joined with commas, so rows giving "A" and "B" yield "A,B".
                 if (replaceRowContainer.Visibility == Visibility.Visible)
                 {
-                    int num2 = 1;
-                    while (num2 <= replaceRowContainer.Children.Count)
+                    int replaceRowNumber = 1;
+                    while (replaceRowNumber <= replaceRowContainer.Children.Count)
                     {
-                        var item2 = replaceRowContainer.Children[num2 - 1] as SearchRow;
-                        if (item2 != null && item2.GetSearchObject() != "same")
+                        var replaceRow = replaceRowContainer.Children[replaceRowNumber - 1] as SearchRow;
+                        if (replaceRow != null && replaceRow.GetSearchObject() != "same")
                         {
-                            if (num2 == 1)
+                            if (replaceRowNumber == 1)
                             {
-                                ReplaceExpression = item2.GetReplaceObject();
+                                ReplaceExpression = replaceRow.GetReplaceObject();
                             }
                             else
                             {
-                                ReplaceExpression += "," + item2.GetReplaceObject();
+                                ReplaceExpression += "," + replaceRow.GetReplaceObject();
                             }
                         }
-                        else if (item2 != null)
+                        else if (replaceRow != null)
                         {
                             // A row left at "same" clears everything gathered so far.
                             ReplaceExpression = "";
                         }
-                        num2++;
+                        replaceRowNumber++;
                     }
                 }
                 // The result is set only after every row has been read, so the caller never sees a
@@ -283,19 +283,19 @@ namespace selsanex.NavObjectEditor.Windows
             // otherwise.
             var array = new SearchRow[searchRowContainer.Children.Count];
             searchRowContainer.Children.CopyTo(array, 0);
-            double num = 0.0;
+            double widestRadioButtonWidth = 0.0;
             // Tracks the widest RB1 so far. For widths 40, 60, 50 this pass sets 42, 63, 63, and
             // the next pass sets every row to 63 so the object columns line up.
             foreach (var item in array)
             {
                 item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
                 var actualWidth = item.SearchRB1.ActualWidth;
-                item.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth) ? num : actualWidth));
-                num = ((num > actualWidth) ? num : actualWidth);
+                item.SearchObjectColumn.Width = new GridLength(1.05 * ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth));
+                widestRadioButtonWidth = ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth);
             }
-            foreach (var item2 in array)
+            foreach (var item in array)
             {
-                item2.SearchObjectColumn.Width = new GridLength(1.05 * num);
+                item.SearchObjectColumn.Width = new GridLength(1.05 * widestRadioButtonWidth);
             }
             if (replaceRowContainer.Children.Count <= 0)
             {
@@ -306,14 +306,14 @@ namespace selsanex.NavObjectEditor.Windows
             replaceRowContainer.Children.CopyTo(array4, 0);
             // Replace rows reuse the search rows' maximum so both containers align, and RB1 and
             // RB2 get the same width.
-            foreach (var item3 in array4)
+            foreach (var item in array4)
             {
-                item3.SearchLabelColumn.Width = new GridLength(item3.SearchLabel.ActualWidth);
-                var actualWidth2 = item3.SearchRB1.ActualWidth;
-                item3.SearchRB1.Width = actualWidth2;
-                item3.SearchRB2.Width = actualWidth2;
-                item3.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth2) ? num : actualWidth2));
-                item3.SearchObjectColumn.Width = new GridLength(1.05 * num);
+                item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
+                var actualWidth = item.SearchRB1.ActualWidth;
+                item.SearchRB1.Width = actualWidth;
+                item.SearchRB2.Width = actualWidth;
+                item.SearchObjectColumn.Width = new GridLength(1.05 * ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth));
+                item.SearchObjectColumn.Width = new GridLength(1.05 * widestRadioButtonWidth);
             }
         }
     }
