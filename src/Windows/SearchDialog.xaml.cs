@@ -66,10 +66,10 @@ namespace selsanex.NavObjectEditor.Windows
             item.AddClicked += OnAddSearchRow;
             item.RemoveClicked += OnRemoveSearchRow;
             searchRowContainer.Children.Add(item);
-            var item2 = new SearchRow(2, replaceObjects, replace);
-            item2.AddClicked += OnAddReplaceRow;
-            item2.RemoveClicked += OnRemoveSearchRow;
-            replaceRowContainer.Children.Add(item2);
+            var replaceRow = new SearchRow(2, replaceObjects, replace);
+            replaceRow.AddClicked += OnAddReplaceRow;
+            replaceRow.RemoveClicked += OnRemoveSearchRow;
+            replaceRowContainer.Children.Add(replaceRow);
             // Row 1 is kept because its radio buttons and operator decide the head of the
             // expression.
             SearchRow1 = item;
@@ -78,7 +78,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for removing a SearchRow (can happen during initial setup)
         /// </summary>
-        private void OnRemoveSearchRow(object sender, RoutedEventArgs f)
+        private void OnRemoveSearchRow(object sender, RoutedEventArgs e)
         {
             // The sender is the row whose "-" was clicked; it leaves the container that holds it.
             var row = (SearchRow)sender;
@@ -92,31 +92,31 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for adding a new SearchRow
         /// </summary>
-        private void OnAddSearchRow(object e, RoutedEventArgs f)
+        private void OnAddSearchRow(object sender, RoutedEventArgs e)
         {
             // Rows are numbered by position, so the third row added gets 3.
-            int num = searchRowContainer.Children.Count + 1;
-            var item = new SearchRow(num, SearchList, false);
+            int rowNumber = searchRowContainer.Children.Count + 1;
+            var item = new SearchRow(rowNumber, SearchList, false);
             item.AddClicked += OnAddSearchRow;
             item.RemoveClicked += OnRemoveSearchRow;
             searchRowContainer.Children.Add(item);
             // Adding the second search row also adds a replace row numbered 2.
-            if (num == 2)
+            if (rowNumber == 2)
             {
-                var item2 = new SearchRow(2, replaceObjects, replace: true);
-                item2.AddClicked += OnAddReplaceRow;
-                item2.RemoveClicked += OnRemoveSearchRow;
-                replaceRowContainer.Children.Add(item2);
+                var replaceRow = new SearchRow(2, replaceObjects, replace: true);
+                replaceRow.AddClicked += OnAddReplaceRow;
+                replaceRow.RemoveClicked += OnRemoveSearchRow;
+                replaceRowContainer.Children.Add(replaceRow);
             }
         }
 
         /// <summary>
         /// Event for adding a new replace SearchRow
         /// </summary>
-        private void OnAddReplaceRow(object e, RoutedEventArgs f)
+        private void OnAddReplaceRow(object sender, RoutedEventArgs e)
         {
-            int num = replaceRowContainer.Children.Count + 1;
-            var item = new SearchRow(num, replaceObjects, replace: true);
+            int rowNumber = replaceRowContainer.Children.Count + 1;
+            var item = new SearchRow(rowNumber, replaceObjects, replace: true);
             item.AddClicked += OnAddReplaceRow;
             item.RemoveClicked += OnRemoveSearchRow;
             replaceRowContainer.Children.Add(item);
@@ -125,7 +125,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for cancel button
         /// </summary>
-        private void OnCancelClick(object e, RoutedEventArgs f)
+        private void OnCancelClick(object sender, RoutedEventArgs e)
         {
             suppressResize = true;
             DialogResult = false;
@@ -135,20 +135,20 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for search button
         /// </summary>
-        private void OnSearchClick(object e, RoutedEventArgs f)
+        private void OnSearchClick(object sender, RoutedEventArgs e)
         {
             try
             {
-                var systemName1 = "";
+                var firstRowOperator = "";
                 // RB1 gives "And" and RB2 gives "Not". With neither checked, a lone row is an
                 // error, and otherwise the row's operator SystemName is used.
                 if (SearchRow1.SearchRB1.IsChecked == true)
                 {
-                    systemName1 = "And";
+                    firstRowOperator = "And";
                 }
                 else if (SearchRow1.SearchRB2.IsChecked == true)
                 {
-                    systemName1 = "Not";
+                    firstRowOperator = "Not";
                 }
                 else
                 {
@@ -160,22 +160,20 @@ namespace selsanex.NavObjectEditor.Windows
                         // stays open for correction.
                         return;
                     }
-                    var selected2 = SearchRow1.SearchOper.SelectedItem as StringPropertyValue;
-                    systemName1 = selected2.SystemName;
+                    firstRowOperator = (SearchRow1.SearchOper.SelectedItem as StringPropertyValue).SystemName;
                 }
-                SearchExpression = new Expression(systemName1, new Query
+                SearchExpression = new Expression(firstRowOperator, new Query
                 {
                     QueryText = SearchRow1.GetSearchObject()
                 });
-                int num = 2;
+                int rowNumber = 2;
                 var root = SearchExpression;
                 // Each later row wraps the tree built so far as Left, so rows 1, 2, 3 give ((r1 op
                 // r2) op r3).
-                while (num <= searchRowContainer.Children.Count)
+                while (rowNumber <= searchRowContainer.Children.Count)
                 {
-                    var item = searchRowContainer.Children[num - 1] as SearchRow;
-                    var text = "";
-                    string text2;
+                    var item = searchRowContainer.Children[rowNumber - 1] as SearchRow;
+                    var rowOperator = "";
                     // A later row must have RB1 or RB2 checked, and a row with neither ends the
                     // search with an error.
                     if (item != null && item.SearchRB1.IsChecked != true)
@@ -186,8 +184,7 @@ namespace selsanex.NavObjectEditor.Windows
                                 MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
                             return;
                         }
-                        text = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
-                        text2 = "Not";
+                        rowOperator = ((item.SearchRB2.IsChecked == true) ? "Not" : "And");
                     }
                     else
                     {
@@ -197,52 +194,49 @@ namespace selsanex.NavObjectEditor.Windows
                                 MessageBoxImage.Hand, MessageBoxResult.OK, MessageBoxOptions.None);
                             return;
                         }
-                        text = "And";
-                        text2 = "Not";
+                        rowOperator = "And";
                     }
-                    var value = text2 == "Not";
                     // The second query carries the row's operator SystemName rather than search
                     // text.
-                    root = new Expression(text, new Query
+                    root = new Expression(rowOperator, new Query
                     {
                         QueryText = item.GetSearchObject()
                     }, new Query
                     {
                         QueryText = (item.SearchOper.SelectedItem as StringPropertyValue).SystemName
-                    }, value)
+                    }, negated: true)
                     {
                         IsCompound = true,
                         Left = root
                     };
                     SearchExpression = root;
-                    num++;
+                    rowNumber++;
                 }
                 // Replace text is built only while the replace container is visible. Rows are
                 // joined with commas, so rows giving "A" and "B" yield "A,B".
                 if (replaceRowContainer.Visibility == Visibility.Visible)
                 {
-                    int num2 = 1;
-                    while (num2 <= replaceRowContainer.Children.Count)
+                    int replaceRowNumber = 1;
+                    while (replaceRowNumber <= replaceRowContainer.Children.Count)
                     {
-                        var item2 = replaceRowContainer.Children[num2 - 1] as SearchRow;
-                        if (item2 != null && item2.GetSearchObject() != "same")
+                        var replaceRow = replaceRowContainer.Children[replaceRowNumber - 1] as SearchRow;
+                        if (replaceRow != null && replaceRow.GetSearchObject() != "same")
                         {
-                            if (num2 == 1)
+                            if (replaceRowNumber == 1)
                             {
-                                ReplaceExpression = item2.GetReplaceObject();
+                                ReplaceExpression = replaceRow.GetReplaceObject();
                             }
                             else
                             {
-                                var text3 = ReplaceExpression;
-                                ReplaceExpression = text3 + ","+ item2.GetReplaceObject();
+                                ReplaceExpression += "," + replaceRow.GetReplaceObject();
                             }
                         }
-                        else if (item2 != null)
+                        else if (replaceRow != null)
                         {
                             // A row left at "same" clears everything gathered so far.
                             ReplaceExpression = "";
                         }
-                        num2++;
+                        replaceRowNumber++;
                     }
                 }
                 // The result is set only after every row has been read, so the caller never sees a
@@ -269,7 +263,7 @@ namespace selsanex.NavObjectEditor.Windows
         /// <summary>
         /// Event for SizeChanged of Window
         /// </summary>
-        private void OnWindowSizeChanged(object e, SizeChangedEventArgs f)
+        private void OnWindowSizeChanged(object sender, SizeChangedEventArgs e)
         {
             if (suppressResize)
             {
@@ -289,21 +283,19 @@ namespace selsanex.NavObjectEditor.Windows
             // otherwise.
             var array = new SearchRow[searchRowContainer.Children.Count];
             searchRowContainer.Children.CopyTo(array, 0);
-            double num = 0.0;
-            SearchRow[] array2 = array;
+            double widestRadioButtonWidth = 0.0;
             // Tracks the widest RB1 so far. For widths 40, 60, 50 this pass sets 42, 63, 63, and
             // the next pass sets every row to 63 so the object columns line up.
-            foreach (var item in array2)
+            foreach (var item in array)
             {
                 item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
                 var actualWidth = item.SearchRB1.ActualWidth;
-                item.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth) ? num : actualWidth));
-                num = ((num > actualWidth) ? num : actualWidth);
+                item.SearchObjectColumn.Width = new GridLength(1.05 * ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth));
+                widestRadioButtonWidth = ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth);
             }
-            var array3 = array;
-            foreach (var item2 in array3)
+            foreach (var item in array)
             {
-                item2.SearchObjectColumn.Width = new GridLength(1.05 * num);
+                item.SearchObjectColumn.Width = new GridLength(1.05 * widestRadioButtonWidth);
             }
             if (replaceRowContainer.Children.Count <= 0)
             {
@@ -312,17 +304,16 @@ namespace selsanex.NavObjectEditor.Windows
 
             var array4 = new SearchRow[replaceRowContainer.Children.Count];
             replaceRowContainer.Children.CopyTo(array4, 0);
-            SearchRow[] array5 = array4;
             // Replace rows reuse the search rows' maximum so both containers align, and RB1 and
             // RB2 get the same width.
-            foreach (var item3 in array5)
+            foreach (var item in array4)
             {
-                item3.SearchLabelColumn.Width = new GridLength(item3.SearchLabel.ActualWidth);
-                var actualWidth2 = item3.SearchRB1.ActualWidth;
-                item3.SearchRB1.Width = actualWidth2;
-                item3.SearchRB2.Width = actualWidth2;
-                item3.SearchObjectColumn.Width = new GridLength(1.05 * ((num > actualWidth2) ? num : actualWidth2));
-                item3.SearchObjectColumn.Width = new GridLength(1.05 * num);
+                item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
+                var actualWidth = item.SearchRB1.ActualWidth;
+                item.SearchRB1.Width = actualWidth;
+                item.SearchRB2.Width = actualWidth;
+                item.SearchObjectColumn.Width = new GridLength(1.05 * ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth));
+                item.SearchObjectColumn.Width = new GridLength(1.05 * widestRadioButtonWidth);
             }
         }
     }
