@@ -35,7 +35,7 @@ namespace selsanex.NavObjectEditor.Windows
 		private const string _applicationLinkXpath = "ApplicationInfo/Link/@Value";
 		private const string _applicationUriXpath = "ApplicationInfo/Link/@Uri";
 
-		private XmlDocument _resourceAssembly;
+		private XmlDocument _resourceXmlDocument;
 
 		#endregion
 
@@ -207,13 +207,13 @@ namespace selsanex.NavObjectEditor.Windows
         {
             get 
             {
-                if (_resourceAssembly == null)
+                if (_resourceXmlDocument == null)
                 {
-                    _resourceAssembly = new XmlDocument();
+                    _resourceXmlDocument = new XmlDocument();
                     using (var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("AboutBox.xml"))
-                        _resourceAssembly.Load(stream);
+                        _resourceXmlDocument.Load(stream);
                 }
-                return _resourceAssembly;
+                return _resourceXmlDocument;
             }
         }
 

@@ -9,7 +9,7 @@ namespace selsanex.NavObjectEditor.Windows
 	/// </summary>
 	public partial class GetFilterDialog : Window
 	{
-		private bool abfocusIsSet;
+		private bool focusIsSet;
 
 		public GetFilterDialog()
 		{
@@ -24,10 +24,10 @@ namespace selsanex.NavObjectEditor.Windows
 		private void filterTextEditor_Loaded(object sender, RoutedEventArgs e)
 		{
 			// Loaded can come again when the editor is re-attached; focus is set only the first time.
-			if (abfocusIsSet)
+			if (focusIsSet)
 				return;
 			filterTextEditor.Focus();
-			abfocusIsSet = true;
+			focusIsSet = true;
 		}
 
 		/// <summary>

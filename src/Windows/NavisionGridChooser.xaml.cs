@@ -122,7 +122,7 @@ namespace selsanex.NavObjectEditor.Windows
                     break;
             }
 
-            var dictionary = NavisionGridOrder as IList<KeyValuePair<int, string>> ?? NavisionGridOrder.ToList();
+            var gridOrder = NavisionGridOrder as IList<KeyValuePair<int, string>> ?? NavisionGridOrder.ToList();
             // Rows are found only one level deep, and every direct child of dialogContent must be
             // a StackPanel or the cast throws.
             foreach (UIElement uiElement in dialogContent.Children.Cast<StackPanel>().SelectMany(stackPanel => stackPanel.Children.Cast<UIElement>()))
@@ -131,13 +131,11 @@ namespace selsanex.NavObjectEditor.Windows
                 // A GridId of -1 marks a row that is left untouched and stays visible.
                 if ((navisionGridSelection == null) || (navisionGridSelection.GridId == -1)) continue;
 
-                var chooser = navisionGridSelection;
-                var keyValuePair = dictionary.FirstOrDefault(p => p.Key == chooser.GridId);
+                var keyValuePair = gridOrder.FirstOrDefault(p => p.Key == navisionGridSelection.GridId);
                 // A default pair (key 0, null name) means no entry matched the row's id.
                 if (!keyValuePair.Equals(default(KeyValuePair<int, string>)))
                 {
-                    var str = keyValuePair.Value;
-                    navisionGridSelection.GridName = str;
+                    navisionGridSelection.GridName = keyValuePair.Value;
                 }
                 else
                     navisionGridSelection.IsVisible = false;

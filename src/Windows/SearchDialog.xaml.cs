@@ -279,21 +279,21 @@ namespace selsanex.NavObjectEditor.Windows
             {
                 return;
             }
-            // CopyTo into a SearchRow array requires every child to be a SearchRow and throws
+            // CopyTo into a SearchRow searchRows requires every child to be a SearchRow and throws
             // otherwise.
-            var array = new SearchRow[searchRowContainer.Children.Count];
-            searchRowContainer.Children.CopyTo(array, 0);
+            var searchRows = new SearchRow[searchRowContainer.Children.Count];
+            searchRowContainer.Children.CopyTo(searchRows, 0);
             double widestRadioButtonWidth = 0.0;
             // Tracks the widest RB1 so far. For widths 40, 60, 50 this pass sets 42, 63, 63, and
             // the next pass sets every row to 63 so the object columns line up.
-            foreach (var item in array)
+            foreach (var item in searchRows)
             {
                 item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
                 var actualWidth = item.SearchRB1.ActualWidth;
                 item.SearchObjectColumn.Width = new GridLength(1.05 * ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth));
                 widestRadioButtonWidth = ((widestRadioButtonWidth > actualWidth) ? widestRadioButtonWidth : actualWidth);
             }
-            foreach (var item in array)
+            foreach (var item in searchRows)
             {
                 item.SearchObjectColumn.Width = new GridLength(1.05 * widestRadioButtonWidth);
             }
@@ -302,11 +302,11 @@ namespace selsanex.NavObjectEditor.Windows
                 return;
             }
 
-            var array4 = new SearchRow[replaceRowContainer.Children.Count];
-            replaceRowContainer.Children.CopyTo(array4, 0);
+            var replaceRows = new SearchRow[replaceRowContainer.Children.Count];
+            replaceRowContainer.Children.CopyTo(replaceRows, 0);
             // Replace rows reuse the search rows' maximum so both containers align, and RB1 and
             // RB2 get the same width.
-            foreach (var item in array4)
+            foreach (var item in replaceRows)
             {
                 item.SearchLabelColumn.Width = new GridLength(item.SearchLabel.ActualWidth);
                 var actualWidth = item.SearchRB1.ActualWidth;

@@ -114,8 +114,8 @@ namespace selsanex.NavObjectEditor.Windows
             // objects built in fillChangesetList. A deselection adds none and shows nothing.
             if (e.AddedItems.Count == 0)
                 return;
-            var selectedChangeset = (ChangesetItem)e.AddedItems[0];
-            _selectedChangeset = selectedChangeset.Changeset;
+            var selectedItem = (ChangesetItem)e.AddedItems[0];
+            _selectedChangeset = selectedItem.Changeset;
 
             string itemPath = NavEditor.GetProjectPath(_tfsConnector, _filePath);
             var workspaceManager = new WorkspaceManager(_tfsConnector, MainWindow.WindowTitle);
@@ -129,10 +129,10 @@ namespace selsanex.NavObjectEditor.Windows
             var oldVersion = _tfsConnector.GetHistoryItem(itemPath, null, workspaceManager.CurrentWorkspace.OwnerName, RecursionType.None);
             // The older side asks for no version spec, while the newer side is pinned to the
             // selected changeset's id.
-            var newVersion = _tfsConnector.GetHistoryItem(itemPath, new ChangesetVersionSpec(selectedChangeset.Changeset.ChangesetId), workspaceManager.CurrentWorkspace.OwnerName, RecursionType.None);
+            var newVersion = _tfsConnector.GetHistoryItem(itemPath, new ChangesetVersionSpec(selectedItem.Changeset.ChangesetId), workspaceManager.CurrentWorkspace.OwnerName, RecursionType.None);
             // Only the first change of the changeset decides whether it counts as an add or a
             // delete.
-            var changeType = selectedChangeset.Changeset.Changes[0].ChangeType;
+            var changeType = selectedItem.Changeset.Changes[0].ChangeType;
             // create temporary files in a specific folder in the ducuments dir
             _oldTempFile = new TemporaryFile(FileType.OldHistoryItemFile, oldVersion);
             _newTempFile = new TemporaryFile(FileType.NewHistoryItemFile, newVersion);

@@ -38,7 +38,7 @@ namespace selsanex.NavObjectEditor.Windows
 
             this.tfsConnector = tfsConnector;
 
-            var tmpList = new List<VersionLabelItem>();
+            var labelItems = new List<VersionLabelItem>();
 
             labelList = tfsConnector.GetAllLabels();
 
@@ -48,11 +48,11 @@ namespace selsanex.NavObjectEditor.Windows
                 // "v" prefix admits every name beginning with that letter.
                 if (label.Name.StartsWith("labelA_") || label.Name.StartsWith(AssemblyInfo.VersionBasedonFile(FoldersAndFiles.AssemblyFile) + ".0.") || label.Name.StartsWith(ApplicationVersions.NewestNavObjectEditorVersion + ".") || label.Name.StartsWith("NavObjectEditor") || label.Name.StartsWith("v"))
                 {
-                    tmpList.Add(new VersionLabelItem(label));
+                    labelItems.Add(new VersionLabelItem(label));
                 }
             }
 
-            changesetList.ItemsSource = tmpList;
+            changesetList.ItemsSource = labelItems;
 
             // The handler takes EventArgs so it can also run on Loaded; there it sets
             // WorkingVersionSpec only if an item is already selected.

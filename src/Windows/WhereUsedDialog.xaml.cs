@@ -191,10 +191,10 @@ namespace selsanex.NavObjectEditor.Windows
             }
             else
             {
-                var columns = _originalNavObject.Fields;
+                var fields = _originalNavObject.Fields;
 
                 if (cbNavFields.SelectedIndex >= 0)
-                    columns[cbNavFields.SelectedIndex] = NavObjectField;
+                    fields[cbNavFields.SelectedIndex] = NavObjectField;
 
                 // Refresh Details function
                 ClassFunctions.RefreshDetails(_navisionGrid, _originalNavObject);
