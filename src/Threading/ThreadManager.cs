@@ -49,10 +49,10 @@ namespace selsanex.NavObjectEditor.Threading {
 
     public static BackgroundWorker StopThread(string name) {
       
-      BackgroundWorker backgroundWorker = (from o in ThreadManager.queue
-                                           let fileWorker = o as BackgroundWorkerFileLoading
+      BackgroundWorker backgroundWorker = (from worker in ThreadManager.queue
+                                           let fileWorker = worker as BackgroundWorkerFileLoading
                                            where fileWorker != null && fileWorker.threadName == name
-                                           select o).FirstOrDefault<BackgroundWorker>();
+                                           select worker).FirstOrDefault<BackgroundWorker>();
       if (backgroundWorker != null) {
         backgroundWorker.CancelAsync();
       }
@@ -60,27 +60,24 @@ namespace selsanex.NavObjectEditor.Threading {
     }
 
     public static void StopLoadingThreads() {
-      IEnumerable<BackgroundWorker> enumerable = (from o in ThreadManager.queue
-                                                  where o.IsBusy && o.WorkerSupportsCancellation
-                                                  select o).ToList<BackgroundWorker>();
-      foreach (BackgroundWorker current in enumerable) {
-        if (current != null) {
-          current.CancelAsync();
+      IEnumerable<BackgroundWorker> cancellableWorkers = (from worker in ThreadManager.queue
+                                                          where worker.IsBusy && worker.WorkerSupportsCancellation
+                                                          select worker).ToList<BackgroundWorker>();
+      foreach (BackgroundWorker worker in cancellableWorkers) {
+        if (worker != null) {
+          worker.CancelAsync();
         }
       }
     }
     public static bool IsLoading(string threadName) {
       
-      bool result;
-      foreach (BackgroundWorker current in ThreadManager.queue) {
-        BackgroundWorkerFileLoading fileWorker = current as BackgroundWorkerFileLoading;
-        if (current.IsBusy && current.WorkerSupportsCancellation && (threadName == "*" || (fileWorker != null && fileWorker.threadName == threadName))) {
-          result = true;
-          return result;
+      foreach (BackgroundWorker worker in ThreadManager.queue) {
+        BackgroundWorkerFileLoading fileWorker = worker as BackgroundWorkerFileLoading;
+        if (worker.IsBusy && worker.WorkerSupportsCancellation && (threadName == "*" || (fileWorker != null && fileWorker.threadName == threadName))) {
+          return true;
         }
       }
-      result = false;
-      return result;
+      return false;
     }
   }
 }
