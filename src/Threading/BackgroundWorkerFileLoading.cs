@@ -12,7 +12,7 @@ namespace selsanex.NavObjectEditor.Threading
     /// </summary>
     public class BackgroundWorkerFileLoading : BackgroundWorker
     {
-        public event DoPreLoadDelegate doPreLoadDelegate;
+        public event DoPreLoadDelegate PreLoad;
 
         public string threadName;
 
@@ -34,7 +34,7 @@ namespace selsanex.NavObjectEditor.Threading
 
         internal void OnPreLoad()
         {
-            doPreLoadDelegate?.Invoke(this);
+            PreLoad?.Invoke(this);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace selsanex.NavObjectEditor.Threading {
     /// Reads the worker's file object by object; each object is handed to the UI thread with the
     /// share of the file read so far.
     /// </summary>
-    private static void LoadingResources(object sender, DoWorkEventArgs e) {
+    private static void LoadObjectsFromFile(object sender, DoWorkEventArgs e) {
       BackgroundWorkerFileLoading worker = (BackgroundWorkerFileLoading)sender;
       worker.OnPreLoad();
       using (StreamReader reader = new StreamReader(worker.FileName, System.Text.Encoding.Default)) {

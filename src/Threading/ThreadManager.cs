@@ -20,10 +20,10 @@ namespace selsanex.NavObjectEditor.Threading {
       BackgroundWorkerFileLoading backgroundWorkerFileLoading = new BackgroundWorkerFileLoading(navisionGrid, filename);
       backgroundWorkerFileLoading.WorkerReportsProgress = true;
       backgroundWorkerFileLoading.WorkerSupportsCancellation = true;
-      backgroundWorkerFileLoading.DoWork += ThreadManager.LoadingResources;
+      backgroundWorkerFileLoading.DoWork += ThreadManager.LoadObjectsFromFile;
       backgroundWorkerFileLoading.ProgressChanged += ThreadManager.NavisionGrid_ProgressChanged;
       backgroundWorkerFileLoading.RunWorkerCompleted += ThreadManager.NavisionGrid_RunWorkerCompleted;
-      backgroundWorkerFileLoading.doPreLoadDelegate += ThreadManager.PreLoadAlert;
+      backgroundWorkerFileLoading.PreLoad += ThreadManager.PreLoadAlert;
       backgroundWorkerFileLoading.threadName = threadName;
       backgroundWorkerFileLoading.navisionGridName = navisionGridName;
       if (filledList != null) {
