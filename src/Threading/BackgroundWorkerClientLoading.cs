@@ -15,7 +15,7 @@ namespace selsanex.NavObjectEditor.Threading
     {
         private NavisionGrid navisionGrid;
         private bool navObjectTypeChanged;
-        private bool communciationError;
+        private bool communicationError;
 
         public NavisionGrid NavisionGrid
         {
@@ -45,15 +45,15 @@ namespace selsanex.NavObjectEditor.Threading
         /// Starts false. Nothing in this class sets it, so handlers must set it themselves to
         /// report a failed load.
         /// </summary>
-        public bool CommunciationError
+        public bool CommunicationError
         {
             get 
             {
-                return this.communciationError;
+                return this.communicationError;
             }
             set
             {
-                this.communciationError = value;
+                this.communicationError = value;
             }
         }
 

@@ -45,7 +45,7 @@ namespace selsanex.NavObjectEditor.Threading {
       NavisionGrid navisionGrid = worker.NavisionGrid;
       NavObjectType navObjectType = navisionGrid.navObjectTypeChooser.NavObjectType;
       if (navisionGrid.NavConnector.Connection == null) {
-        worker.CommunciationError = true;
+        worker.CommunicationError = true;
         return;
       }
       var navObjects = NavObject.ReadObjects(new StringReader(navisionGrid.NavConnector.ReadObjects(navObjectType))).ToList();

@@ -481,7 +481,7 @@ namespace selsanex.NavObjectEditor.UserControls
             progressBarLoadingContainer.Visibility = Visibility.Collapsed;
             LoadingAdorner.HideAdorner();
             var clientWorker = sender as BackgroundWorkerClientLoading;
-            if (e.Error != null || (clientWorker != null && clientWorker.CommunciationError))
+            if (e.Error != null || (clientWorker != null && clientWorker.CommunicationError))
             {
                 NavWindowMessages.ShowOk("Loading failed", e.Error != null ? e.Error.Message : "The Navision client does not answer.", NavisionGridName);
                 return;
