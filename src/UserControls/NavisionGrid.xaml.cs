@@ -756,7 +756,7 @@ namespace selsanex.NavObjectEditor.UserControls
         /// Compiles the selected objects in the connected client on the function worker; false
         /// when there is no client or the worker is busy.
         /// </summary>
-        public bool CompiledSelected()
+        public bool CompileSelected()
         {
             
             if (navConnector.Connection == null || !FunctionWorkerEnabled)

@@ -120,7 +120,7 @@ namespace selsanex.NavObjectEditor.UserControls
 
         private void Compile()
         {
-            if (!CompiledSelected())
+            if (!CompileSelected())
                 NavWindowMessages.ShowOk("Nothing compiled", "Compiling needs a connected NAV client and no other function running.", NavisionGridName);
         }
 
