@@ -98,22 +98,22 @@ namespace selsanex.NavObjectEditor.UserControls
         /// Checked fires only on a change to checked, so unchecking a type button raises nothing
         /// and the current type stays.
         /// </summary>
-        private void btnTable_Checked(object sender, RoutedEventArgs eventArgs)
+        private void btnTable_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Table);
         }
 
-        private void btnForm_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnForm_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Form);
         }
 
-        private void btnPage_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnPage_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Page);
         }
 
-        private void btnReport_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnReport_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Report);
         }
@@ -123,12 +123,12 @@ namespace selsanex.NavObjectEditor.UserControls
             SetNavObjectType(NavObjectType.Dataport);
         }
 
-        private void btnCodeunit_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnCodeunit_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Codeunit);
         }
 
-        private void btnXmlPort_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnXmlPort_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Xmlport);
         }
@@ -138,7 +138,7 @@ namespace selsanex.NavObjectEditor.UserControls
             SetNavObjectType(NavObjectType.MenuSuite);
         }
 
-        private void btnQuery_Checked(object sender, RoutedEventArgs routedEventArgs)
+        private void btnQuery_Checked(object sender, RoutedEventArgs e)
         {
             SetNavObjectType(NavObjectType.Query);
         }
