@@ -98,22 +98,22 @@ namespace selsanex.NavObjectEditor.UserControls
         /// Checked fires only on a change to checked, so unchecking a type button raises nothing
         /// and the current type stays.
         /// </summary>
-        private void btnTable_Checked(object sender, RoutedEventArgs e)
+        private void btnTable_Checked(object sender, RoutedEventArgs eventArgs)
         {
             SetNavObjectType(NavObjectType.Table);
         }
 
-        private void btnForm_Checked(object sender, RoutedEventArgs e)
+        private void btnForm_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Form);
         }
 
-        private void btnPage_Checked(object sender, RoutedEventArgs e)
+        private void btnPage_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Page);
         }
 
-        private void btnReport_Checked(object sender, RoutedEventArgs e)
+        private void btnReport_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Report);
         }
@@ -123,12 +123,12 @@ namespace selsanex.NavObjectEditor.UserControls
             SetNavObjectType(NavObjectType.Dataport);
         }
 
-        private void btnCodeunit_Checked(object sender, RoutedEventArgs e)
+        private void btnCodeunit_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Codeunit);
         }
 
-        private void btnXmlPort_Checked(object sender, RoutedEventArgs e)
+        private void btnXmlPort_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Xmlport);
         }
@@ -138,7 +138,7 @@ namespace selsanex.NavObjectEditor.UserControls
             SetNavObjectType(NavObjectType.MenuSuite);
         }
 
-        private void btnQuery_Checked(object sender, RoutedEventArgs e)
+        private void btnQuery_Checked(object sender, RoutedEventArgs routedEventArgs)
         {
             SetNavObjectType(NavObjectType.Query);
         }
