@@ -12,7 +12,7 @@ namespace selsanex.NavObjectEditor.Class
         /// returns null for null input or when no ancestor matches. Every element on the path must
         /// be a Visual or Visual3D, as VisualTreeHelper.GetParent requires.
         /// </summary>
-        public static T FindAnchestor<T>(DependencyObject current) where T : DependencyObject
+        public static T FindAncestor<T>(DependencyObject current) where T : DependencyObject
         {
             while (current != null)
             {

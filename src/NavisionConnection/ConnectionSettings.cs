@@ -11,12 +11,12 @@ namespace NavisionConnection
         public string ServerName { get; private set; }
         public string DatabaseName { get; private set; }
         public string Company { get; private set; }
-        internal ConnectionSettings(NavisionClientInformation navisionCLientInformation)
+        internal ConnectionSettings(NavisionClientInformation navisionClientInformation)
         {
-            this.NavisionClientInformation = navisionCLientInformation;
-            this.ServerName = navisionCLientInformation.ServerName;
-            this.DatabaseName = navisionCLientInformation.DatabaseName;
-            this.Company = navisionCLientInformation.CompanyName;
+            this.NavisionClientInformation = navisionClientInformation;
+            this.ServerName = navisionClientInformation.ServerName;
+            this.DatabaseName = navisionClientInformation.DatabaseName;
+            this.Company = navisionClientInformation.CompanyName;
         }
     }
 }

@@ -75,7 +75,7 @@ namespace selsanex.NavObjectEditor.UserControls
         {
             DragDropManager.SetDragSourceAdvisor(navisionGrid, this);
             DragDropManager.SetDropTargetAdvisor(navisionGrid, this);
-            navisionGrid.PreviewMouseLeftButtonDown += (sender, e) => pressedOnRow = Ancestor.FindAnchestor<DataGridRow>(VisualTreeHelper.HitTest(navisionGrid, e.GetPosition(navisionGrid))?.VisualHit) != null;
+            navisionGrid.PreviewMouseLeftButtonDown += (sender, e) => pressedOnRow = Ancestor.FindAncestor<DataGridRow>(VisualTreeHelper.HitTest(navisionGrid, e.GetPosition(navisionGrid))?.VisualHit) != null;
             navisionGrid.OnDrop += dropPoint => CopyNavObjects(new List<NavObject>(navisionGrid.DroppedNavObjects));
         }
     }
