@@ -279,7 +279,7 @@ namespace selsanex.NavObjectEditor.Windows
             {
                 return;
             }
-            // CopyTo into a SearchRow searchRows requires every child to be a SearchRow and throws
+            // CopyTo into a SearchRow array requires every child to be a SearchRow and throws
             // otherwise.
             var searchRows = new SearchRow[searchRowContainer.Children.Count];
             searchRowContainer.Children.CopyTo(searchRows, 0);
